@@ -1,0 +1,30 @@
+using System;
+
+using Microsoft.Extensions.DependencyInjection;
+using Evnerix.Middlelayer.Log;
+
+namespace Evnerix.ApiCommon.Utilities
+{
+    public static class Cors
+    {
+        public static void AddCors(IServiceCollection services)
+        {
+            try
+            {
+                services.AddCors(o => o.AddPolicy("Cors", builder =>
+                {
+                    builder.AllowAnyOrigin()
+                        .AllowAnyHeader()
+                        .AllowAnyMethod()
+                        .AllowCredentials();
+                }));
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteLineError($"{ex.ToString()}");
+            }
+        }
+
+        
+    }
+}

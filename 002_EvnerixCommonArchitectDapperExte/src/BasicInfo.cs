@@ -1,0 +1,10 @@
+namespace Evnerix.CommonArchitect.DapperExtense
+{
+    /// <summary>
+    /// Empty type with no members.
+    /// </summary>
+    public class BasicInfo
+    {
+        
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evnerix.CommonArchitect.DapperExtense
+{
+    /// <summary>
+    /// 用于标记业务主键
+    /// </summary>
+    public class KeyAttribute : ColumnAttribute
+    {
+    }
+}

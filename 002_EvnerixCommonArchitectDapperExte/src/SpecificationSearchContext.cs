@@ -1,0 +1,9 @@
+namespace Evnerix.CommonArchitect.DapperExtense
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class SpecificationSearchContext
+    {
+    }
+}

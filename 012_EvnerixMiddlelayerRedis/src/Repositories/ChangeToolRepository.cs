@@ -1,0 +1,127 @@
+using Evnerix.Middlelayer.Common.Extensions;
+using Evnerix.Middlelayer.Common.Helpers;
+using Evnerix.Middlelayer.Redis.Model;
+using Evnerix.Middlelayer.Redis.RedisEntities;
+using System;
+using System.Collections.Generic;
+
+namespace Evnerix.Middlelayer.Redis.Repositories
+{
+    /// <summary>
+    /// 换刀记录
+    /// </summary>
+    public class ChangeToolRepository : RedisRepositoryBase
+    {
+        private readonly bool _dispose;
+        public ChangeToolRepository(int companyId, int projectId, bool dispose = true) : base(companyId, projectId)
+        {
+            this._dispose = dispose;
+        }
+        public void Dispose()
+        {
+            Client?.Dispose();
+        }
+        /// <summary>
+        /// 添加一条换刀记录
+        /// </summary>
+        /// <param name="record"></param>
+        public void AddChangeToolsRecord(RedisChangeRecordModel record,DateTime actime)
+        {
+            ChangeToolsRecord newRecord = new ChangeToolsRecord()
+            {
+                MachineId = record.machine_id,
+                RatedLife = record.rating_life.GetValueOrDefault(),
+                ProgramNo = record.programno,
+                SpindleName = record.mainaxis,
+                Reason = record.change_reason,
+                ToolName = record.tool_no,//刀号+刀补
+                ChangeTime = record.change_time,//换刀时间
+                actual_t= actime.ToString("yyyy-MM-dd HH:mm:ss"), //实时需要以实时时间更新 声明实时时间 
+                Create_t=DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") //记录压入时间
+            };
+            try
+            {
+                var score = GetToolChangeScore(record);
+                // Several records that share a score are all kept, but removing by score deletes
+                // all of them together.
+                Client.ZAdd(ZSetChangeToolsRecordName, ((decimal)score, JsonHelper.SerializerToJsonString(newRecord)));
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                if (_dispose) Dispose();
+            }
+        }
+
+        /// <summary>
+        /// 更改某换刀记录
+        /// </summary>
+        /// <param name="record"></param>
+        public void UpdateChangeToolsRecord(RedisChangeRecordModel originalRecord, RedisChangeRecordModel newRecord,DateTime actime)
+        {
+            try
+            {
+                var score = GetToolChangeScore(originalRecord);
+                // The old record is removed by the score of the original record; Add then writes
+                // the new one, which may have a different score.
+                Client.ZRemRangeByScore(ZSetChangeToolsRecordName, score, score);
+                AddChangeToolsRecord(newRecord,actime);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                Client?.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// 删除某换刀记录
+        /// </summary>
+        /// <param name="record"></param>
+        /// <returns></returns>
+        public void DeleteChangeToolsRecord(RedisChangeRecordModel record)
+        {
+            try
+            {
+                var score = GetToolChangeScore(record);
+                Client.ZRemRangeByScore(ZSetChangeToolsRecordName, score, score);
+            }
+            catch
+            {
+                throw;
+            }
+            finally
+            {
+                Client?.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// 归并
+        /// </summary>
+        /// <param name="record"></param>
+        public void MergeChangeToolsRecord(RedisChangeRecordModel record)
+        {
+            // Merging replaces every record with this score by a single record stamped with the
+            // current time.
+            var score = GetToolChangeScore(record);
+            Client.ZRemRangeByScore(ZSetChangeToolsRecordName, score, score);
+            AddChangeToolsRecord(record,DateTime.Now);
+        }
+
+        private long GetToolChangeScore(RedisChangeRecordModel record)
+        {
+            // The score is machine, spindle, tool and change time joined as digits, e.g. 12, "1",
+            // "305" and "20240101" give 121305 followed by 20240101. Any non-digit or a result
+            // longer than the long range makes this throw, and different parts can join into the
+            // same number.
+            return long.Parse($"{record.machine_id}{record.mainaxis}{record.tool_no}{record.change_time}");
+        }
+    }
+}

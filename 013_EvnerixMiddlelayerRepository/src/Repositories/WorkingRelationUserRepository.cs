@@ -1,0 +1,25 @@
+using Evnerix.Middlelayer.Common;
+using Evnerix.Middlelayer.Common.Extensions;
+using Microsoft.EntityFrameworkCore;
+using Evnerix.Middlelayer.Repository.Entities;
+using Evnerix.Middlelayer.Repository.Extensions;
+using Evnerix.Middlelayer.Repository.Paged;
+using Evnerix.Middlelayer.Repository.Repositories.Interface;
+using Evnerix.Middlelayer.Utility.ImportEntities;
+
+namespace Evnerix.Middlelayer.Repository.Repositories
+{
+    /// <summary>
+    /// Adds no members to the base repository; it keeps its own reference to the context passed to
+    /// the base.
+    /// </summary>
+    internal class WorkingRelationUserRepository : ApiConfigRepositoryBase<evnerix_project_working_relation_user>, IWorkingRelationUserRepository
+    {
+        private ApiConfigDbContext _context;
+
+        public WorkingRelationUserRepository(ApiConfigDbContext context) : base(context)
+        {
+            _context = context;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Evnerix.Middlelayer.Repository.Response
+{
+    public enum AddUserGroupKeysEnum
+    {
+        /// <summary>
+        /// Failed is the first member, so an unassigned value of this enum reads as Failed.
+        /// </summary>
+        Failed,
+        Successful,
+        KeyHasExist
+    }
+}

@@ -1,0 +1,50 @@
+using Microsoft.EntityFrameworkCore;
+using Evnerix.Middlelayer.Repository;
+using Evnerix.Middlelayer.Repository.Data;
+using Evnerix.Middlelayer.Repository.Paged;
+using Evnerix.Middlelayer.TpmRepository.Entities;
+using Evnerix.Middlelayer.TpmRepository.Repositories.Interface;
+using Evnerix.Middlelayer.TpmRepository.Response;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+
+namespace Evnerix.Middlelayer.TpmRepository.Repositories
+{
+    internal class ProjectCheckRepository : TpmRepositoryBase<evnerix_project_check>, IProjectCheckRepository
+    {
+        private readonly ApiTpmDbContext _context;
+
+        public ProjectCheckRepository(ApiTpmDbContext context) : base(context)
+        {
+            _context = context;
+        }
+
+
+        /// <summary>
+        /// page is 1-based; page 2 with pagesize 10 skips the first 10 rows.
+        /// </summary>
+        public IPagedCollectionResult<ResponseMachineCheck> GetPagedMachineChecks(
+            int machinestatus, int machinetypeid, int sectionid, int projectId, int page = 1, int pagesize = 10)
+        {          
+
+            // Rows with status 0 are left out of both the count and the page.
+            var con1 = _context.evnerix_project_check.Where(q => q.projectid == projectId && q.status != 0);
+
+            var q1 = con1.Select(q => new ResponseMachineCheck());
+
+            Expression<Func<ResponseMachineCheck, bool>> expression1 = q => true;
+            // total is counted before Skip and Take, so it covers every page, not just the one
+            // returned.
+            var total = q1.Count(expression1);
+
+            IEnumerable<ResponseMachineCheck> products1 = q1.Where(expression1).OrderByDescending(q => q.create_time).Skip((page - 1) * pagesize).Take(pagesize).AsNoTracking().ToList();
+
+            return new PagedCollectionResult<ResponseMachineCheck>(products1, total);
+
+        }
+
+    }
+
+}
