@@ -37,6 +37,9 @@ namespace Evnerix.Middlelayer.Repository
         /// Chooses between a single database and a cluster connection from configuration; if the
         /// chosen string is empty no provider is set and the first query fails.
         /// </summary>
+        // 服务器版本只探测一次
+        private static ServerVersion _serverVersion;
+
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
             // Defaults to true, so a missing setting falls back to the single-database connection.
@@ -48,7 +51,7 @@ namespace Evnerix.Middlelayer.Repository
                 // through the options constructor in charge.
                 if (!string.IsNullOrEmpty(mySqlConnection))
                 {
-                    optionsBuilder.UseMySql(mySqlConnection);
+                    optionsBuilder.UseMySql(mySqlConnection, _serverVersion ??= ServerVersion.AutoDetect(mySqlConnection));
                 }
             }
             else
@@ -58,7 +61,7 @@ namespace Evnerix.Middlelayer.Repository
                 string mySqlConnection = ConfigManager.GetValue<string>("DbClusterSetting", "ClusterConnection", string.Empty);
                 if (!string.IsNullOrEmpty(mySqlConnection))
                 {
-                    optionsBuilder.UseMySql(mySqlConnection);
+                    optionsBuilder.UseMySql(mySqlConnection, _serverVersion ??= ServerVersion.AutoDetect(mySqlConnection));
                 }
             }
         }

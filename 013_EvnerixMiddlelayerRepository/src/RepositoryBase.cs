@@ -248,7 +248,7 @@ namespace Evnerix.Middlelayer.Repository
         /// </summary>
         public int ExecSqlCommond(string sql)
         {
-            return this._context.Database.ExecuteSqlCommand(sql);
+            return this._context.Database.ExecuteSqlRaw(sql);
         }
     }
 }

@@ -191,6 +191,17 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             return _context.evnerix_project_level_section.Where(t => sectionIds.Contains(t.id) && t.projectid == projectid && t.status == (int)RowState.Normal);
         }
 
+        /// <summary>
+        /// 分组及其下级分组中所有正常机台的Id
+        /// </summary>
+        public IEnumerable<int> GetLevelSectionMachineIds(int id, int projectid)
+        {
+            var list = GetLevelSectionIds(id, projectid).ToList();
+            return _context.evnerix_project_machine_attribution.Join(_context.evnerix_project_machine, q => q.machine, m => m.id, (q, m) => new { q, m })
+             .Where(h => list.Contains(h.q.station) && h.q.status == (int)RowState.Normal && h.m.status == (int)RowState.Normal && h.m.projectid == projectid)
+             .OrderBy(h => h.m.sorting).ThenBy(h => h.m.id).Select(h => h.q.machine).ToList();
+        }
+
         public IEnumerable<int> GetNCLevelSectionMachineIds(int id, int projectid)
         {
             var list = new List<int>(); var sons = GetSonLevelSections(id, projectid);

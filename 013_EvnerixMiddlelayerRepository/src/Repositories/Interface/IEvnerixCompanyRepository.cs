@@ -1,0 +1,10 @@
+using Microsoft.EntityFrameworkCore;
+using Evnerix.Middlelayer.Repository.Entities;
+using Evnerix.Middlelayer.Repository.Repositories.Interface;
+
+namespace Evnerix.Middlelayer.Repository.Repositories.Interface
+{
+    public interface IEvnerixCompanyRepository : IApiConfigRepositoryBase<evnerix_company>
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Evnerix.Middlelayer.Repository.Data;
+using Evnerix.Middlelayer.Repository.Entities;
+using Evnerix.Middlelayer.Repository.Repositories.Interface;
+
+namespace Evnerix.Middlelayer.Repository.Repositories.Interface
+{
+    public interface IEvnerixProjectLineStorageAuthorityRepository : IApiConfigRepositoryBase<evnerix_project_line_storage_authority>
+    {
+    }
+}

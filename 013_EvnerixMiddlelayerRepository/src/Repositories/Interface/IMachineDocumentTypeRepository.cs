@@ -1,0 +1,9 @@
+using Evnerix.Middlelayer.Repository.Entities;
+using Evnerix.Middlelayer.Repository.Repositories.Interface;
+
+namespace Evnerix.Middlelayer.Repository.Repositories.Interface
+{
+    public interface IMachineDocumentTypeRepository : IApiConfigRepositoryBase<evnerix_project_machine_documenttype>
+    {
+    }
+}

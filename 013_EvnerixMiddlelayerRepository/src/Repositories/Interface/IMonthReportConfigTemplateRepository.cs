@@ -1,0 +1,17 @@
+using Microsoft.EntityFrameworkCore;
+using Evnerix.Middlelayer.Repository.Entities;
+using Evnerix.Middlelayer.Repository.Paged;
+using Evnerix.Middlelayer.Repository.Repositories.Interface;
+using System.Collections.Generic;
+using Evnerix.Middlelayer.Repository.Response;
+using System.Linq;
+using Evnerix.Middlelayer.Common.Extensions;
+
+namespace Evnerix.Middlelayer.Repository.Repositories.Interface
+{
+    public interface IMonthReportConfigTemplateRepository : IApiConfigRepositoryBase<evnerix_project_monthreport_config_template>
+    {
+        IEnumerable<ResponseMachineGroup> GetDashboardMachineGroup(int projectId);
+        List<ResponseIdName> GetMachineGroup(int projectId, List<int> ids);
+    }
+}
