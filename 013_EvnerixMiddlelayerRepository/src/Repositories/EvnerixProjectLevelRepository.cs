@@ -27,7 +27,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             List<IdTitle> list = new List<IdTitle>();
             var projects = _context.evnerix_project.Where(q => q.status == 1);
             var levels = _context.evnerix_project_level.Where(q => q.status == 1);
-            foreach (var evnerixProject in projects)
+            foreach (var evnerixProject in projects.ToList())
             {
                 // Runs one level query per project, so cost grows with the number of projects.
                 var exist = levels.FirstOrDefault(q => q.projectid == evnerixProject.id);

@@ -27,7 +27,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                     join machine in _context.evnerix_project_machine
                      on section.machine equals machine.id
                     where section.station == sectionid &&
-                           machine.status == (int)DataState.Available && machine.status == (int)DataState.Available
+                           machine.status == (int)DataState.Available && section.status == (int)DataState.Available
                     && machine.projectid == projectId
                     select new ResponseGetSectionMachine
                     {
@@ -41,12 +41,12 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             var query = (from section in _context.evnerix_project_machine_attribution
                          join sec in _context.evnerix_project_level_section
                           on section.station equals sec.id
-                         where sec.status == (int)DataState.Available && sec.status == (int)DataState.Available && sec.projectid == projectId
+                         where sec.status == (int)DataState.Available && section.status == (int)DataState.Available && sec.projectid == projectId
                          select sec);
 
             // Stations attached to machines are grouped by their parent, so each parent section
             // appears once however many stations point to it.
-            var sectionIds = query.Select(m => m.parentid).Distinct();
+            var sectionIds = query.Select(m => m.parentid).Distinct().ToList();
 
             var responseIdNames = new List<ResponseIdName>();
             foreach (var sectionId in sectionIds)
@@ -170,7 +170,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                     join machine in _context.evnerix_project_machine
                      on section.machine equals machine.id
                     where section.station == sectionid &&
-                           machine.status == (int)DataState.Available && machine.status == (int)DataState.Available
+                           machine.status == (int)DataState.Available && section.status == (int)DataState.Available
                     && machine.projectid == projectId && machine.category==(int)MachineClassification.INSPECTION
                     select new ResponseGetSectionMachine
                     {

@@ -179,6 +179,7 @@ internal class EvnerixProjectMachineRepository : ApiConfigRepositoryBase<evnerix
             machinelevel = h.q.machinelevel,
             category = h.q.category,
             attribution = h.q.attribution,
+            projectid = h.q.projectid,
         }).FirstOrDefault();
         if (model != null)
         {

@@ -185,9 +185,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             var result = new List<MachineType>();
             var query0 = _context.evnerix_project_machine_type.Where(q => q.status == 1 && q.projectid == projectid && q.parentid == 0).Select(q => new MachineType { id = q.id, description = q.description, parentid = q.parentid, t2 = "N/A", t1 = q.title });
             var query1 = _context.evnerix_project_machine_type.Where(q => q.status == 1 && q.projectid == projectid && q.parentid != 0);
-            // Unlike the paged list, here t1 is the child's own title and t2 the parent's title,
-            // so the name search below matches the child's title for child rows.
-            var query2 = query1.Join(_context.evnerix_project_machine_type, q => q.parentid, c => c.id, (q, c) => new MachineType { id = q.id, description = q.description, parentid = q.parentid, t2 = c.title, t1 = q.title });
+            // As in the paged list, t1 is the parent's title and t2 the child's own title.
+            var query2 = query1.Join(_context.evnerix_project_machine_type, q => q.parentid, c => c.id, (q, c) => new MachineType { id = q.id, description = q.description, parentid = q.parentid, t2 = q.title, t1 = c.title });
 
             Expression<Func<MachineType, bool>> search = q => true;
             if (!string.IsNullOrEmpty(machineName))

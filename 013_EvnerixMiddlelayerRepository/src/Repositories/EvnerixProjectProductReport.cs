@@ -72,6 +72,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                          (sppr, pro) => new { sppr, pro })
                          .Where(x => x.sppr.projectid.Equals(pid) && x.sppr.status != 0)
                          .OrderBy(h => h.sppr.id)
+                         // The times are converted in memory, so the filters below run there too.
+                         .AsEnumerable().AsQueryable()
                          .Select(h => new ResponseProductReport()
                          {
                              id = h.sppr.id,

@@ -117,7 +117,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                                 {
                                     projectid = projectId,
                                     parent_id = materialParentStructure.id,
-                                    itemid = materialParent.id,
+                                    itemid = materialName.id,
                                     itemtype = ModuleEnum.ComboxItem.ProductMaterial,
                                     itemcount = item.MaterialCount,
                                     datetime = DateTime.Now,
@@ -143,13 +143,11 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                                 };
                                 _context.evnerix_project_product_structure.Add(nowmaterialParentStructure);
                                 _context.SaveChanges();
-                                // The child node also uses materialParent.id, not the id of the
-                                // MaterialPn material looked up above.
                                 _context.evnerix_project_product_structure.Add(new evnerix_project_product_structure
                                 {
                                     projectid = projectId,
                                     parent_id = nowmaterialParentStructure.id,
-                                    itemid = materialParent.id,
+                                    itemid = materialName.id,
                                     itemtype = ModuleEnum.ComboxItem.ProductMaterial,
                                     itemcount = item.MaterialCount,
                                     datetime = DateTime.Now,

@@ -93,7 +93,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 // exp is projected as a string, with "" when it is not positive, so it is turned
                 // back into a number to compare. Materials with no shelf life then fail any exp >
                 // 0 filter.
-                rexp = q => q.exp.ToInt() >= exp;
+                rexp = q => Convert.ToInt32(q.exp) >= exp;
             }
 
             Expression<Func<Material, bool>> rtype = q => true;
@@ -465,7 +465,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 // Unlike GetPagedListEx, this filter is an exact equality, and any non-zero value,
                 // including a negative one, applies it.
-                rexp = r => r.exp.ToInt() == exp;
+                rexp = r => Convert.ToInt32(r.exp) == exp;
             }
             if (typeid != 0)
             {

@@ -64,8 +64,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         public List<LevelSectionTree> GetLastArea()
         {
             List<LevelSectionTree> list = new List<LevelSectionTree>();
-            var areas = GetList(f => f.status == 1);
-            foreach (var area in areas)
+            var areas = GetList(f => f.status == 1).ToList();
+            foreach (var area in areas.Where(a => !areas.Any(c => c.pid == a.id)))
             {
                 list.Add(new LevelSectionTree { id = area.id, name = area.name, pid = area.pid, open = true });
             }

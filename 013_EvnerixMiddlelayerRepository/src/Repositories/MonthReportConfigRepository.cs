@@ -35,7 +35,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
 
                     // user_mids is a comma-separated id list; empty segments are dropped, and ids
                     // with no active user in this project are left out of the names.
-                    var user_list = _context.evnerix_project_user.Where(q => userIds.Contains(q.mid.ToStr()) && q.projectid == projectId && q.status == 1).ToList();
+                    var user_list = _context.evnerix_project_user.Where(q => userIds.Contains(q.mid.ToString()) && q.projectid == projectId && q.status == 1).ToList();
                     foreach (var user in user_list)
                     {
                         // Each recipient reads "name(email)," and the trailing comma is trimmed

@@ -70,7 +70,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             var totalCount = linq.Count(wheres);
             var pageLis = linq
               .Where(wheres)
-              .OrderByDescending(q => q.send_time)
+              .OrderByDescending(q => q.sendTime)
               .Skip((page - 1) * pagesize)
               .Take(pagesize)
               .AsNoTracking().ToList();
