@@ -230,7 +230,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return null;
             }
             //循环子节点添加node
-            foreach (evnerix_project_level_section son in childrens)
+            foreach (evnerix_project_level_section son in childrens.ToList())
             {
                 LevelSectionTree tree = new LevelSectionTree();
                 tree = Mapper<evnerix_project_level_section, LevelSectionTree>.Map(son);
@@ -330,7 +330,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return res;
             }
 
-            foreach (evnerix_project_level_section son in childrens)
+            foreach (evnerix_project_level_section son in childrens.ToList())
             {
                 res.Add(new ResponseGetSectionTree()
                 {
@@ -359,7 +359,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 return res;
             }
-            foreach (evnerix_project_level_section son in childrens)
+            foreach (evnerix_project_level_section son in childrens.ToList())
             {
                 if (condition == son.id.ToString())
                 {
