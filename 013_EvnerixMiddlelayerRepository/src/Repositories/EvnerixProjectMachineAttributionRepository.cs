@@ -42,7 +42,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return GetAttributionTreeData(pid, 0, parentid, attrs, attribution);
             }
 
-            foreach (var item in childrens)
+            foreach (var item in childrens.ToList())
             {
                 var data = new ResponseGetSectionTree
                 {
@@ -92,7 +92,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return result;
             }
 
-            foreach (var item in childrens)
+            foreach (var item in childrens.ToList())
             {
                 result.Add(new ResponseGetSectionTree
                 {
@@ -134,7 +134,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return result;
             }
 
-            foreach (var item in childrens)
+            foreach (var item in childrens.ToList())
             {
                 result.Add(new ResponseGetSectionTree
                 {
@@ -349,7 +349,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return result;
             }
 
-            foreach (var item in childrens)
+            foreach (var item in childrens.ToList())
             {
                 result.Add(new ResponseGetSectionTree
                 {
@@ -383,7 +383,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return result;
             }
 
-            foreach (var item in childrens)
+            foreach (var item in childrens.ToList())
             {
                 result.Add(new ResponseGetSectionTree
                 {
@@ -417,7 +417,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return result;
             }
 
-            foreach (var item in childrens)
+            foreach (var item in childrens.ToList())
             {
                 // Entries whose machine was filtered out by level or is inactive are skipped, and
                 // so is their whole subtree.
@@ -455,7 +455,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return GetMachineAttributionTreeData(attributionList, machineList, 0, parentid, attribution);
             }
 
-            foreach (var item in childrens)
+            foreach (var item in childrens.ToList())
             {
                 var data = new ResponseGetSectionTree
                 {

@@ -344,7 +344,7 @@ internal class EvnerixProjectMachineRepository : ApiConfigRepositoryBase<evnerix
             // used to narrow down the candidate sections.
             var title = machineEntity.Levels.Last();
             var levelSections = _context.evnerix_project_level_section.Where(q => q.title == title && q.projectid == projectid && q.status == 1);
-            foreach (var section in levelSections)
+            foreach (var section in levelSections.ToList())
             {
                 var levelsectionTitles = GetLevelSectionTitles(section.id, projectid);
                 // A section matches only if its full path titles equal the row's Levels as a set

@@ -77,7 +77,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
 
             // One more query runs for each group to load its members, and each group's user list
             // is materialized before the next query is built.
-            foreach (var usergroup in sectionCollect)
+            foreach (var usergroup in sectionCollect.ToList())
             {
                 var usergroupTree = new UserGroupTree
                 {

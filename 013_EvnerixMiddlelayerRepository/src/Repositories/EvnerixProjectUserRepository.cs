@@ -279,7 +279,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return res;
             }
 
-            foreach (var item in groups)
+            foreach (var item in groups.ToList())
             {
                 // user_mids is a comma-separated list of mids; the match is on whole entries, so
                 // mid 1 does not match "11".
