@@ -3,7 +3,7 @@ using System;
 namespace Evnerix.Middlelayer.Redis
 {
     using CSRedis;
-    using Evnerix.Middlelayer.Common.Log;
+    using Evnerix.Middlelayer.Log;
     using Evnerix.Middlelayer.Redis.RedisEntities;
     using System.Collections.Concurrent;
     using System.Collections.Generic;
@@ -273,13 +273,13 @@ namespace Evnerix.Middlelayer.Redis
         {
             System.Threading.Tasks.Task.Run(() =>
             {
-                // Calls for tokens that cannot be parsed are not logged. Nothing in this class
-                // assigns apiCountRepository, so the null-conditional call decides whether
-                // anything is written.
+                // Calls for tokens that cannot be parsed are not logged; the failure is written
+                // through a repository of the token's project.
                 var tokenValue = GetTokenValue(token);
                 if (tokenValue != null)
                 {
-                    apiCountRepository?.AddFiledApi(url, msg, error, tokenValue.UserId, parameter);
+                    apiCountRepository = new ApiCountRepository(tokenValue.CompanyId, tokenValue.ProjectId);
+                    apiCountRepository.AddFiledApi(url, msg, error, tokenValue.UserId, parameter);
                 }
             });
         }

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using Evnerix.Middlelayer.Common.Helpers;
-using Evnerix.Middlelayer.Common.Log;
+using Evnerix.Middlelayer.Log;
 using Evnerix.Middlelayer.Redis.RedisEntities;
 using System;
 using System.Collections.Generic;
