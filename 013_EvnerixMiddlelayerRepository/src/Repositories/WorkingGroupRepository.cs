@@ -1,10 +1,13 @@
 using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Common.Extensions;
+using Evnerix.Middlelayer.Common.Helpers;
 using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Extensions;
 using Evnerix.Middlelayer.Repository.Paged;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;
+using Evnerix.Middlelayer.Repository.Request;
+using Evnerix.Middlelayer.Repository.Response;
 using Evnerix.Middlelayer.Utility.ImportEntities;
 using System;
 using System.Collections.Generic;
@@ -152,6 +155,23 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 throw ;
             }
+        }
+
+        /// <summary>
+        /// 按分区（含下级）、班组、班次、人员筛选项目的班组并分页
+        /// </summary>
+        public IPagedCollectionResult<ResponseGetWorkingGroups> GetPagedCollectionResult(RequestGetWorkingGroups request, int projectId)
+        {
+            var sectionId = request.sectionId > 0 ? request.sectionId : request.levelId;
+            var sectionIds = sectionId > 0 ? GetLevelSectionIds(sectionId, projectId).ToList() : null;
+            var groups = _context.evnerix_project_working_group.AsNoTracking()
+                .Where(q => q.project_id == projectId && q.status == 1 && (request.workgroup_id == 0 || q.id == request.workgroup_id))
+                .OrderByDescending(q => q.id).ToList()
+                .Where(q => (sectionIds == null || sectionIds.Contains(q.section_id))
+                            && (request.shiftId == 0 || q.shiftSplit.Contains(request.shiftId))
+                            && (request.userId == 0 || q.midSplit.Contains(request.userId))).ToList();
+            var page = groups.Skip((request.page - 1) * request.pagesize).Take(request.pagesize);
+            return new PagedCollectionResult<ResponseGetWorkingGroups>(Mapper<evnerix_project_working_group, ResponseGetWorkingGroups>.MapList(page.ToList()), groups.Count);
         }
     }
 }
