@@ -158,17 +158,15 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         }
 
         /// <summary>
-        /// 按分区（含下级）、班组、班次、人员筛选项目的班组并分页
+        /// 按分区、班组、班次、人员筛选项目的班组并分页
         /// </summary>
         public IPagedCollectionResult<ResponseGetWorkingGroups> GetPagedCollectionResult(RequestGetWorkingGroups request, int projectId)
         {
-            var sectionId = request.sectionId > 0 ? request.sectionId : request.levelId;
-            var sectionIds = sectionId > 0 ? GetLevelSectionIds(sectionId, projectId).ToList() : null;
             var groups = _context.evnerix_project_working_group.AsNoTracking()
-                .Where(q => q.project_id == projectId && q.status == 1 && (request.workgroup_id == 0 || q.id == request.workgroup_id))
+                .Where(q => q.project_id == projectId && q.status == 1 && (request.workgroup_id == 0 || q.id == request.workgroup_id)
+                            && (request.sectionId == 0 || q.section_id == request.sectionId))
                 .OrderByDescending(q => q.id).ToList()
-                .Where(q => (sectionIds == null || sectionIds.Contains(q.section_id))
-                            && (request.shiftId == 0 || q.shiftSplit.Contains(request.shiftId))
+                .Where(q => (request.shiftId == 0 || q.shiftSplit.Contains(request.shiftId))
                             && (request.userId == 0 || q.midSplit.Contains(request.userId))).ToList();
             var page = groups.Skip((request.page - 1) * request.pagesize).Take(request.pagesize);
             return new PagedCollectionResult<ResponseGetWorkingGroups>(Mapper<evnerix_project_working_group, ResponseGetWorkingGroups>.MapList(page.ToList()), groups.Count);
