@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
+using Evnerix.CommonUtil;
 
 namespace Evnerix.CommonArchitect.DapperExtense
 {
@@ -10,7 +11,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
     [XmlRoot(ElementName = "Root")]
     public class CqrsDbConfigs
     {
-        [XmlArray("DbConfigs"), XmlArrayItem("DbConfig")]
+        [XmlArray("DbConfigs"), XmlArrayItem("DbConfig"), ConfigItems(ProjectName = "DbConfigs", ProjectDataType = ConfigProjectType.List)]
         public List<CqrsDbConfig> DbConfigs { get; set; }
     }
 
@@ -33,7 +34,10 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// </summary>
         public string LoadRule { get; set; }
 
-        [XmlArray("WriteElements"), XmlArrayItem("DbElement")]
+        /// <summary>
+        /// From the uniform config: one element per child node (reads fall back to these).
+        /// </summary>
+        [XmlArray("WriteElements"), XmlArrayItem("DbElement"), ConfigItems(ProjectName = "WriteElements", ProjectDataType = ConfigProjectType.List)]
         public List<DbDataElement> WriteElements { get; set; }
 
 

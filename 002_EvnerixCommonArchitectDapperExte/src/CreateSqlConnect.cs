@@ -51,17 +51,17 @@ namespace Evnerix.CommonArchitect.DapperExtense
             return this.connFunc.Invoke(strConn);
         }
 
-        public IDbConnection GetConnect(bool? isWriteDb)
+        public IDbConnection GetConnect(bool? isMaster)
         {
-            if (!isWriteDb.HasValue)
+            if (!isMaster.HasValue)
             {
                 // A null choice falls back to the context-wide default.
-                isWriteDb = ZuseDbContext.IsDefaultUseWriteDb;
+                isMaster = ZuseDbContext.IsDefaultUseWriteDb;
             }
 
             // Reads use ReadElements, falling back to WriteElements when none are configured;
             // writes always use WriteElements.
-            var deElements = isWriteDb == false ?
+            var deElements = isMaster == false ?
                 cqrsConfig.ReadElements == null || cqrsConfig.ReadElements.Count == 0 ?
                 cqrsConfig.WriteElements : cqrsConfig.ReadElements : cqrsConfig.WriteElements;
 

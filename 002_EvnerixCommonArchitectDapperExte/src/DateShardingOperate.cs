@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Evnerix.DataProcess.Infrastructure.Util;
 
@@ -285,6 +286,15 @@ namespace Evnerix.CommonArchitect.DapperExtense
                 InitCurTable();
                 return CurTableName;
             }
+        }
+
+        public string[] GetSelectTableNames()
+        {
+            // Every existing period table of this base name, oldest first; the current one is
+            // ensured first.
+            GetOperateTableName();
+            Regex periodTable = new Regex("^" + Regex.Escape(defaultTableName) + "_" + datePattern);
+            return dbInstance.GetEntities<string>("SHOW TABLES", true).Where(t => periodTable.IsMatch(t)).OrderBy(t => t).ToArray();
         }
 
         public void Dispose()

@@ -31,7 +31,11 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <summary>
         /// 自定义条件
         /// </summary>
-        CustomDefine
+        CustomDefine,
+        GreaterThan = Gt,
+        GreaterThanOrEqual = GtAndEqual,
+        LessThan = Lt,
+        LessThanOrEqual = LtAndEqual
     }
 
     public enum SortType

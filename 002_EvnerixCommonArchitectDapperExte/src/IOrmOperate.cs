@@ -62,7 +62,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <typeparam name="T"></typeparam>
         /// <param name="id"></param>
         /// <returns></returns>
-        T GetEntityById<T>(object id,bool? isWriteDb);
+        T GetEntityById<T>(object id,bool? isWriteDb = null);
         /// <summary>
         /// 根据实体中的主键获取实体
         /// </summary>
@@ -76,7 +76,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <typeparam name="T"></typeparam>
         /// <param name="specification"></param>
         /// <returns></returns>
-        T GetEntity<T>(ISpecification specification,bool? isWriteDb);
+        T GetEntity<T>(ISpecification specification,bool? isWriteDb = null);
 
         /// <summary>
         /// 获取实体列表数据
@@ -85,7 +85,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <typeparam name="T"></typeparam>
         /// <param name="specification"></param>
         /// <returns></returns>
-        IList<T> GetEntities<T>(ISpecification specification,bool? isWriteDb);
+        IList<T> GetEntities<T>(ISpecification specification,bool? isWriteDb = null);
 
         /// <summary>
         /// 根据搜索条件。只查询指定列名称，搜索条件通过isWriteDb 表示查询写库数据、 status:1 表示查询逻辑可用数据,服务端强制生成默认条件
@@ -102,7 +102,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <typeparam name="T"></typeparam>
         /// <param name="specification"></param>
         /// <returns></returns>
-        PageContent<T> GetPageContents<T>(ISpecification specification,bool? isWriteDb);
+        PageContent<T> GetPageContents<T>(ISpecification specification,bool? isWriteDb = null);
 
         /// <summary>
         /// 获取总数目

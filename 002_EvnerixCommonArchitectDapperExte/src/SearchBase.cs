@@ -6,7 +6,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
     /// Extra search options shared by search entities. Its property names are excluded from custom
     /// search properties.
     /// </summary>
-    public class SearchBase
+    public partial class SearchBase
     {
         public bool IsWordSearch { get; set; }
         public string WordSearchName { get; set; }

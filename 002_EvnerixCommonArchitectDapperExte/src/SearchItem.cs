@@ -84,7 +84,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
     /// <summary>
     /// 搜索条件实体基类
     /// </summary>
-    public class SearchBase {
+    public partial class SearchBase {
 
         /// <summary>
         /// App 客戶端代码   ----      同步services.AppSettings.Json中   ClientApps(name) 设定值，  若无设定则不确定使用哪个数据源

@@ -6,7 +6,8 @@ namespace Evnerix.CommonUtil
     {
         Ini,
         Configuration,
-        ConfigCenter
+        ConfigCenter,
+        UniformConfig = ConfigCenter
     }
     public enum ConfigProjectType
     {
@@ -18,7 +19,12 @@ namespace Evnerix.CommonUtil
         /// All items share one entity type; one property marked as key, the rest mapped as values.
         /// </summary>
         OneType = 1,//所有的项的含有一个共同的实体类，这个实体类的某一个属性作为key，其他的值自动映射
-        AllKindsType = 2//每一个项都是不同的类型的实体类
+        AllKindsType = 2,//每一个项都是不同的类型的实体类
+        /// <summary>
+        /// A list property: one element per child node.
+        /// </summary>
+        List = 3,
+        Kvs = ItemKeyValue
     }
     public class ConfigKeyAttribute : Attribute
     {

@@ -52,6 +52,7 @@ namespace Evnerix.CommonUtil.UniformConfigExtend
             string url = string.Format("{0}{1}?projectName={2}&key={3}&groupId={4}_{5}", this._baseUrl, UniformCommonInfo.KeyInfoAddr, sectionName, keyName, cid, pid);
             // Waits at most 5000 ms for the service.
             string val = HttpHelper.GetRequest(url, "application/json", 5000);
+            if (string.IsNullOrEmpty(val)) { return defaultValue; }
             return ChangeToVal<T>(val);
         }
 
@@ -73,8 +74,8 @@ namespace Evnerix.CommonUtil.UniformConfigExtend
             { 
                 if (string.IsNullOrEmpty(itemVal))
                 {
-                    // Empty text yields the type default, so an int becomes 0 and a bool becomes
-                    // false, not the caller's default value.
+                    // Empty text yields the type default; GetSectionKeyValue returns the caller's
+                    // default value before reaching here.
                     return default(T);
                 }
                 else

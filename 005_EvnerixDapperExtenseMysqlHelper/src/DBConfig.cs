@@ -18,7 +18,7 @@ namespace Evnerix.DapperExtense.MysqlHelper
                 // again on the next access.
                 if (_configs == null)
                 {
-                    _configs = ConfigFactory.GetConfig().GetSectionObj<List<CqrsDbConfig>>("CqrsSqlConfig");
+                    _configs = ConfigFactory.GetConfig().GetSectionObj<CqrsDbConfigs>("CqrsSqlConfig")?.DbConfigs;
                 }
                 return _configs;
             }

@@ -79,8 +79,9 @@ namespace Evnerix.DW.Demo
                         spec.Add(createSearch);
                         // Restricting to the last counted slice's end date keeps this catch-up to
                         // slices that still belong to yesterday.
-                        SearchItem<SliceSateEnti> enddateSearch = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime.Date, SearchCondition.Equal, lastTimeEnti.EndTime.Date);
+                        SearchItem<SliceSateEnti> enddateSearch = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.GreaterThanOrEqual, lastTimeEnti.EndTime.Date);
                         spec.Add(enddateSearch);
+                        spec.Add(SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.LessThan, lastTimeEnti.EndTime.Date.AddDays(1), "EndTimeNextDay"));
                         List<SliceSateEnti> lastDateDataResult = sliceSqlHelper.FindByConditions(spec);
                         // Yesterday's rows are updated only when this list is empty, so the inner
                         // loop never finds a matching slice and nothing is added to them.
@@ -211,8 +212,9 @@ namespace Evnerix.DW.Demo
                     spec.Add(createSearch);
                     // Only new slices that end on the same date as the last counted one are added,
                     // so slices past midnight wait for the next day's first run.
-                    SearchItem<SliceSateEnti> enddateSearch = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime.Date, SearchCondition.Equal, lastTimeEnti.EndTime.Date);
+                    SearchItem<SliceSateEnti> enddateSearch = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.GreaterThanOrEqual, lastTimeEnti.EndTime.Date);
                     spec.Add(enddateSearch);
+                    spec.Add(SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.LessThan, lastTimeEnti.EndTime.Date.AddDays(1), "EndTimeNextDay"));
                     List<SliceSateEnti> sliceResult = sliceSqlHelper.FindByConditions(spec);
                     // Last() throws when no slice has arrived since the previous run, so a run
                     // with nothing new ends in an exception.
@@ -289,7 +291,7 @@ namespace Evnerix.DW.Demo
                 spec2.Add(timeSearch2);
                 // Reads today's hourly rows up to one hour before the current hour key; at 14:xx
                 // that is 00:00 through 13:00.
-                SearchItem<SliceSateTotal> timeSearch8 = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Hour, SearchCondition.LessThanOrEqual, starttime.AddHours(-1));
+                SearchItem<SliceSateTotal> timeSearch8 = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Hour, SearchCondition.LessThanOrEqual, starttime.AddHours(-1), "HourEnd");
                 spec2.Add(timeSearch8);
                 List<SliceSateTotal> resultSliceSate = sliceSateSqlHelper.FindByConditions(spec2);
 

@@ -1,0 +1,21 @@
+using Evnerix.CommonUtil;
+
+namespace Evnerix.DataSchedule.Infrastructure.Extend
+{
+    /// <summary>
+    /// What the scheduler host hands to each job: the process configuration source.
+    /// </summary>
+    public class ScheduleContext
+    {
+        public IConfig Config { get; set; }
+    }
+}
+
+// Namespaces opened by the schedule jobs' usings; nothing from them is used.
+namespace Evnerix.DataSchedule.Infrastructure
+{
+}
+
+namespace Evnerix.DataSchedule.Infrastructure.Extensions
+{
+}
