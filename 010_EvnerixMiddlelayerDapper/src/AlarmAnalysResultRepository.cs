@@ -67,8 +67,11 @@ namespace Evnerix.Middlelayer.Dapper
 
         public async Task<IEnumerable<CncAlarmAnalysResult>> GetCncAlarmCount(IEnumerable<int> machineIds, string dtStart, string dtEnd)
         {
-            // Unlike the other readers there is no empty check here, so an empty machineIds
-            // produces "in ()" and the query fails.
+            // As in the other readers, no machines give no alarms.
+            if (!machineIds.Any())
+            {
+                return new List<CncAlarmAnalysResult>();
+            }
             string where = $" AND source in ({string.Join(",", machineIds)})";
 
             using (IDbConnection conn = GetDbConnection())

@@ -3,6 +3,7 @@ using Evnerix.Middlelayer.Dapper.ResultData;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -20,10 +21,10 @@ namespace Evnerix.Middlelayer.Dapper
 
         public async Task<IEnumerable<CncDailySliceSate>> GetCncDailySliceSatesAsync(IEnumerable<int> machineIds, DateTime sdate, DateTime edate)
         {
-            // Dates are written into the SQL through DateTime.ToString, so the current culture
-            // decides the literal format MySQL has to parse.
+            // Dates are written into the SQL in the invariant form MySQL parses, whatever the current
+            // culture.
             string where = @"WHERE 1=1";
-            where += $" AND date >= '{sdate}' AND date<= '{edate}'";
+            where += $" AND date >= '{sdate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)}' AND date<= '{edate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)}'";
 
             // A null or empty machine list leaves out the machine filter and returns every
             // machine's slices for the range.
@@ -51,7 +52,7 @@ namespace Evnerix.Middlelayer.Dapper
         public IEnumerable<CncDailySliceSate> GetCncDailySliceSates(IEnumerable<int> machineIds, DateTime sdate, DateTime edate)
         {
             string where = @"WHERE 1=1";
-            where += $" AND date >= '{sdate}' AND date<= '{edate}'";
+            where += $" AND date >= '{sdate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)}' AND date<= '{edate.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture)}'";
 
             if (machineIds != null && machineIds.Any())
             {

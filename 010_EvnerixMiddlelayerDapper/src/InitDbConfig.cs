@@ -2,8 +2,8 @@ namespace Evnerix.Middlelayer.Dapper
 {
     using Evnerix.Middlelayer.Common.Configuration;
     using System.Data;
-    using Dapper;
-    using Evnerix.Middlelayer.Common.Log;
+    using global::Dapper;
+    using Evnerix.Middlelayer.Log;
     using MySql.Data.MySqlClient;
     using System.IO;
     using System;
@@ -90,8 +90,9 @@ namespace Evnerix.Middlelayer.Dapper
             if (File.Exists(sqlFilePath))
             {
                 sql = File.ReadAllText(sqlFilePath);
-                // The project database must already exist, so InitDb has to run first.
-                return GetCustomDbConnection(companyId, projectId).Execute(sql) > 0;
+                // The project database must already exist, so InitDb has to run first. CREATE TABLE
+                // statements affect no rows, so success is the script running without an error.
+                return GetCustomDbConnection(companyId, projectId).Execute(sql) >= 0;
             }
             else
             {

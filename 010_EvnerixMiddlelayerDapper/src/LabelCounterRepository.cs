@@ -1,6 +1,6 @@
 namespace Evnerix.Middlelayer.Dapper
 {
-    using Dapper;
+    using global::Dapper;
     using Evnerix.Middlelayer.Common.Extensions;
     using Evnerix.Middlelayer.Common.Helpers;
     using System;

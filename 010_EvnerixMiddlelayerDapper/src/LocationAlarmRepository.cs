@@ -1,7 +1,7 @@
 namespace Evnerix.Middlelayer.Dapper
 {
-    using Dapper;
-    using Evnerix.Middlelayer.Common.Log;
+    using global::Dapper;
+    using Evnerix.Middlelayer.Log;
     using Evnerix.Middlelayer.Dapper.ResultData;
     using System;
     using System.Collections.Generic;

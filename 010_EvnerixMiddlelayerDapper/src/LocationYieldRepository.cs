@@ -1,8 +1,8 @@
 namespace Evnerix.Middlelayer.Dapper
 {
-    using Dapper;
+    using global::Dapper;
     using Evnerix.Middlelayer.Common.Helpers;
-    using Evnerix.Middlelayer.Common.Log;
+    using Evnerix.Middlelayer.Log;
     using Evnerix.Middlelayer.Dapper.ResultData;
     using System;
     using System.Collections.Generic;

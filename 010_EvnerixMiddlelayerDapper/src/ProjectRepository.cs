@@ -22,9 +22,9 @@ namespace Evnerix.Middlelayer.Dapper
             {
                 using (var conn = GetDbConnection())
                 {
-                    // Execute returns affected rows; a script whose statements affect no rows
-                    // reports false even without an error.
-                    if (conn.Execute(sql) == 0)
+                    // Execute returns affected rows; CREATE TABLE statements affect none, so only an
+                    // error (below) reports false.
+                    if (conn.Execute(sql) < 0)
                     {
                         return false;
                     }

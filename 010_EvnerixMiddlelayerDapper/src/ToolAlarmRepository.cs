@@ -160,7 +160,7 @@ namespace Evnerix.Middlelayer.Dapper
 
         /// <summary>
         /// Builds a quoted, comma-separated list for an IN clause. For example, [3, 7] gives
-        /// "'3','7'". The last element gets no trailing comma.
+        /// "'3','7'". The last element gets no trailing comma; an empty list gives NULL.
         /// </summary>
         private string MergerCondition(List<int> data)
         {
@@ -177,7 +177,8 @@ namespace Evnerix.Middlelayer.Dapper
                 }
             }
 
-            return d;
+            // An empty list gives "NULL", so "in (NULL)" matches no machine instead of failing.
+            return d == string.Empty ? "NULL" : d;
         }
 
         public override void Dispose()

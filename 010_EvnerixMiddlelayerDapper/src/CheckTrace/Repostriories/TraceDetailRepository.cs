@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using Dapper;
 using Evnerix.Middlelayer.Dapper.CheckTrace.Data;
 using Evnerix.Middlelayer.Common.Extensions;
 using System.Threading.Tasks;
-using Evnerix.Middlelayer.Common.Log;
+using Evnerix.Middlelayer.Log;
 
 namespace Evnerix.Middlelayer.Dapper.CheckTrace.Repostriories
 {
@@ -303,7 +304,7 @@ order by CreateTime";
                 IDbTransaction transaction = BeginTransaction(conn);
                 try
                 {
-                    var now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                    var now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                     var sql = "insert into evnerix_check_sn_trace (SN,ProductID,MaterialID,SectionID,MachineID,WorkOrder,RouteID," +
                               $"UserID,Result,CreateTime,ProjectID,Status,CheckType) values(@SN,{trace.ProductID},{trace.MaterialID},{trace.SectionID},{trace.MachineID}," +
                               $"@WorkOrder,{trace.RouteID},{trace.UserID},@Result,'{now}',{projectid},1,{trace.CheckType});";
@@ -324,7 +325,7 @@ order by CreateTime";
                             {
                                 var detailSql =
                                     $"insert into {table.name}(TraceID,MachineID,SN,ItemID,ItemName,Value,Result,CreateTime,ProjectID,Status) values" +
-                                    $"({ID},{trace.MachineID},@SN,{detail.ItemID},@ItemName,{detail.Value.Value}," +
+                                    $"({ID},{trace.MachineID},@SN,{detail.ItemID},@ItemName,{detail.Value.Value.ToString(CultureInfo.InvariantCulture)}," +
                                     $"@Result,'{now}',{projectid},1)";
                                 conn.Execute(detailSql, new { trace.SN, detail.ItemName, detail.Result }, transaction);
                             }
@@ -433,7 +434,7 @@ order by CreateTime";
                 IDbTransaction transaction = BeginTransaction(conn);
                 try
                 {
-                    var now = trace.CreateTime.ToString("yyyy-MM-dd HH:mm:ss");
+                    var now = trace.CreateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                     var sql = "insert into evnerix_check_sn_trace (SN,ProductID,MaterialID,SectionID,MachineID,WorkOrder,RouteID," +
                               $"UserID,Result,CreateTime,ProjectID,Status,CheckType) values(@SN,{trace.ProductID},{trace.MaterialID},{trace.SectionID},{trace.MachineID}," +
                               $"@WorkOrder,{trace.RouteID},{trace.UserID},@Result,'{now}',{projectid},1,{trace.CheckType});";
@@ -452,7 +453,7 @@ order by CreateTime";
                             {
                                 var detailSql =
                                     $"insert into {table.name}(TraceID,MachineID,SN,ItemID,ItemName,Value,Result,CreateTime,ProjectID,Status) values" +
-                                    $"({ID},{trace.MachineID},@SN,{detail.ItemID},@ItemName,{detail.Value.Value}," +
+                                    $"({ID},{trace.MachineID},@SN,{detail.ItemID},@ItemName,{detail.Value.Value.ToString(CultureInfo.InvariantCulture)}," +
                                     $"@Result,'{now}',{projectid},1);";
                                 detailSql = detailSql + "SELECT @@identity;";
                                 detail.ID = conn.Query<long>(detailSql, new { trace.SN, detail.ItemName, detail.Result }, transaction).FirstOrDefault();
@@ -512,7 +513,7 @@ order by CreateTime";
                     }
                     // Details take the header's CreateTime, but the subtable is still chosen by
                     // the current month.
-                    var now = trace.CreateTime.ToString("yyyy-MM-dd HH:mm:ss");
+                    var now = trace.CreateTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
                     foreach (var detail in details)
                     {
                         var table = tables.FirstOrDefault(t => t.validtime.Year == time.Year && t.validtime.Month == time.Month);
@@ -522,7 +523,7 @@ order by CreateTime";
                             {
                                 var detailSql =
                                     $"insert into {table.name}(TraceID,MachineID,SN,ItemID,ItemName,Value,Result,CreateTime,ProjectID,Status) values" +
-                                    $"({trace.ID},{trace.MachineID},@SN,{detail.ItemID},@ItemName,{detail.Value.Value}," +
+                                    $"({trace.ID},{trace.MachineID},@SN,{detail.ItemID},@ItemName,{detail.Value.Value.ToString(CultureInfo.InvariantCulture)}," +
                                     $"@Result,'{now}',{projectid},1);";
                                 detailSql = detailSql + "SELECT @@identity;";
                                 detail.ID = conn.Query<long>(detailSql, new { trace.SN, detail.ItemName, detail.Result }, transaction).FirstOrDefault();

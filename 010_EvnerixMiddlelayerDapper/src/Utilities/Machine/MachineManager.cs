@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using Evnerix.Middlelayer.Common.Helpers;
@@ -49,8 +50,9 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Machine
                     machineState.machineTitle = machine.lastSectionTitle;
                     machineState.title = machine.lastSecondSectionTitle;
                     // A state older than five minutes is shown as status 0 with its speeds, ratios
-                    // and program numbers cleared, so stale values are not shown as live.
-                    if (DateTime.Now.Subtract(DateTime.Parse(cNCEquipmentState.LastUpdateTime)).TotalMinutes > 5)
+                    // and program numbers cleared, so stale values are not shown as live. The time
+                    // is stored as yyyyMMddHHmmssfff, e.g. 20190902211942000.
+                    if (DateTime.Now.Subtract(DateTime.ParseExact(cNCEquipmentState.LastUpdateTime, "yyyyMMddHHmmssfff", CultureInfo.InvariantCulture)).TotalMinutes > 5)
                     {
                         machineState.Staus = 0;
                         machineState.FeedRatio = 0;

@@ -43,8 +43,8 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Oee
             {
                 foreach (var machineStatuse in machineStatuss)
                 {
-                    // Only cutting time counts as run time; other states add nothing to run.
-                    if (machineStatuse.Status == MachineRunningStatus.In_the_cutting)
+                    // Only running (cutting) time counts as run time; other states add nothing to run.
+                    if (machineStatuse.Status == MachineRunningStatus.Running)
                     {
                         run += machineStatuse.TimeSpan;
                     }
@@ -79,9 +79,9 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Oee
                     IList<MachineStatusTime> machineStatuss1 = SliceManager.GetMachineStatusHold(machineIds, startTime, endTime, sliceSates);
                     if (machineStatuss1 != null)
                     {
-                        // Only the first cutting entry for the report window is taken, not a sum
+                        // Only the first running entry for the report window is taken, not a sum
                         // over all of them.
-                        awaitFor = machineStatuss1.Where(q => q.Status == MachineRunningStatus.In_the_cutting).Select(q => q.TimeSpan).FirstOrDefault();
+                        awaitFor = machineStatuss1.Where(q => q.Status == MachineRunningStatus.Running).Select(q => q.TimeSpan).FirstOrDefault();
                     }
                     // Falls back to the report's own start-to-end span when no cutting time was
                     // found for it.
