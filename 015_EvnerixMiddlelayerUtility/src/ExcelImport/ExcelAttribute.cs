@@ -72,3 +72,24 @@ namespace Evnerix.Middlelayer.Utility.ExcelImport
     {
     }
 }
+
+namespace Evnerix.Middlelayer.Utility.ExcelImport
+{
+    /// <summary>
+    /// Pattern a non-blank cell must match, and the ImportEnum member name reported when it does
+    /// not; the checks read both from the constructor arguments.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All)]
+    public class RegularExpressionValidate : Attribute
+    {
+        public string Pattern { get; set; }
+
+        public string ErrorMessage { get; set; }
+
+        public RegularExpressionValidate(string pattern, string error)
+        {
+            Pattern = pattern;
+            ErrorMessage = error;
+        }
+    }
+}

@@ -5,7 +5,7 @@ namespace Evnerix.Middlelayer.Utility.ExcelImport
     /// <summary>
     /// Result codes for spreadsheet import; each member's Description attribute holds the message
     /// shown for it. Only the values 0 and 1 sit outside the 9100000 block, and all values in that
-    /// block are distinct and run without gaps from 9100000 to 9100066.
+    /// block are distinct and run without gaps from 9100000 to 9100075.
     /// </summary>
     public enum ImportEnum
     {
@@ -23,7 +23,7 @@ namespace Evnerix.Middlelayer.Utility.ExcelImport
 
         /// <summary>
         /// Validation codes start at 9100000 and rise by one per member; a new code should take the
-        /// next free value, 9100067, rather than reuse a number, since the numbers may already be
+        /// next free value, 9100076, rather than reuse a number, since the numbers may already be
         /// stored or returned to callers.
         /// </summary>
         [Description("部门不能为空")]
@@ -311,6 +311,35 @@ namespace Evnerix.Middlelayer.Utility.ExcelImport
 
         [Description("电话不能为空")]
         TelephoneIsEmpty = 9100066,
+        #endregion
+
+        [Description("工单类型不能为空")]
+        WorkOrderTypeIsEmpty = 9100067,
+
+        #region == KPI
+        [Description("KPI指标不能为空")]
+        KpiItemIsEmpty = 9100068,
+
+        [Description("周期不能为空")]
+        CycleIsEmpty = 9100069,
+
+        [Description("目标值不能为空")]
+        TargetValIsEmpty = 9100070,
+
+        [Description("单位不能为空")]
+        UnitIsEmpty = 9100071,
+
+        [Description("判断逻辑不能为空")]
+        ConditionIsEmpty = 9100072,
+
+        [Description("显示位置不能为空")]
+        PositionIsEmpty = 9100073,
+
+        [Description("颜色不能为空")]
+        ColorIsEmpty = 9100074,
+
+        [Description("实际值不能为空")]
+        ActValIsEmpty = 9100075,
         #endregion
     }
 }

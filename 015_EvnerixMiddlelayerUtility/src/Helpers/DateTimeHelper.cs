@@ -540,10 +540,8 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         public static DateTime LastDayMonth(DateTime datetime)
         {
             int iday = Convert.ToInt32(datetime.Day);
-            // Example: for 2024-01-31, adding a month gives 2024-02-29, and subtracting 31 days
-            // gives 2024-01-29, not the last day of the month. This is only exact when the next
-            // month has at least as many days.
-            return datetime.AddMonths(1).AddDays(-iday);
+            // From the first day of the month, so 2024-01-31 gives 2024-01-31.
+            return datetime.AddDays(1 - iday).AddMonths(1).AddDays(-1);
         }
 
         /// <summary>

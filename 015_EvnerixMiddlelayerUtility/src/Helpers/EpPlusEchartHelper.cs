@@ -29,9 +29,9 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             // Every method names its chart "chart". Drawing names must be unique per sheet, so
             // only one chart can be added to a given worksheet1.
             var excelChart1 = _worksheet1.Drawings.AddChart("chart", eChartType.ColumnStacked) as ExcelBarChart;
-            // Values come from column 3 and category labels from column 2, rows 2 to rowCount. The
-            // series header is the column 3 header.
-            excelChart1?.Series.Add(_worksheet2.Cells[2, 3, _rowCount, 3], _worksheet2.Cells[2, 2, _rowCount, 2]).HeaderAddress = _worksheet2.Cells[1, 3];
+            // Values come from column 3 and category labels from column 2, rows 2 to rowCount + 1.
+            // The series header is the column 3 header.
+            excelChart1?.Series.Add(_worksheet2.Cells[2, 3, _rowCount + 1, 3], _worksheet2.Cells[2, 2, _rowCount + 1, 2]).HeaderAddress = _worksheet2.Cells[1, 3];
             excelChart1?.SetPosition(50, 10);
             // If the added drawing is not an ExcelBarChart, the null-conditional calls above are
             // skipped but this line throws.
@@ -47,8 +47,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         public void CreateOeeDetailChart()
         {
             var excelChart1 = _worksheet1.Drawings.AddChart("chart", eChartType.ColumnClustered) as ExcelBarChart;
-            // Here rowCount counts data rows after the header, so the rows run from 2 to rowCount
-            // + 1, unlike the other charts.
+            // rowCount counts data rows after the header, so the rows run from 2 to rowCount + 1.
             for (var i = 2; i <= _rowCount + 1; i++)
             {
                 // A blank column 2 cell throws here because Value is null.
@@ -103,10 +102,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// </summary>
         public void CreateEfficiencyAnalysis()
         {
-            var title = _worksheet2.Cells[2, 2, _rowCount, 2];
+            var title = _worksheet2.Cells[2, 2, _rowCount + 1, 2];
             var excelChart1 = _worksheet1.Drawings.AddChart("chart", eChartType.ColumnStacked) as ExcelBarChart;
             // The category labels come from column 1, the values from column 2.
-            excelChart1?.Series.Add(title, _worksheet2.Cells[2, 1, _rowCount, 1]).HeaderAddress = _worksheet2.Cells[1, 3];
+            excelChart1?.Series.Add(title, _worksheet2.Cells[2, 1, _rowCount + 1, 1]).HeaderAddress = _worksheet2.Cells[1, 3];
             excelChart1?.SetPosition(50, 10);
             excelChart1.Title.Text = "时间稼动率";
             excelChart1.Title.Font.Size = 15;

@@ -1,6 +1,7 @@
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Evnerix.Middlelayer.Utility.ExcelImport;
+using ExcelColumn = Evnerix.Middlelayer.Utility.ExcelImport.ExcelColumn;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -504,6 +505,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                     rowDataEnd = i - 1;
                     break;
                 }
+                rowDataEnd = i;
             }
             // Each error is reported as "row,code" with the 1-based sheet row. A row can produce
             // several entries, one per failed rule per column.

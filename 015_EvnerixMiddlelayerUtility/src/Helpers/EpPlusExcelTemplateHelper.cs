@@ -1,6 +1,7 @@
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using Evnerix.Middlelayer.Utility.ExcelImport;
+using ExcelColumn = Evnerix.Middlelayer.Utility.ExcelImport.ExcelColumn;
 using Evnerix.Middlelayer.Utility.ImportEntities;
 using System.Collections.Generic;
 using System.IO;

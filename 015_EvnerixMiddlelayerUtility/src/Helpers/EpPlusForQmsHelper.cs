@@ -6,6 +6,7 @@ using OfficeOpenXml;
 using System.IO;
 using System.Reflection;
 using Evnerix.Middlelayer.Utility.ExcelImport;
+using ExcelColumn = Evnerix.Middlelayer.Utility.ExcelImport.ExcelColumn;
 using OfficeOpenXml.Table;
 using System.Data;
 using System.Text.RegularExpressions;

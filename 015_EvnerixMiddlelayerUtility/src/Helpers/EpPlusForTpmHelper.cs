@@ -1,6 +1,7 @@
 using OfficeOpenXml;
-using Evnerix.Middlelayer.Common.Log;
+using Evnerix.Middlelayer.Log;
 using Evnerix.Middlelayer.Utility.ExcelImport;
+using ExcelColumn = Evnerix.Middlelayer.Utility.ExcelImport.ExcelColumn;
 using Evnerix.Middlelayer.Utility.ImportEntities;
 using System;
 using System.Collections.Generic;

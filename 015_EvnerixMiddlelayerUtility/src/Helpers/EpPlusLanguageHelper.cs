@@ -21,12 +21,12 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             {"性别", "Gender"},
             {"部门", "Department"},
             {"岗位", "Position"},
-            {"手机", "Employee ID"},
+            {"手机", "Mobile No."},
             {"固话", "Ext No."},
             {"邮箱", "Email"},
             {"入职日期", "Join Date"},
             {"密码", "Password"},
-            {"工号", "Mobile No."},
+            {"工号", "Employee ID"},
 
             {"父级类型", "Parent type"},
             {"子级类型","Child Type"},
@@ -119,7 +119,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             {"二级类型", "Level 2 type"},
             {"三级类型", "Level 3 type"},
             {"四级类型", "Level 4 type"},
-            {"五级类型", "Level 4 type"},
+            {"五级类型", "Level 5 type"},
             {"产线结构", "Production line structure"},
 
         };

@@ -102,6 +102,9 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             HSSFCellStyle dateStyle = workbook.CreateCellStyle() as HSSFCellStyle;
             var format = workbook.CreateDataFormat();
             dateStyle.DataFormat = format.GetFormat("yyyy-MM-dd");
+            // One style for all data cells: .xls holds about 4,000 styles per workbook.
+            var dataStyle = workbook.CreateCellStyle();
+            dataStyle.Alignment = HorizontalAlignment.Left;
 
             // A value of 0 means a sheet needs its title and header rows. When a sheet fills up,
             // the next rows go to a new sheet.
@@ -154,10 +157,6 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                     #endregion
                 }
                 #region 填充内容
-                // A new style is created for every row, and .xls limits the number of styles in a
-                // workbook, so very large exports can hit that limit.
-                var dataStyle = workbook.CreateCellStyle();
-                dataStyle.Alignment = HorizontalAlignment.Left;
                 var dataRow = sheet.CreateRow(rowIndex);
                 for (int j = 0; j < props.Count; j++)
                 {

@@ -9,32 +9,32 @@ namespace Evnerix.Middlelayer.Utility.ImportEntities
     public class ImportKpiItem : ImportBase
     {
         [ExcelColumn("部门")]
-        [EmptyValidate("Department")]
+        [EmptyValidate("SectionIsEmpty")]
         public string Department { get; set; }
         [ExcelColumn("KPI指标")]
-        [EmptyValidate("Item")]
+        [EmptyValidate("KpiItemIsEmpty")]
         public string Item { get; set; }
         /// <summary>
         /// The header itself lists the cycle codes as written in the template; the value is stored
         /// as a plain int with no range check here.
         /// </summary>
         [ExcelColumn("年:1季:2:月3:周4:日:5")]
-        [EmptyValidate("Cycle")]
+        [EmptyValidate("CycleIsEmpty")]
         public int Cycle { get; set; }
         [ExcelColumn("目标值")]
-        [EmptyValidate("TargetVal")]
+        [EmptyValidate("TargetValIsEmpty")]
         public double TargetVal { get; set; }
         [ExcelColumn("单位")]
-        [EmptyValidate("Unit")]
+        [EmptyValidate("UnitIsEmpty")]
         public string Unit { get; set; }
         [ExcelColumn("判断逻辑")]
-        [EmptyValidate("Condition")]
+        [EmptyValidate("ConditionIsEmpty")]
         public string Condition { get; set; }
         [ExcelColumn("显示位置")]
-        [EmptyValidate("Position")]
+        [EmptyValidate("PositionIsEmpty")]
         public int Position { get; set; }
         [ExcelColumn("颜色")]
-        [EmptyValidate("Color")]
+        [EmptyValidate("ColorIsEmpty")]
         public string Color { get; set; }
         /// <summary>
         /// Enable and Creater carry no EmptyValidate, so they are the only optional columns in this

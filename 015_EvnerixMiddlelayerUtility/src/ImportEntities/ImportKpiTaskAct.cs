@@ -8,18 +8,18 @@ namespace Evnerix.Middlelayer.Utility.ImportEntities
     public class ImportKpiTaskAct : ImportBase
     {
         [ExcelColumn("部门")]
-        [EmptyValidate("Department")]
+        [EmptyValidate("SectionIsEmpty")]
         public string Department { get; set; }
 
         [ExcelColumn("KPI指标")]
-        [EmptyValidate("Item")]
+        [EmptyValidate("KpiItemIsEmpty")]
         public string Item { get; set; }
 
         /// <summary>
         /// A required double, so the cell must hold a number.
         /// </summary>
         [ExcelColumn("实际值")]
-        [EmptyValidate("ActVal")]
+        [EmptyValidate("ActValIsEmpty")]
         public double ActVal { get; set; }
     }
 }

@@ -78,7 +78,7 @@ namespace Evnerix.Middlelayer.Utility.ImportEntities
         /// 工单号
         /// </summary>
         [ExcelColumn("工单号")]
-        [EmptyValidate("SnIsEmpty")]
+        [EmptyValidate("SNIsEmpty")]
         public string Wo { get; set; }
         /// <summary>
         /// 型号
@@ -155,7 +155,7 @@ namespace Evnerix.Middlelayer.Utility.ImportEntities
         /// 工单号
         /// </summary>
         [ExcelColumn("工单号")]
-        [EmptyValidate("SnIsEmpty")]
+        [EmptyValidate("SNIsEmpty")]
         public string Wo { get; set; }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace Evnerix.Middlelayer.Utility.ImportEntities
     public class ProductStructureTemplate: ImportBase
     {
         [ExcelColumn("编号")]
-        [EmptyValidate("serialnumberIsEmpty")]
+        [EmptyValidate("lineIsEmpty")]
         public string serial_number { get; set; }
 
         [ExcelColumn("品名")]
