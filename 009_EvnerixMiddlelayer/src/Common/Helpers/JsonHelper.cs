@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace Evnerix.Middlelayer.Common.Helpers
 {
-    public class JsonHelper
+    public static class JsonHelper
     {
         /// <summary>
         /// Null or empty input returns default(T). Every concrete [DataContract] class in T's
@@ -32,7 +32,7 @@ namespace Evnerix.Middlelayer.Common.Helpers
             }
         }
 
-        public static string SerializerToJsonString<T>(T instance)
+        public static string SerializerToJsonString<T>(this T instance)
         {
             // Uses the runtime type of instance, so a null instance throws. Output is UTF-8.
             var rootType = instance.GetType();

@@ -578,6 +578,29 @@ namespace Evnerix.Middlelayer.Common.Helpers
         SparepartPreparing = 133,
         [Description("The warehouse keeper has received the spare parts request and is preparing")]
         SparepartPrepare = 134,
-
+        [Description("Yes")]
+        TR_MATERIALS_MANGVIEW_LIST_YES = 135,
+        [Description("No")]
+        TR_MATERIALS_MANGVIEW_LIST_NO = 136,
+        [Description("All Materials")]
+        MeasurainspectorAllMaterials = 137,
+        [Description(" minutes passed, please ")]
+        MoreThanMinutes = 138,
+        [Description(" take the task")]
+        IncomeTask = 139,
+        [Description("Miscellaneous faults")]
+        MiscellaneousFaults = 140,
+        [Description("Maintenance timeout")]
+        RepairTimeoutTitle = 141,
+        [Description("Maintenance plan has timed out, please handle it")]
+        PlanAlert = 142,
+        [Description("Today's maintenance tasks")]
+        TpmTodayTitle = 143,
+        [Description("You have ")]
+        TpmTodayYou = 144,
+        [Description(" maintenance tasks undone today")]
+        TpmTodayUndone = 145,
+        [Description("Repair report")]
+        Report = 146,
     }
 }

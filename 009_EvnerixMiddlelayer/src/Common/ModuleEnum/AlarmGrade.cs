@@ -44,7 +44,17 @@ namespace Evnerix.Middlelayer.Common.ModuleEnum
         [Description("测试消息")]
         Test=99,
         [Description("自动换刀")]
-        AutoChangeTool=100
+        AutoChangeTool=100,
+        [Description("报警")]
+        Alarm = 8,
+        [Description("警告")]
+        Warning = 9,
+        [Description("严重")]
+        Serious = 10,
+        [Description("危急")]
+        Critical = 11,
+        [Description("致命")]
+        Fatal = 12,
     }
     /// <summary>
     /// Has one member only; with no zero member, the default value 0 names nothing.

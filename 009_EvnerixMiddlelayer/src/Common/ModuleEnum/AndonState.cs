@@ -32,5 +32,29 @@ namespace Evnerix.Middlelayer.Common.ModuleEnum
         CancleAndon = 9998,
         [Description("推送状态")]
         MessagePush = 9999,
+        // TPM安灯流程的状态：作废为0，计划安灯先待触发，触发后依次为未处理、已签到、未确认，
+        // 回退(复线)后进入审批；驳回重新打开；Cancel及以后不计时。
+        [Description("作废")]
+        Void = 0,
+        [Description("待触发")]
+        Pending = 1,
+        [Description("已触发")]
+        Created = 2,
+        [Description("已接单")]
+        Accepted = 3,
+        [Description("已复线")]
+        Backtrack = 6,
+        [Description("驳回")]
+        Overruled = 8,
+        [Description("不计OEE")]
+        UnCaleOee = 9,
+        [Description("取消复线")]
+        Cancelbacktrack = 10,
+        [Description("已解除")]
+        Removed = 11,
+        [Description("无结果结束")]
+        EndNull = 12,
+        [Description("取消")]
+        Cancel = 9997,
     }
 }

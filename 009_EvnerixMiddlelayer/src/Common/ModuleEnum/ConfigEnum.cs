@@ -88,5 +88,13 @@ namespace Evnerix.Middlelayer.Common.ModuleEnum
 
         [Description("物料不存在父级")]
         PnParentNotfound = 2010018,
+        [Description("产线层级为空")]
+        Tip_2010008 = UserLevelNull,
+
+        [Description("已绑定子系统或部件")]
+        Tip_2010009 = MachineAlreadyBind,
+
+        [Description("设备未找到")]
+        Tip_2010011 = MachineNotFound,
     }
 }

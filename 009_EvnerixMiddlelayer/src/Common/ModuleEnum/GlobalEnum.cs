@@ -189,7 +189,11 @@ namespace Evnerix.Middlelayer.Common.ModuleEnum
         [Description("备货")]
         Prepare = 2,
         [Description("替换")]
-        Replace = 3
+        Replace = 3,
+        [Description("待审核")]
+        WaitingOkit = Audit,
+        [Description("待备货")]
+        WaitingMaterials = Prepare
     }
     /// <summary>
     /// 检验标准种类
@@ -539,6 +543,18 @@ namespace Evnerix.Middlelayer.Common.ModuleEnum
         /// </summary>
         [Description("未找到审核流程信息！")]
         EsopProcessDataNotFound = 7000051,
+        [Description("按id查询失败")]
+        A按id查询失败 = 7000052,
+        [Description("请使用所配置的异常处理人员")]
+        E请使用所配置的异常处理人员 = 7000053,
+        [Description("请使用所属异常类型所配置的确认人员")]
+        R请使用所属异常类型所配置的确认人员 = 7000054,
+        [Description("综合错误")]
+        G综合错误 = 7000055,
+        [Description("必须填写产品编码")]
+        必须填写产品编码 = 7000056,
+        [Description("当前时间包含了上次的异常消号时间")]
+        当前时间包含了上次的异常消号时间 = 7000057,
     }
     /// <summary>
     /// There is no member 0, so a default TraceFileType is neither an image nor a file.
@@ -624,6 +640,7 @@ namespace Evnerix.Middlelayer.Common.ModuleEnum
     {
         Business = 1,
         Customer = 2,
+        generalCustomer = 3,
     }
     /// <summary>
     /// 出入库类型

@@ -21,6 +21,8 @@ namespace Evnerix.Middlelayer.Common.ModuleEnum
         /// 审核不通过
         /// </summary>
         [Description("审核不通过")]
-        Deny = 2
+        Deny = 2,
+        [Description("未审批")]
+        NonApproval = 3
     }
 }

@@ -10,7 +10,7 @@ namespace Evnerix.Middlelayer.Share.Models
     {
         public int MachineId { get; set; }
         public int SectionId { get; set; }
-        public ModuleEnum.TimeType TimeType { get; set; }
+        public Common.ModuleEnum.TimeType TimeType { get; set; }
         public string BingTime { get; set; }
         public string EndTime { get; set; }
     }

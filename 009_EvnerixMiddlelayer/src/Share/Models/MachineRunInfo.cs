@@ -35,7 +35,7 @@ namespace Evnerix.Middlelayer.Share.Models
     /// </summary>
     public class LastData
     {
-        public Enum msg { get; set; }
+        public System.Enum msg { get; set; }
         public int ret { get; set; }
         public System.Collections.Generic.List<MachineState> data { get; set; }
 
