@@ -170,7 +170,7 @@ namespace LogRedis.Tests
             var moved = new RedisChangeRecordModel { machine_id = 12, mainaxis = "1", tool_no = "305", change_time = 1700001, rating_life = 60 };
             new ChangeToolRepository(Cid, Pid).UpdateChangeToolsRecord(record, moved, DateTime.Now);
             Assert.Empty(Db13.ZRangeByScore(RedisRepositoryBase.ZSetChangeToolsRecordName, 1213051700000, 1213051700000));
-            new ChangeToolRepository(Cid, Pid, false).AddChangeToolsRecord(moved, DateTime.Now);
+            new ChangeToolRepository(Cid, Pid, false).AddChangeToolsRecord(moved, DateTime.Now.AddHours(1));
             Assert.Equal(2, Db13.ZRangeByScore(RedisRepositoryBase.ZSetChangeToolsRecordName, 1213051700001, 1213051700001).Length);
             new ChangeToolRepository(Cid, Pid, false).MergeChangeToolsRecord(moved);
             Assert.Single(Db13.ZRangeByScore(RedisRepositoryBase.ZSetChangeToolsRecordName, 1213051700001, 1213051700001));
