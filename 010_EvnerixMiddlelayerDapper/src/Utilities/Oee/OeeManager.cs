@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Common.Helpers;
-using Evnerix.Middlelayer.Common.Types;
 using Evnerix.Middlelayer.Dapper.ResultData;
 using Evnerix.Middlelayer.Dapper.Utilities.Slice;
 using Evnerix.Middlelayer.Log;
