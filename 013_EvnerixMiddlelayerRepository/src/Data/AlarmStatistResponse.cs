@@ -13,7 +13,7 @@ namespace Evnerix.Middlelayer.Repository.Data {
         /// <summary>
         /// 设备名称数值
         /// </summary>
-        public AlarmStatistNameResult2 data2 { get; set; }
+        public AlarmStatistNameResult data2 { get; set; }
     }
     /// <summary>
     /// 统计返回值(所有)

@@ -37,4 +37,18 @@ namespace Evnerix.Middlelayer.Repository.Data {
         }
 
     }
+
+    /// <summary>
+    /// 层级树节点
+    /// </summary>
+    public class LevelSectionTree {
+        public int id { get; set; }
+        public int pid { get; set; }
+        public string name { get; set; }
+        public string title { get; set; }
+        public int levelId { get; set; }
+        public bool open { get; set; }
+        public bool disabled { get; set; }
+        public List<LevelSectionTree> children { get; set; }
+    }
 }

@@ -1,0 +1,9 @@
+namespace Evnerix.Middlelayer.Repository.Request
+{
+    /// <summary>
+    /// Body for adding a record; the matching RequestUpdate type adds the row id.
+    /// </summary>
+    public class RequestAddCompany
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evnerix.Middlelayer.Repository.Request
+{
+    /// <summary>
+    /// One shift of RequestShiftLists.
+    /// </summary>
+    public class RequestShiftList
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Evnerix.Middlelayer.Repository.Request
+{
+    /// <summary>
+    /// One machine position of RequestSetLocation.
+    /// </summary>
+    public class SetLocation
+    {
+    }
+}
