@@ -20,7 +20,9 @@ namespace Evnerix.Schedule.Example
     {
         public static int Main(string[] args)
         {
-            string url = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("UNIFORM_CONFIG_URL") ?? "http://127.0.0.1:18090";
+            // The config centre: first argument, else env UNIFORM_CONFIG_URL, else appsettings.json.
+            string url = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("UNIFORM_CONFIG_URL")
+                ?? (string)System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "appsettings.json")))["UniformConfigUrl"];
             var failed = 0;
             foreach (var run in RunOnce(url))
             {
