@@ -213,7 +213,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
 
             var machineids = _context.evnerix_project_machine_attribution.Join(_context.evnerix_project_machine, q => q.machine, m => m.id, (q, m) => new { q, m })
              .Where(h => list.Contains(h.q.station) && h.q.status == (int)RowState.Normal && h.m.status == (int)RowState.Normal
-             && h.m.projectid == projectid && h.m.category == (int)MachineCategory.NC).OrderBy(h => h.m.sorting).ThenBy(h => h.m.id).Select(h => h.q.machine);
+             && h.m.projectid == projectid && h.m.category == (int)ModuleEnum.MachineCategory.NC).OrderBy(h => h.m.sorting).ThenBy(h => h.m.id).Select(h => h.q.machine);
 
             var ids = machineids.ToList();
 
@@ -276,7 +276,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
 
                 var machineIds = _context.evnerix_project_machine_attribution.Where(t => t.status == (int)RowState.Normal && parentIds.Contains(t.station))
                     .Select(t => t.machine).ToList();
-                var machines = _context.evnerix_project_machine.Where(t => machineIds.Contains(t.id) && t.projectid == projectid && t.status == (int)RowState.Normal && t.category == (int)MachineCategory.NC);
+                var machines = _context.evnerix_project_machine.Where(t => machineIds.Contains(t.id) && t.projectid == projectid && t.status == (int)RowState.Normal && t.category == (int)ModuleEnum.MachineCategory.NC);
                 if (!machines.Any())
                 {
                     // A branch with no numerically controlled machine at its deepest layer is
@@ -297,13 +297,13 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 return _context.evnerix_project_machine_attribution.Join(_context.evnerix_project_machine, q => q.machine, m => m.id, (q, m) => new { q, m })
                 .Where(h => h.m.projectid == projectid && h.q.status == (int)RowState.Normal && h.m.status == (int)RowState.Normal
-                && sectionIds.Contains(h.q.station) && h.m.category == (int)MachineCategory.NC)
+                && sectionIds.Contains(h.q.station) && h.m.category == (int)ModuleEnum.MachineCategory.NC)
                 .OrderBy(h => h.m.sorting).ThenBy(h => h.m.id).Select(h => h.q.machine);
             }
 
             return _context.evnerix_project_machine_attribution.Join(_context.evnerix_project_machine, q => q.machine, m => m.id, (q, m) => new { q, m })
                 .Where(h => h.m.projectid == projectid && h.q.status == (int)RowState.Normal && h.m.status == (int)RowState.Normal
-                && sectionIds.Contains(h.q.station) && h.m.category == (int)MachineCategory.NC)
+                && sectionIds.Contains(h.q.station) && h.m.category == (int)ModuleEnum.MachineCategory.NC)
                 .OrderBy(h => h.m.sorting).ThenBy(h => h.m.id).Select(h => h.q.machine);
         }
 
@@ -311,7 +311,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         {
             // sectionIds is matched against machine ids here, not station ids.
             return _context.evnerix_project_machine.Where(m => m.projectid == projectid && m.status == (int)RowState.Normal
-            && sectionIds.Contains(m.id) && m.category == (int)MachineCategory.NC)
+            && sectionIds.Contains(m.id) && m.category == (int)ModuleEnum.MachineCategory.NC)
                 .OrderBy(m => m.sorting).ThenBy(m => m.id).Select(m => m.id);
         }
 

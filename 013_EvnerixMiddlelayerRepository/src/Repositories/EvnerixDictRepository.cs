@@ -135,11 +135,11 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         public ResponseBlock GetAllTypes(int projectId)
         {
             // These three category lists are not filtered by project or status.
-            List<EvnerixTrDict> FuncName = _context.evnerix_tr_dict.Where(f => f.cat == ModuleEnum.Dict.FAULT_STATION.ToString()).OrderBy(f => f.dkey).ToList();
+            List<EvnerixTrDict> FuncName = _context.evnerix_tr_dict.Where(f => f.cat == ModuleEnum.Dict.FuncName.ToString()).OrderBy(f => f.dkey).ToList();
 
-            List<EvnerixTrDict> FuncType = _context.evnerix_tr_dict.Where(f => f.cat == ModuleEnum.Dict.FAULT_TYPE.ToString()).OrderBy(f => f.dkey).ToList();
+            List<EvnerixTrDict> FuncType = _context.evnerix_tr_dict.Where(f => f.cat == ModuleEnum.Dict.FuncType.ToString()).OrderBy(f => f.dkey).ToList();
 
-            List<EvnerixTrDict> CombType = _context.evnerix_tr_dict.Where(f => f.cat == ModuleEnum.Dict.FAULT_COMBINATION.ToString()).OrderBy(f => f.dkey).ToList();
+            List<EvnerixTrDict> CombType = _context.evnerix_tr_dict.Where(f => f.cat == ModuleEnum.Dict.CombType.ToString()).OrderBy(f => f.dkey).ToList();
 
 
             var stationId = GetLevelSectionIds(0, projectId);

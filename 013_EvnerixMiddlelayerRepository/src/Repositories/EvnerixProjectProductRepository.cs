@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Common.Dto;
-using Evnerix.Middlelayer.Common.Enums.PushData;
 using Evnerix.Middlelayer.Common.Helpers;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Extensions;
@@ -110,7 +109,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 parent_id = 0,
                 itemid = productId,
-                itemtype = ModuleEnum.ComboxItem.Produect,
+                itemtype = ModuleEnum.ComboxItem.Product,
                 user = uid,
                 status = 1,
                 datetime = DateTime.Now,

@@ -94,13 +94,13 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                             evnerix_tr_materials bz = _context.evnerix_tr_materials.FirstOrDefault(q => q.projectId == projectId && q.pn == item.MaterialPn && q.status == 1);
                             // product.id is read before the null check below, so a missing product
                             // throws here rather than being skipped.
-                            evnerix_project_product_structure productParent = _context.evnerix_project_product_structure.FirstOrDefault(q => q.projectid == projectId && q.itemid == product.id && q.itemtype == ModuleEnum.ComboxItem.Produect);
+                            evnerix_project_product_structure productParent = _context.evnerix_project_product_structure.FirstOrDefault(q => q.projectid == projectId && q.itemid == product.id && q.itemtype == ModuleEnum.ComboxItem.Product);
                             // Rows whose product, material or product root node cannot be found
                             // are skipped silently.
                             if (product == null || bz == null || productParent == null) continue;
                             _context.evnerix_project_product_structure.Add(new evnerix_project_product_structure
                             {
-                                projectid = projectId,parent_id = productParent.id, itemid = bz.id, itemtype = ModuleEnum.ComboxItem.ProductMaterial, itemcount = item.MaterialCount, datetime = DateTime.Now, status = 1, user = userId
+                                projectid = projectId,parent_id = productParent.id, itemid = bz.id, itemtype = ModuleEnum.ComboxItem.Material, itemcount = item.MaterialCount, datetime = DateTime.Now, status = 1, user = userId
                             });
                             _context.SaveChanges();
                         }
@@ -110,7 +110,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                             evnerix_tr_materials materialName = _context.evnerix_tr_materials.FirstOrDefault(q => q.projectId == projectId && q.pn == item.MaterialPn && q.status == 1);
                             // The parent node is looked up with the product item type, not the
                             // material type.
-                            evnerix_project_product_structure materialParentStructure = _context.evnerix_project_product_structure.FirstOrDefault(q => q.projectid == projectId && q.itemid == materialParent.id && q.itemtype == ModuleEnum.ComboxItem.Produect);
+                            evnerix_project_product_structure materialParentStructure = _context.evnerix_project_product_structure.FirstOrDefault(q => q.projectid == projectId && q.itemid == materialParent.id && q.itemtype == ModuleEnum.ComboxItem.Product);
                             if (materialParentStructure != null)
                             { 
                                 _context.evnerix_project_product_structure.Add(new evnerix_project_product_structure
@@ -118,7 +118,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                                     projectid = projectId,
                                     parent_id = materialParentStructure.id,
                                     itemid = materialName.id,
-                                    itemtype = ModuleEnum.ComboxItem.ProductMaterial,
+                                    itemtype = ModuleEnum.ComboxItem.Material,
                                     itemcount = item.MaterialCount,
                                     datetime = DateTime.Now,
                                     status = 1,
@@ -135,7 +135,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                                     projectid = projectId,
                                     parent_id = 0,
                                     itemid = materialParent.id,
-                                    itemtype = ModuleEnum.ComboxItem.ProductMaterial,
+                                    itemtype = ModuleEnum.ComboxItem.Material,
                                     itemcount = item.MaterialCount,
                                     datetime = DateTime.Now,
                                     status = 1,
@@ -148,7 +148,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                                     projectid = projectId,
                                     parent_id = nowmaterialParentStructure.id,
                                     itemid = materialName.id,
-                                    itemtype = ModuleEnum.ComboxItem.ProductMaterial,
+                                    itemtype = ModuleEnum.ComboxItem.Material,
                                     itemcount = item.MaterialCount,
                                     datetime = DateTime.Now,
                                     status = 1,

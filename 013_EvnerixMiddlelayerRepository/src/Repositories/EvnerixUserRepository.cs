@@ -291,7 +291,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
 
             if (adminUser.type == (int)AdminUserType.超级管理员)
             {
-                List<int> Powers = new List<int>() { ObjectExtensions.ToInt(parent) };
+                List<int> Powers = new List<int>() { ConvertExtensions.ToInt(parent) };
                 var powers = GetSonLevelPowers(parent);
                 foreach (var item in powers.ToList())
                 {

@@ -1,4 +1,3 @@
-using Evnerix.Middlelayer.Log.Log;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;
 namespace Evnerix.Middlelayer.Repository.Repositories

@@ -1,5 +1,5 @@
+using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Common.BaseClass;
-using Evnerix.Middlelayer.Common.Enum;
 using Evnerix.Middlelayer.Common.ModuleEnum;
 using Evnerix.Middlelayer.Dapper;
 using Evnerix.Middlelayer.Repository.Data;

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
-using MySql.Data.MySqlClient;
 using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Query;
 using Evnerix.Middlelayer.Repository.Response;
-using Microsoft.EntityFrameworkCore;
-using System.Data.Common;
 using Evnerix.Middlelayer.Utility.Extensions.Maps;
 using Evnerix.Middlelayer.Dapper;
 

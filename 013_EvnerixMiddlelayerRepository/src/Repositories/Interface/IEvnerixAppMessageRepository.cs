@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;
 

@@ -1,4 +1,3 @@
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Common.Helpers;
 using Evnerix.Middlelayer.Repository.Entities;
@@ -8,7 +7,6 @@ using Evnerix.Middlelayer.Utility.ImportEntities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace Evnerix.Middlelayer.Repository.Repositories.Interface
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Repository.Data;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;

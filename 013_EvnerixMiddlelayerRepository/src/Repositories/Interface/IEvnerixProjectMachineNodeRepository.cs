@@ -6,8 +6,6 @@ using Evnerix.Middlelayer.Repository.Repositories.Interface;
 using Evnerix.Middlelayer.Repository.Request;
 using System;
 using System.Linq;
-using Microsoft.EntityFrameworkCore;
-using Evnerix.Middlelayer.Log;
 
 namespace Evnerix.Middlelayer.Repository.Repositories.Interface
 {

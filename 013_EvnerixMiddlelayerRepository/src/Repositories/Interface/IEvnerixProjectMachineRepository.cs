@@ -1,4 +1,3 @@
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Common.Extensions;
 using Evnerix.Middlelayer.Common.Helpers;
 using Evnerix.Middlelayer.Repository.Data;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;
-using Microsoft.EntityFrameworkCore;
 using System.Collections.Generic;
 using Evnerix.Middlelayer.Repository.Response;
 using Evnerix.Middlelayer.Repository.Extensions;

@@ -1,7 +1,4 @@
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Common;
-using Evnerix.Middlelayer.Common.Dto;
-using Evnerix.Middlelayer.Common.Enums.PushData;
 using Evnerix.Middlelayer.Common.Helpers;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Extensions;

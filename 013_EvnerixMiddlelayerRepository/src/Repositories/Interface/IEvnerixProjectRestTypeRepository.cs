@@ -1,4 +1,3 @@
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Repositories;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;

@@ -1,7 +1,5 @@
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Common.Helpers;
 using Evnerix.Middlelayer.Dapper;
-using Evnerix.Middlelayer.Log;
 using Evnerix.Middlelayer.Repository.Data;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Paged;

@@ -1,6 +1,4 @@
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Common.Extensions;
-using Evnerix.Middlelayer.Dto;
 using Evnerix.Middlelayer.Utility.ImportEntities;
 using Evnerix.Middlelayer.Repository.Data;
 using Evnerix.Middlelayer.Repository.Entities;
@@ -13,7 +11,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using Evnerix.Middlelayer.Common.Helpers;
-using static Evnerix.Middlelayer.Common.Helpers.TranslateHelper;
 
 namespace Evnerix.Middlelayer.Repository.Repositories.Interface
 {

@@ -6,7 +6,6 @@ using Evnerix.Middlelayer.Repository.Repositories.Interface;
 using Evnerix.Middlelayer.Utility.ImportEntities;
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
 

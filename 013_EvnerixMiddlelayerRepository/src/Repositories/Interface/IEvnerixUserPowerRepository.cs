@@ -6,7 +6,6 @@ using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Extensions;
 using Evnerix.Middlelayer.Repository.Paged;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;
-using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,11 +8,9 @@ using Evnerix.Middlelayer.Repository.Models.Result;
 using Evnerix.Middlelayer.Common.Extensions;
 using Evnerix.Middlelayer.Common.Helpers;
 using Evnerix.Middlelayer.Repository.Models.Reports;
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Repository.Data;
 using Evnerix.Middlelayer.Repository.Request;
 using Evnerix.Middlelayer.Repository.Paged;
-using System.Dynamic;
 
 namespace Evnerix.Middlelayer.Repository.Repositories.Interface
 {

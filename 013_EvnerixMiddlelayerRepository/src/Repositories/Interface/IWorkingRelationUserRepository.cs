@@ -1,6 +1,5 @@
 using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Common.Extensions;
-using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Extensions;
 using Evnerix.Middlelayer.Repository.Paged;
