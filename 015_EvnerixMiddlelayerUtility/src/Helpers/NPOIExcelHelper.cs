@@ -245,12 +245,12 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 propertyRow.CreateCell(i).SetCellValue(props[i].Column);
             }
 
+            var dataStyle = workbook.CreateCellStyle();
+            dataStyle.Alignment = HorizontalAlignment.Left;
             int rowIndex = 1;
             foreach (T t in list.ToList())
             {
                 #region 填充内容
-                var dataStyle = workbook.CreateCellStyle();
-                dataStyle.Alignment = HorizontalAlignment.Left;
                 // Existing template rows and cells are reused, so any template formatting is
                 // replaced only by the alignment style set here.
                 var dataRow = sheet.GetRow(rowIndex) ?? sheet.CreateRow(rowIndex);
