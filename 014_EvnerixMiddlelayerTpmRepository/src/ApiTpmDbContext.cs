@@ -16,6 +16,11 @@ namespace Evnerix.Middlelayer.TpmRepository
         /// configuration.
         /// </summary>
         public ApiTpmDbContext() { }
+
+        /// <summary>
+        /// Server version detected from the first connection string and reused afterwards.
+        /// </summary>
+        private static ServerVersion _serverVersion;
         
         /// <summary>
         /// Options form is what AddDbContext uses; OnConfiguring still runs afterwards and may add
@@ -49,7 +54,7 @@ namespace Evnerix.Middlelayer.TpmRepository
                 // context is first used unless options were passed in.
                 if (!string.IsNullOrEmpty(connection))
                 {
-                    optionsBuilder.UseMySql(connection);
+                    optionsBuilder.UseMySql(connection, _serverVersion ??= ServerVersion.AutoDetect(connection));
                 }
             }
             else
@@ -59,7 +64,7 @@ namespace Evnerix.Middlelayer.TpmRepository
                 var connection = ConfigManager.GetValue("DbClusterSetting", "ClusterConnection", string.Empty);
                 if (!string.IsNullOrEmpty(connection))
                 {
-                    optionsBuilder.UseMySql(connection);
+                    optionsBuilder.UseMySql(connection, _serverVersion ??= ServerVersion.AutoDetect(connection));
                 }
             }
         }

@@ -110,7 +110,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 // available decides which user group is shown.
                 var parents = GetExpectionParent(item.expection_type, projectid).OrderBy(o => o.level).ToList();
 
-                var tempData = Helpers.Mapper<evnerix_andon_info, ResponseAndon>.Map(item);
+                var tempData = Mapper<evnerix_andon_info, ResponseAndon>.Map(item);
                 if (parents != null && parents.Any())
                 {
                     if (parents.Count >= 3)

@@ -1,6 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Evnerix.Middlelayer.Common.Helpers;
-using Evnerix.Middlelayer.Common.Log;
+using Evnerix.Middlelayer.Log;
 using Evnerix.Middlelayer.Repository;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Paged;

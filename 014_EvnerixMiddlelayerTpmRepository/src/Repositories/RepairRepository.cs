@@ -4,7 +4,6 @@ using Evnerix.Middlelayer.Common.Exceptions;
 using Evnerix.Middlelayer.Repository.Data.Tpm;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Response;
-using Evnerix.Middlelayer.Repository.UnitOfWork;
 using Evnerix.Middlelayer.TpmRepository.Entities;
 using Evnerix.Middlelayer.TpmRepository.Repositories.Interface;
 using Evnerix.Middlelayer.TpmRepository.Request;

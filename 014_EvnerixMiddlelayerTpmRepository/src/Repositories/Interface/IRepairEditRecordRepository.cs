@@ -1,0 +1,14 @@
+using Evnerix.Middlelayer.Repository.Extensions;
+using Evnerix.Middlelayer.TpmRepository.Entities;
+using Evnerix.Middlelayer.TpmRepository.Repositories.Interface;
+using Microsoft.EntityFrameworkCore;
+using Evnerix.Middlelayer.Repository.Paged;
+using System.Linq.Expressions;
+
+namespace Evnerix.Middlelayer.TpmRepository.Repositories.Interface
+{
+    public interface IRepairEditRecordRepository : ITpmRepositoryBase<evnerix_project_repair_edit_record>
+    {
+
+    }
+}
