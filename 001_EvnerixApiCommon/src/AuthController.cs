@@ -116,7 +116,7 @@ namespace Evnerix.ApiCommon
             int projectId = TokenHelper.GetQueryString("projectid", referer).ToInt();
             int userId = TokenHelper.GetQueryString("userid", referer).ToInt();
 
-            return new Middlelayer.Redis.TokenValue(companyId == 0 ? projectId : companyId, projectId, userId, 0);
+            return new Middlelayer.Redis.TokenValue(companyId == 0 ? projectId : companyId, projectId, 0, userId);
         }
 
         /// <summary>

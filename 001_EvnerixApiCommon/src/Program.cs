@@ -11,9 +11,19 @@ namespace Evnerix.ApiCommon
 {
     public class Program
     {
+        /// <summary>
+        /// 本服务的模块
+        /// </summary>
+        public const Module Module = Evnerix.Middlelayer.Common.Module.Config;
+
         public static void Main(string[] args)
         {
-      
+            Logger.RegisterLogEngine(Module);
+            CreateHostBuilder(args).Build().Run();
         }
+
+        public static IHostBuilder CreateHostBuilder(string[] args) =>
+            Host.CreateDefaultBuilder(args)
+                .ConfigureWebHostDefaults(webBuilder => webBuilder.UseStartup<Startup>());
     }
 }

@@ -12,6 +12,7 @@ using Evnerix.Middlelayer.Common.AppSettings;
 using Evnerix.Middlelayer.Common.Extensions;
 using Evnerix.Middlelayer.Common.Helpers;
 using Evnerix.Middlelayer.Log;
+using Evnerix.Middlelayer.TpmRepository;
 
 namespace Evnerix.ApiCommon
 {
@@ -19,10 +20,26 @@ namespace Evnerix.ApiCommon
     {
         public void ConfigureServices(IServiceCollection services)
         {
+            Cors.AddCors(services);
+            services.AddControllers(options =>
+            {
+                options.Filters.Add(new Filters.ApiExceptionFilter());
+                options.Filters.Add(new Filters.ModelValidateFilter());
+                options.Filters.Add(new Filters.ResultFilter());
+            }).AddJsonOptions(options => options.JsonSerializerOptions.Converters.Add(new DateTimeConverter()));
+            Swagger.AddSwagger(services, Program.Module);
+            TpmRepositoryFactory.Instance.Initialization(services);
         }
 
-        public void Configure(IApplicationBuilder app, Microsoft.AspNetCore.Hosting.IHostingEnvironment env)
+        public void Configure(IApplicationBuilder app, Microsoft.AspNetCore.Hosting.IHostingEnvironment env, IHostApplicationLifetime lifetime)
         {
+            app.UseCors("Cors");
+            app.RegisterFileSystem();
+            app.RegisterSwagger(Program.Module);
+            app.RegisterConsul(Program.Module, lifetime);
+            License.Register();
+            app.UseRouting();
+            app.UseEndpoints(endpoints => endpoints.MapControllers());
         }
     }
 }

@@ -13,10 +13,9 @@ namespace Evnerix.ApiCommon.Utilities
                 var count = item.Count;
                 item.Sort();
 
-                var firstQuartile = item[(int)Math.Ceiling(count * 0.25)];
-                var medianNumber = item[(int)Math.Ceiling(count * 0.5)];
-                var thirdQuartile
-                    = count < 7 ? item[(int)Math.Ceiling(count * 0.75) - 1] : item[(int)Math.Ceiling(count * 0.75)];
+                var firstQuartile = item[(int)Math.Ceiling(count * 0.25) - 1];
+                var medianNumber = item[(int)Math.Ceiling(count * 0.5) - 1];
+                var thirdQuartile = item[(int)Math.Ceiling(count * 0.75) - 1];
 
                 return new List<object>
                 {

@@ -50,6 +50,9 @@ namespace Evnerix.ApiCommon.Utilities
                     Port = serviceEntity.Port,
                     Tags = new[] { $"urlprefix-/{serviceEntity.ServiceName}" }
                 };
+
+                consulClient.Agent.ServiceRegister(registration).Wait();
+                lifetime.ApplicationStopping.Register(() => consulClient.Agent.ServiceDeregister(registration.ID).Wait());
             }
 
             return app;

@@ -2,6 +2,7 @@ using System;
 
 using Microsoft.Extensions.DependencyInjection;
 using Evnerix.Middlelayer.Log;
+using Evnerix.Middlelayer.Redis;
 
 namespace Evnerix.ApiCommon.Utilities
 {
@@ -13,7 +14,7 @@ namespace Evnerix.ApiCommon.Utilities
             {
                 services.AddCors(o => o.AddPolicy("Cors", builder =>
                 {
-                    builder.AllowAnyOrigin()
+                    builder.SetIsOriginAllowed(origin => RedisCache.Instance.AllowOrigins().Contains(origin))
                         .AllowAnyHeader()
                         .AllowAnyMethod()
                         .AllowCredentials();
