@@ -1,6 +1,7 @@
 using System;
 using Evnerix.Middlelayer.Common.ModuleEnum;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Evnerix.Middlelayer.TpmRepository.Entities
 {
@@ -392,6 +393,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Entities
         public int section { get; set; }
         public DateTime starttime { get; set; }
     }
+    [Table("evnerix_project_outsourced_maintenance")]
     public class ProjectOutsourcedMaintenanceEntity : TpmEntityBase
     {
         public long EditTime { get; set; }
