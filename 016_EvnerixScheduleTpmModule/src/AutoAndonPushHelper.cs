@@ -6,7 +6,6 @@ using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Common.Helpers;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository;
-using Evnerix.DataSchedule.Infrastructure.Extensions;
 using Evnerix.Middlelayer.Common.Constant;
 using Evnerix.Middlelayer.Log;
 using Evnerix.Middlelayer.Share.Models;
@@ -14,7 +13,6 @@ using Evnerix.Middlelayer.Dapper;
 using Evnerix.Middlelayer.Dapper.ResultData;
 using Evnerix.Middlelayer.Common.Extensions;
 
-using SystemConfig = Evnerix.DataSchedule.Infrastructure.Extend.Config;
 using AndonState = Evnerix.Middlelayer.Common.ModuleEnum.AndonState;
 using Evnerix.Middlelayer.TpmRepository;
 using Microsoft.EntityFrameworkCore;
@@ -616,8 +614,8 @@ namespace Evnerix.Schedule.TpmModule
                 };
 
                 _context.evnerix_andon_info.Add(andon);
-                // andon.id is not assigned until SaveChanges runs, so this detail row is built
-                // with the id value from before saving.
+                // Saved first so that andon.id is assigned before the detail row takes it.
+                _context.SaveChanges();
                 _context.evnerix_andon_info_detail.Add(new evnerix_andon_info_detail
                 {
                     createtime = time,
@@ -687,7 +685,7 @@ namespace Evnerix.Schedule.TpmModule
                 // The self-handling deadline is abnormal_time plus selfdeal_time minutes.
                 var abnormalTime = botton.selfdeal_time * 60D + andondata.abnormal_time;
 
-                var locationAlarm = locationAlarmRepository.GetAbnormalDataByOrder(companyid, andondata.work_order).FirstOrDefault();
+                var locationAlarm = locationAlarmRepository.GetAbnormalDataByOrder(projectid, andondata.work_order).FirstOrDefault();
                 // This check is project-wide and not filtered by machine. While any alarm in the
                 // project is between Pending and Overruled, every pending signal alarm is voided
                 // and its location alarm deleted.

@@ -864,18 +864,17 @@ namespace Evnerix.Schedule.TpmModule
 		private int GetCompareTempLevel(int difference, evnerix_project_repair_report spaceTime4, evnerix_project_repair_report spaceTime3, evnerix_project_repair_report spaceTime2)
 		{
 			int level;
-			// The parameters hold start_level 3, 2 and 1 rows, in that order. space_time is
-			// compared with a difference in seconds without multiplying by 60. With no match or no
-			// rows the result is 1.
-			if (spaceTime4 != null && difference > spaceTime4.space_time)
+			// The parameters hold start_level 3, 2 and 1 rows, in that order. space_time is in
+			// minutes, the difference in seconds. With no match or no rows the result is 1.
+			if (spaceTime4 != null && difference > spaceTime4.space_time * 60)
 			{
 				level = 4;
 			}
-			else if (spaceTime3 != null && difference > spaceTime3.space_time)
+			else if (spaceTime3 != null && difference > spaceTime3.space_time * 60)
 			{
 				level = 3;
 			}
-			else if (spaceTime2 != null && difference > spaceTime2.space_time)
+			else if (spaceTime2 != null && difference > spaceTime2.space_time * 60)
 			{
 				level = 2;
 			}

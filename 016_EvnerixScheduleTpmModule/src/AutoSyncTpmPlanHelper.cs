@@ -749,7 +749,7 @@ namespace Evnerix.Schedule.TpmModule
                     case 7:
                         level = GetReportLevel(spaceTimeArr, 2, days, configRepeatTime);
                         break;
-                    case 14:
+                    case 15:
                         level = GetReportLevel(spaceTimeArr, 3, days, configRepeatTime);
                         break;
                     case 30:
@@ -758,7 +758,7 @@ namespace Evnerix.Schedule.TpmModule
                     case 60:
                         level = GetReportLevel(spaceTimeArr, 5, days, configRepeatTime);
                         break;
-                    case 90:
+                    case 120:
                         level = GetReportLevel(spaceTimeArr, 6, days, configRepeatTime);
                         break;
                     case 180:

@@ -7,6 +7,7 @@ using System.Timers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Evnerix.Middlelayer.Log;
+using Evnerix.Middlelayer.Common.Configuration;
 
 namespace Evnerix.Schedule.TpmModule
 {
@@ -16,6 +17,7 @@ namespace Evnerix.Schedule.TpmModule
     /// </summary>
     static class WeChatPushHelper
     {
+        private static string WeChatUrl = ConfigManager.GetValue("PushSetting", "WeChatUrl", "https://api.weixin.qq.com");//微信接口地址
         private static string APPID = "YOUR_WECHAT_APP_ID"; //测试公众平台号
         private static string SECRET = "YOUR_WECHAT_APP_SECRET"; //测试公众平台秘钥
         private static string wxtokenssf;//微信tokenssf
@@ -38,7 +40,7 @@ namespace Evnerix.Schedule.TpmModule
         {
             try
             {
-                string urlToken = "https://api.weixin.qq.com/cgi-bin/token?grant_type=client_credential&appid=" + APPID + "&secret=" + SECRET + "";
+                string urlToken = WeChatUrl + "/cgi-bin/token?grant_type=client_credential&appid=" + APPID + "&secret=" + SECRET + "";
                 HttpWebRequest wbRequestToken = (HttpWebRequest)WebRequest.Create(urlToken);
                 wbRequestToken.Method = "GET";
                 wbRequestToken.ContentType = "application/json;charset=UTF-8";
@@ -82,7 +84,7 @@ namespace Evnerix.Schedule.TpmModule
         {
             try
             {
-                string urlToken = "https://api.weixin.qq.com/cgi-bin/token?grant_type=client_credential&appid=" + APPID + "&secret=" + SECRET + "";
+                string urlToken = WeChatUrl + "/cgi-bin/token?grant_type=client_credential&appid=" + APPID + "&secret=" + SECRET + "";
                 HttpWebRequest wbRequestToken = (HttpWebRequest)WebRequest.Create(urlToken);
                 wbRequestToken.Method = "GET";
                 wbRequestToken.ContentType = "application/json;charset=UTF-8";
@@ -118,7 +120,7 @@ namespace Evnerix.Schedule.TpmModule
                 // a token that has gone stale is still used until the timer replaces it.
                 if (string.IsNullOrEmpty(wxtokenssf))
                 {
-                    string urlToken = "https://api.weixin.qq.com/cgi-bin/token?grant_type=client_credential&appid=" + APPID + "&secret=" + SECRET + "";
+                    string urlToken = WeChatUrl + "/cgi-bin/token?grant_type=client_credential&appid=" + APPID + "&secret=" + SECRET + "";
                     HttpWebRequest wbRequestToken = (HttpWebRequest)WebRequest.Create(urlToken);
                     wbRequestToken.Method = "GET";
                     wbRequestToken.ContentType = "application/json;charset=UTF-8";
@@ -132,7 +134,7 @@ namespace Evnerix.Schedule.TpmModule
                     wxtokenssf = jsonToken["access_token"] != null ? jsonToken["access_token"].ToString() : "";
                 }
 
-                string url = "https://api.weixin.qq.com/cgi-bin/message/template/send?access_token=" + wxtokenssf;
+                string url = WeChatUrl + "/cgi-bin/message/template/send?access_token=" + wxtokenssf;
 
                 HttpWebRequest wbRequest = (HttpWebRequest)WebRequest.Create(url);
                 wbRequest.Method = "POST";
