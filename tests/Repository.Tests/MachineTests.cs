@@ -18,7 +18,7 @@ namespace Repository.Tests
         public MachineTests(DbFixture fx) { _fx = fx; }
 
         private static MachineList Machine(string code, string child = "Lathe") =>
-            new MachineList { ID = "", ParentType = "Cnc", ChildType = child, Name = "N " + code, Code = code, MachineAttribute = "1", Category = "1", MachineLevel = "1", Factory = "F", Model = "X", FactoryCode = "FC", MadeDate = "2020-01-01" };
+            new MachineList { ID = code.Replace("M-", "900"), ParentType = "Cnc", ChildType = child, Name = "N " + code, Code = code, MachineAttribute = "1", Category = "1", MachineLevel = "1", Factory = "F", Model = "X", FactoryCode = "FC", MadeDate = "2020-01-01" };
 
         [Fact]
         public void Machine_types_machines_info_and_parameters()
@@ -38,10 +38,11 @@ namespace Repository.Tests
             Assert.Equal(4, types.GetLevelMachineTypes(pid).Count());
 
             var machines = sp.GetRequiredService<IEvnerixProjectMachineRepository>();
-            Assert.Equal(1, machines.ImportMachines(new[] { Machine("M-1"), Machine("M-2", "Mill") }, 7, pid).ret);
+            var imported = machines.ImportMachines(new[] { Machine("M-1"), Machine("M-2", "Mill") }, 7, pid);
+            Assert.Equal((1, "1"), (imported.ret, imported.msg));
             var dup = machines.ImportMachines(new[] { Machine("M-3"), Machine("M-1") }, 7, pid);
             Assert.Equal(0, dup.ret);
-            Assert.Equal("3,9000081", dup.msg);
+            Assert.Equal("3,9000412;3,9000081;3,9000412", dup.msg);
 
             // Paged list and export: child rows read parent title, then own title.
             var paged = types.GetPagedList(0, 0, "", pid, 1, 10);

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using Evnerix.Middlelayer.Common.Helpers;
+using Evnerix.Middlelayer.Common.ModuleEnum;
 using Evnerix.Middlelayer.Repository;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;
@@ -45,7 +46,7 @@ namespace Repository.Tests
 
             // Materials: imported rows, then the shelf-life filters of both paged lists.
             var materials = sp.GetRequiredService<IEvnerixTrMaterialsRepository>();
-            Assert.Equal(1, materials.ImportMaterials(new[] { Material("P-1", "Bolt", "30"), Material("P-2", "Nut", "10"), Material("P-3", "Washer", "") }, pid).ret);
+            Assert.Equal(1, materials.ImportMaterials(new[] { Material("P-3", "Washer", ""), Material("P-1", "Bolt", "30"), Material("P-2", "Nut", "10") }, pid).ret);
             Assert.Equal("2,9000119", materials.ImportMaterials(new[] { Material("P-1", "Bolt2", "1") }, pid).msg);
             var longLived = materials.GetPagedListEx("", 20, "", 0, pid, 1, 10);
             Assert.Equal("P-1", Assert.Single(longLived.Data).pn);
@@ -66,12 +67,12 @@ namespace Repository.Tests
             // BOM: materials under the product, then a material under a material.
             var bom = sp.GetRequiredService<IEvnerixProjectProductStructure>();
             Assert.Equal(1, bom.ImportData(new[] { new ProductStructureBom { ProductName = "PU-1", ParentType = 1, MaterialPn = "P-1", MaterialCount = 2 }, new ProductStructureBom { ProductName = "PU-1", ParentType = 1, MaterialPn = "P-2", MaterialCount = 1 } }, pid, admin.id).ret);
-            var root = bom.Get(s => s.projectid == pid && s.parent_id == 0 && s.itemid == pump.id);
+            var root = bom.Get(s => s.projectid == pid && s.parent_id == 0 && s.itemid == pump.id && s.itemtype == ComboxItem.Product);
             var p1 = materials.Get(m => m.pn == "P-1" && m.projectId == pid);
             var p2 = materials.Get(m => m.pn == "P-2" && m.projectId == pid);
             Assert.Equal(new[] { p1.id, p2.id }, bom.GetSon(root.id, pid).Select(s => s.itemid).OrderBy(i => i));
             Assert.Equal(1, bom.ImportData(new[] { new ProductStructureBom { ProductName = "P-1", ParentType = 2, MaterialPn = "P-2", MaterialCount = 3 } }, pid, admin.id).ret);
-            var p1Root = bom.Get(s => s.projectid == pid && s.parent_id == 0 && s.itemid == p1.id);
+            var p1Root = bom.Get(s => s.projectid == pid && s.parent_id == 0 && s.itemid == p1.id && s.itemtype == ComboxItem.Material);
             var child = Assert.Single(bom.GetSon(p1Root.id, pid));
             Assert.Equal((p2.id, 3), (child.itemid, child.itemcount));
 

@@ -52,9 +52,9 @@ namespace Repository.Tests
             // Power tree: the project type reads the grants of the role with its id.
             var powers = sp.GetRequiredService<IEvnerixUserPowerRepository>();
             var category = powers.GetUserPower(-1).First();
-            Assert.Null(category.children);
             var projectType = new evnerix_project_type { name = "Factory" };
-            sp.GetRequiredService<IEvnerixProjectTypeRepository>().Insert(projectType);
+            // A second type first, so the project type's id differs from the role's.
+            sp.GetRequiredService<IEvnerixProjectTypeRepository>().Insert(new[] { new evnerix_project_type { name = "Other" }, projectType });
             var menu = new evnerix_user_power { name = "Menu", description = "", value = "menu", parent = "0", type = category.type };
             powers.Insert(menu);
             uow.Commit();

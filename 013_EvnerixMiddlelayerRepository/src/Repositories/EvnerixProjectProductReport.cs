@@ -72,8 +72,9 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                          (sppr, pro) => new { sppr, pro })
                          .Where(x => x.sppr.projectid.Equals(pid) && x.sppr.status != 0)
                          .OrderBy(h => h.sppr.id)
-                         // The times are converted in memory, so the filters below run there too.
-                         .AsEnumerable().AsQueryable()
+                         // The times are converted in memory, so the project's reports are loaded here
+                         // and the filters below run in memory too.
+                         .ToList().AsQueryable()
                          .Select(h => new ResponseProductReport()
                          {
                              id = h.sppr.id,
