@@ -229,11 +229,20 @@ CREATE TABLE IF NOT EXISTS `evnerix_project_check` (
 ) CHARACTER SET=utf8mb4;
 ALTER TABLE `evnerix_project_check`
     ADD COLUMN IF NOT EXISTS `projectid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `check_code` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `check_code` longtext NULL,
     ADD COLUMN IF NOT EXISTS `duty_mid` int NOT NULL DEFAULT 0,
     ADD COLUMN IF NOT EXISTS `sectionid` int NOT NULL DEFAULT 0,
     ADD COLUMN IF NOT EXISTS `create_time` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `end_time` int NOT NULL DEFAULT 0;
+    ADD COLUMN IF NOT EXISTS `end_time` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `machineid` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `check_time` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `last_machine_status` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `this_machine_status` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `create_mid` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `description` longtext NULL,
+    ADD COLUMN IF NOT EXISTS `pic` longtext NULL,
+    ADD COLUMN IF NOT EXISTS `remark` longtext NULL,
+    ADD COLUMN IF NOT EXISTS `update_mid` int NOT NULL DEFAULT 0;
 
 CREATE TABLE IF NOT EXISTS `evnerix_project_plan_report` (
     `id` int NOT NULL AUTO_INCREMENT,
@@ -309,7 +318,8 @@ CREATE TABLE IF NOT EXISTS `evnerix_project_repair_cooperate_reason` (
 ) CHARACTER SET=utf8mb4;
 ALTER TABLE `evnerix_project_repair_cooperate_reason`
     ADD COLUMN IF NOT EXISTS `language` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `projectid` int NOT NULL DEFAULT 0;
+    ADD COLUMN IF NOT EXISTS `projectid` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `reason` longtext NULL;
 
 CREATE TABLE IF NOT EXISTS `evnerix_project_plan_sign` (
     `id` int NOT NULL AUTO_INCREMENT,

@@ -183,7 +183,7 @@ namespace Evnerix.Middlelayer.Repository.Data.Tpm
     /// </summary>
     public class GetListCheckTodayTask
     {
-        public int check_code { get; set; }
+        public string check_code { get; set; }
         public int mid { get; set; }
         public int end_time { get; set; }
         public int sectionid { get; set; }

@@ -182,11 +182,20 @@ namespace Evnerix.Middlelayer.TpmRepository.Entities
     public class evnerix_project_check : TpmEntityBase
     {
         public int projectid { get; set; }
-        public int check_code { get; set; }
+        public string check_code { get; set; } = string.Empty;
         public int duty_mid { get; set; }
         public int sectionid { get; set; }
         public int create_time { get; set; }
         public int end_time { get; set; }
+        public int machineid { get; set; }
+        public int check_time { get; set; }
+        public int last_machine_status { get; set; }
+        public int this_machine_status { get; set; }
+        public int create_mid { get; set; }
+        public string description { get; set; } = string.Empty;
+        public string pic { get; set; } = string.Empty;
+        public string remark { get; set; } = string.Empty;
+        public int update_mid { get; set; }
     }
     public class evnerix_project_plan_report : TpmEntityBase
     {
@@ -239,6 +248,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Entities
     {
         public int language { get; set; }
         public int projectid { get; set; }
+        public string reason { get; set; } = string.Empty;
     }
     public class evnerix_project_plan_sign : TpmEntityBase
     {

@@ -93,7 +93,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories {
                     // Cannot be null here because the validation pass rejected rows without an
                     // active machine type.
                     var machineType = _context.evnerix_project_machine_type.FirstOrDefault(q => q.title == type.MachineChildType && q.projectid == projectId && q.status == BaseStatus.正常);
-                    var faultExist = _context.evnerix_project_machine_fault.FirstOrDefault(q => q.title == type.FaultType && q.projectid == projectId && q.status == BaseStatus.正常 && q.typeid == machineType.id);
+                    var faultExist = _context.evnerix_project_machine_fault.FirstOrDefault(q => q.title == type.title && q.projectid == projectId && q.status == BaseStatus.正常 && q.typeid == machineType.id);
 
                     var fault = faultTypes.FirstOrDefault(f => f.Description.Equals(type.FaultType));
                     if (faultExist == null) {

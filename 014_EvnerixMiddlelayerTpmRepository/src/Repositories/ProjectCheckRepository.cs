@@ -32,7 +32,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             // Rows with status 0 are left out of both the count and the page.
             var con1 = _context.evnerix_project_check.Where(q => q.projectid == projectId && q.status != 0);
 
-            var q1 = con1.Select(q => new ResponseMachineCheck());
+            var q1 = con1.Select(q => new ResponseMachineCheck { check_code = q.check_code, projectid = q.projectid, sectionid = q.sectionid, machineid = q.machineid, duty_mid = q.duty_mid, create_time = q.create_time, end_time = q.end_time, check_time = q.check_time, last_machine_status = q.last_machine_status, this_machine_status = q.this_machine_status, create_mid = q.create_mid, description = q.description, pic = q.pic, remark = q.remark, update_mid = q.update_mid });
 
             Expression<Func<ResponseMachineCheck, bool>> expression1 = q => true;
             // total is counted before Skip and Take, so it covers every page, not just the one

@@ -78,7 +78,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                         // A new content list is built for each type, so the models never share one
                         // list instance.
                         List<FaultContentModel> list = new List<FaultContentModel>();
-                        foreach (var faultContent in faultContentList)
+                        foreach (var faultContent in faultContentList.Where(c => c.parentid == faultType.id))
                         {
                             list.Add(new FaultContentModel
                             {
