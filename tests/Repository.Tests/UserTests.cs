@@ -71,6 +71,35 @@ namespace Repository.Tests
             Assert.Equal(new[] { ("Edit", false), ("View", true) }, menuNode.children.Select(c => (c.title, c.@checked)).OrderBy(c => c.title));
             var rolePowers = powers.GetUserRolePowers(roleId).Where(p => p.id == view.id || p.id == edit.id).OrderBy(p => p.id);
             Assert.Equal(new[] { "0", "1" }, rolePowers.Select(p => p.Checked));
+            var pagedPowers = powers.GetPowers("", category.type.ToString(), 1, 10);
+            Assert.Equal(3, pagedPowers.Total);
+            Assert.Equal("menu", pagedPowers.Data.Single(p => p.id == view.id).parentvalue);
+            Assert.Contains(users.GetAdmins(1, 1, 10).Data, a => a.nickname == "Ann" && a.rolename == "Inspector");
+        }
+
+        /// <summary>A user is online while the last refresh is within the configured minutes (5 without a setting).</summary>
+        [Fact]
+        public void Online_check_uses_the_refresh_time_and_system_config()
+        {
+            using var scope = _fx.Scope();
+            var sp = scope.ServiceProvider;
+            var uow = sp.GetRequiredService<IUnitOfWork>();
+            var repo = sp.GetRequiredService<IEvnerixProjectUserRepository>();
+            var pid = NewProject(sp, "Online");
+            var appUser = new evnerix_app_project_user { mid = 701, projectId = pid, appkey = "", openid = "", status = 0, refresh_time = System.DateTime.Now.AddMinutes(-10) };
+            // No repository serves this table; the row goes in through the shared context.
+            sp.GetRequiredService<ApiConfigDbContext>().evnerix_app_project_user.Add(appUser);
+            uow.Commit();
+            Assert.False(repo.IsOnlie(701, pid, "online_minutes_" + pid));
+            Assert.Equal(1, repo.RefreshOnLine(701, pid));
+            Assert.True(repo.IsOnlie(701, pid, "online_minutes_" + pid));
+
+            appUser.refresh_time = System.DateTime.Now.AddMinutes(-10);
+            uow.Commit();
+            Assert.False(repo.IsOnlie(701, pid, "online_minutes_" + pid));
+            sp.GetRequiredService<IEvnerixSystemConfigRepository>().Insert(new evnerix_system_config { key = "online_minutes_" + pid, value = "15" });
+            uow.Commit();
+            Assert.True(repo.IsOnlie(701, pid, "online_minutes_" + pid));
         }
     }
 }
