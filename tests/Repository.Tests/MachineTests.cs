@@ -68,6 +68,13 @@ namespace Repository.Tests
             var info = machines.GetMachineInfo(first.id);
             Assert.Equal(("M-1", station.id, "S"), (info.code, info.section_id, info.station));
 
+            // Attribution import from parsed rows: levels, then the machine code.
+            var attributions = sp.GetRequiredService<IEvnerixProjectMachineAttributionRepository>();
+            Assert.Equal(1, attributions.ImportData(new[] { Row("F", "L", "S", "M-2") }, pid, 7).ret);
+            Assert.Equal(0, attributions.ImportData(new[] { Row("F", "L", "S", "M-2") }, pid, 7).ret);
+            var m2 = machines.Get(m => m.code == "M-2" && m.projectid == pid);
+            Assert.Equal(("N M-2(M-2)", station.id), (attributions.GetMachineAttributionByMachineId(m2.id).name, machines.GetMachineInfo(m2.id).section_id));
+
             var parameters = sp.GetRequiredService<IEvnerixProjectParameterRepository>();
             Assert.True(parameters.AddParameter("Speed", "cnc", "2", "rpm", "c", null,
                 new[] { new RequestKeyValue { key = "1", value = "low" }, new RequestKeyValue { key = "2", value = "high" } }, pid, null));
