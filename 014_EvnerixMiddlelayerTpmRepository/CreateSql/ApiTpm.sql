@@ -424,8 +424,8 @@ CREATE TABLE IF NOT EXISTS `evnerix_project_sparepart_order` (
 ALTER TABLE `evnerix_project_sparepart_order`
     ADD COLUMN IF NOT EXISTS `approve_node` longtext NULL,
     ADD COLUMN IF NOT EXISTS `approve_status` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `cost` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `edit_time` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `cost` decimal(18,2) NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `edit_time` bigint NOT NULL DEFAULT 0,
     ADD COLUMN IF NOT EXISTS `mid` int NOT NULL DEFAULT 0,
     ADD COLUMN IF NOT EXISTS `order_code` longtext NULL,
     ADD COLUMN IF NOT EXISTS `order_status` int NOT NULL DEFAULT 0,
@@ -516,7 +516,7 @@ CREATE TABLE IF NOT EXISTS `evnerix_project_sparepart_order_approval` (
     PRIMARY KEY (`id`)
 ) CHARACTER SET=utf8mb4;
 ALTER TABLE `evnerix_project_sparepart_order_approval`
-    ADD COLUMN IF NOT EXISTS `approval_time` int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS `approval_time` datetime(6) NOT NULL DEFAULT CURRENT_TIMESTAMP(6),
     ADD COLUMN IF NOT EXISTS `order_id` int NOT NULL DEFAULT 0;
 
 CREATE TABLE IF NOT EXISTS `evnerix_andon_plan` (

@@ -322,8 +322,8 @@ namespace Evnerix.Middlelayer.TpmRepository.Entities
     {
         public string approve_node { get; set; } = string.Empty;
         public int approve_status { get; set; }
-        public int cost { get; set; }
-        public int edit_time { get; set; }
+        public decimal cost { get; set; }
+        public long edit_time { get; set; }
         public int mid { get; set; }
         public string order_code { get; set; } = string.Empty;
         public int order_status { get; set; }
@@ -384,7 +384,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Entities
     }
     public class evnerix_project_sparepart_order_approval : TpmEntityBase
     {
-        public int approval_time { get; set; }
+        public DateTime approval_time { get; set; }
         public int order_id { get; set; }
     }
     public class evnerix_andon_plan : TpmEntityBase

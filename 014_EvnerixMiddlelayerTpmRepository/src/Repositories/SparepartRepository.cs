@@ -247,11 +247,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                             last_order_time = q.order_time,
                             count = q.sku_limit
                         };
-            // Only parts whose stock minus monthly use falls below the minimum stock are listed.
-            var predicate = type.And(brand).And(mid).And(code).And(f => f.sku - f.last_month < f.mini_sku);
-            // The total is counted before paging, so it covers every matching part, not just the
-            // current page.
-            var cnt = start.Count(predicate);
+            var predicate = type.And(brand).And(mid).And(code);
             var pageModelTemp = start.Where(predicate).AsNoTracking().ToList();
             foreach (var item in pageModelTemp)
             {
@@ -266,6 +262,11 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 // 30 days, whatever the month's real length.
                 item.last_month = GetSparepartCount(item.id, UnixTimeHelper.GetMouthUnix(), UnixTimeHelper.GetMouthUnix() + 2592000, 2, pid);//当前月出库量
             }
+            // Only parts whose stock minus monthly use falls below the minimum stock are listed.
+            // The total is counted before paging, so it covers every matching part, not just the
+            // current page.
+            pageModelTemp = pageModelTemp.Where(f => f.sku - f.last_month < f.mini_sku).ToList();
+            var cnt = pageModelTemp.Count;
             // Paging runs in memory after the usage is filled in. The page number is 1-based, so
             // page 1 skips 0 rows.
             pageModelTemp = pageModelTemp.Skip((condition.page - 1) * condition.pagesize).Take(condition.pagesize).ToList();
