@@ -22,3 +22,12 @@ GRANT ALL PRIVILEGES ON *.* TO 'evnerix'@'127.0.0.1' WITH GRANT OPTION;
 CREATE DATABASE IF NOT EXISTS evnerix_mid CHARACTER SET utf8mb4;
 FLUSH PRIVILEGES;
 SQL
+# Schemas that the host and the scheduler example use (each file can run again).
+cd "$(dirname "$0")/.."
+db() { mariadb -h127.0.0.1 -uevnerix -pevnerix "$@"; }
+db -e "CREATE DATABASE IF NOT EXISTS evnerix_dw CHARACTER SET utf8mb4"
+for f in 013_EvnerixMiddlelayerRepository/CreateSql/ApiConfig.sql 014_EvnerixMiddlelayerTpmRepository/CreateSql/ApiTpm.sql \
+         010_EvnerixMiddlelayerDapper/CreateSql/Mid.sql 007_EvnerixDWDemo/CreateSql/evnerix_mid_dashboard.sql; do
+  db evnerix_mid < "$f"
+done
+db evnerix_dw < 007_EvnerixDWDemo/CreateSql/CNC_SliceSate.sql
