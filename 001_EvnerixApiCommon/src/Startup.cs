@@ -33,12 +33,12 @@ namespace Evnerix.ApiCommon
 
         public void Configure(IApplicationBuilder app, Microsoft.AspNetCore.Hosting.IHostingEnvironment env, IHostApplicationLifetime lifetime)
         {
-            app.UseCors("Cors");
             app.RegisterFileSystem();
             app.RegisterSwagger(Program.Module);
             app.RegisterConsul(Program.Module, lifetime);
             License.Register();
             app.UseRouting();
+            app.UseCors("Cors");
             app.UseEndpoints(endpoints => endpoints.MapControllers());
         }
     }
