@@ -6,6 +6,7 @@ using Evnerix.Middlelayer.Common.ModuleEnum;
 using Evnerix.Middlelayer.Repository;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;
+using Evnerix.Middlelayer.Utility.ImportEntities;
 using Xunit;
 using static Repository.Tests.OrganisationTreeTests;
 
@@ -102,8 +103,12 @@ namespace Repository.Tests
             Assert.DoesNotContain(areas.GetLastArea(), a => a.id == east.id);
             Assert.Equal(new[] { east.id, shanghai.id }, areas.GetParentAreaIds(shanghai.id));
             var contacts = sp.GetRequiredService<Isiger_wms_bussinese_contactsRepository>();
-            contacts.Insert(new evnerix_wms_bussinese_contacts { name = "Acme", enterprise_name = "Acme Ltd", supply_type = (int)WMSEnum.Business, cityid = shanghai.id, projectid = pid, create_time = DateTime.Now, update_time = DateTime.Now });
-            uow.Commit();
+            // Parsed contact rows name a leaf area; the same name can't be imported twice.
+            Assert.Equal(1, contacts.ImportBusiness(new[] { new wmsbusinessinfo { serial_number = "S-1", name = "Acme", enterprise_name = "Acme Ltd", city = "Shanghai" } }, WMSEnum.Business, pid, 1).ret);
+            Assert.NotEqual(1, contacts.ImportBusiness(new[] { new wmsbusinessinfo { name = "Acme", city = "Shanghai" } }, WMSEnum.Business, pid, 1).ret);
+            Assert.NotEqual(1, contacts.ImportBusiness(new[] { new wmsbusinessinfo { name = "Beta", city = "East" } }, WMSEnum.Business, pid, 1).ret);
+            Assert.Equal(new[] { "Acme" }, contacts.GetSupplierList(pid).Select(s => s.Text));
+            Assert.Equal("Shanghai", Assert.Single(contacts.GetExportData(pid, "", WMSEnum.Business, 0)).typeName);
             var found = contacts.GetBusinessList(0, pid, "Ac", WMSEnum.Business, east.id, out var count).ToList();
             Assert.Equal((1, "Shanghai"), (count, Assert.Single(found).typeName));
 

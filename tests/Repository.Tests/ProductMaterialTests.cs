@@ -43,6 +43,10 @@ namespace Repository.Tests
             types.InsertMaterialType(new evnerix_tr_material_type { name = "Raw", tcode = "R", projectId = pid, transdatetime = DateTime.Now });
             Assert.Equal(1, types.ImportMaterialTypes(new[] { new MaterialTypeList { Name = "Steel", ParentType = "Raw", Tcode = "S" } }, pid).ret);
             Assert.Equal("Raw", types.ExportMaterialTypes(0, pid).Single(t => t.name == "Steel").pname);
+            var raw = types.Get(t => t.name == "Raw" && t.projectId == pid);
+            Assert.Equal(new[] { "Raw", "Steel" }, types.GetPagedList(raw.id, pid, 1, 10).Data.Select(t => t.name));
+            Assert.Equal(3, types.GetPagedList(0, pid, 1, 10).Total);
+            Assert.Equal(raw.id, types.GetMaterialTypeTree(pid).Single(t => t.name == "Steel").pid);
 
             // Materials: imported rows, then the shelf-life filters of both paged lists.
             var materials = sp.GetRequiredService<IEvnerixTrMaterialsRepository>();
