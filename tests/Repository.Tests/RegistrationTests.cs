@@ -2,6 +2,7 @@ using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using Evnerix.Middlelayer.Repository;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;
+using Evnerix.Middlelayer.TpmRepository;
 using Xunit;
 
 namespace Repository.Tests
@@ -29,6 +30,19 @@ namespace Repository.Tests
                 Assert.NotSame(repository, other.ServiceProvider.GetService(type));
             }
             Assert.NotNull(scope.ServiceProvider.GetService<IUnitOfWork>());
+        }
+
+        /// <summary>The host's Startup joins them through 014's factory, which registers 013's too.</summary>
+        [Fact]
+        public void Host_factory_registers_the_config_repositories()
+        {
+            var services = new ServiceCollection();
+            TpmRepositoryFactory.Instance.Initialization(services);
+            using var provider = services.BuildServiceProvider();
+            using var scope = provider.CreateScope();
+            var levels = scope.ServiceProvider.GetRequiredService<IEvnerixProjectLevelRepository>();
+            Assert.DoesNotContain(levels.GetProjectListsWithout(), p => p.id <= 0);
+            Assert.NotNull(scope.ServiceProvider.GetRequiredService<IEvnerixProjectMachineRepository>());
         }
     }
 }
