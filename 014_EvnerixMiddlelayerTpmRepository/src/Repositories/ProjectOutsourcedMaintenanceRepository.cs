@@ -55,16 +55,16 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             Expression<Func<ProjectOutsourcedMaintenanceEntity, bool>> whereexpr3 = q => true;
             if (!String.IsNullOrEmpty(req.state))
             {
-                // A comma-separated list of states; a row matches when its state, as text, equals
+                // A comma-separated list of states; a row matches when its state equals
                 // any entry.
-                var states = req.state.Split(',');
-                whereexpr3 = f => states.Contains(f.State.ToStr());
+                var states = req.state.Split(',').Select(s => s.ToInt()).ToList();
+                whereexpr3 = f => states.Contains(f.State);
             }
             Expression<Func<ProjectOutsourcedMaintenanceEntity, bool>> whereexpr4 = q => true;
             if (!String.IsNullOrEmpty(req.machine))
             {
-                var machines = req.machine.Split(',');
-                whereexpr4 = f => machines.Contains(f.MachineId.ToStr());
+                var machines = req.machine.Split(',').Select(s => s.ToInt()).ToList();
+                whereexpr4 = f => machines.Contains(f.MachineId);
             }
             Expression<Func<ProjectOutsourcedMaintenanceEntity, bool>> whereexpr5 = q => true;
             if (!String.IsNullOrEmpty(req.section))
@@ -79,8 +79,8 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             // the processId list.
             if (!String.IsNullOrEmpty(req.processId) || !String.IsNullOrEmpty(req.mid))
             {
-                var processIds = (req.processId ?? string.Empty).Split(',');
-                whereexpr6 = f => processIds.Contains(f.ProcessId.ToStr());
+                var processIds = (req.processId ?? string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries).Select(s => s.ToInt()).ToList();
+                whereexpr6 = f => processIds.Contains(f.ProcessId);
             }
             Expression<Func<ProjectOutsourcedMaintenanceEntity, bool>> whereexpr =
                 whereexpr1.And(whereexpr2).And(whereexpr3).And(whereexpr4).And(whereexpr5).And(whereexpr6);
