@@ -291,13 +291,13 @@ namespace Evnerix.Schedule.TpmModule
             //安灯工序配置
             var usergroupids = _context.evnerix_project_plan_report_level
                 .Where(f => f.status == (int)StateEnums.AndonProcessState.Show && f.process_code.Equals(processCode) && f.level.Equals(level))
-                .Select(s => s.usergroup_id).ToList();
+                .Select(s => s.usergroup_id.ToString()).ToList();
 
             if (!usergroupids.Any()) return uids;
 
             // The query is left unmaterialised, so the two Selects below each hit the database
             // separately.
-            var users = _context.evnerix_project_user.Where(f => usergroupids.Contains(f.usergroupid.ToInt()));
+            var users = _context.evnerix_project_user.Where(f => usergroupids.Contains(f.usergroupid));
             var sectionIds = users.Select(s => s.sectionid).ToList();
             var userIds = users.Select(s => s.mid).ToList();
 
@@ -313,7 +313,7 @@ namespace Evnerix.Schedule.TpmModule
             // 求交集
             var validateUser = userIds.Intersect(machienRelation.employsSplit).ToList();
             // 求已查询
-            var workingCalendar = _context.evnerix_project_working_calendar.Where(f => f.project_id == pid && f.working_group == machienRelation.workgroup_id && f.date == DateTime.Now.Date && validateUser.Contains(f.user_mid));
+            var workingCalendar = _context.evnerix_project_working_calendar.Where(f => f.project_id == pid && f.working_group == machienRelation.workgroup_id && f.date == DateTime.Now.Date && validateUser.Contains(f.user_mid)).ToList();
 
             foreach (var cal in workingCalendar)
             {

@@ -322,7 +322,7 @@ namespace Evnerix.Schedule.TpmModule
 		private IEnumerable<string> GetUserGroupTitleByMid(IEnumerable<int> midList)
 		{
 			return (from q in _context.evnerix_project_user
-					join p in _context.evnerix_project_usergroup on q.usergroupid.ToInt() equals p.id
+					join p in _context.evnerix_project_usergroup on q.usergroupid equals p.id.ToString()
 					where q.status == 1 && p.status == 1 && midList.Contains(q.mid)
 					select p.title);
 		}
