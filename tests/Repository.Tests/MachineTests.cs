@@ -5,6 +5,7 @@ using Evnerix.Middlelayer.Repository;
 using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.Repository.Repositories.Interface;
 using Evnerix.Middlelayer.Repository.Request;
+using Evnerix.Middlelayer.Utility.ExcelImport;
 using Evnerix.Middlelayer.Utility.ImportEntities;
 using Xunit;
 using static Repository.Tests.OrganisationTreeTests;
@@ -59,6 +60,16 @@ namespace Repository.Tests
             var first = Assert.Single(page.Data);
             Assert.Equal("Lathe", first.type_name);
             Assert.Equal("M-2", Assert.Single(machines.GetPagedMachines(0, 0, "", "", "", pid, "", types.GetMachineTypeIds(types.Get(t => t.title == "Cnc" && t.projectid == pid).id, pid), 2, 1).Data).code);
+
+            // Import with the location path and the extended specification columns.
+            var located = new MachineEntityList { ID = "9010", ParentType = "Press", Name = "Press 10", Code = "M-10", Category = "2", machine_name = "Hydraulic press", speed = "30" };
+            located.Levels.AddRange(new[] { "F", "L", "S" });
+            Assert.Equal(1, machines.ImportMachinesCalnora(new[] { located }, 7, "10.0.0.1", pid).ret);
+            var press = machines.Get(9010);
+            Assert.Equal(("M-10", 2, types.Get(t => t.title == "Press" && t.projectid == pid).id), (press.code, press.category, press.typeid));
+            Assert.Equal("Hydraulic press", sp.GetRequiredService<IEvnerixProjectMachineExtendRepository>().Get(e => e.machine_id == 9010).machine_name);
+            located.Levels[2] = "nowhere";
+            Assert.StartsWith("2,9000022", machines.ImportMachinesCalnora(new[] { located }, 7, "", pid).msg);
 
             // Machine info names the station the machine is attributed to.
             var station = sp.GetRequiredService<IEvnerixProjectLevelSectionRepository>().Get(s => s.title == "S" && s.projectid == pid);
