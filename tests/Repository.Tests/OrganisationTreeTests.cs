@@ -48,6 +48,19 @@ namespace Repository.Tests
             Assert.True(company.IsExist(c => c.companycode == "ORG"));
 
             var pid = NewProject(sp, "Org project");
+            // Project duty and sales users for the dropdowns.
+            var duty = new evnerix_user { nickname = "org-duty", realname = "Duty" };
+            var sales = new evnerix_user { nickname = "org-sales", realname = "Sales" };
+            sp.GetRequiredService<IEvnerixUserRepository>().Insert(new[] { duty, sales });
+            sp.GetRequiredService<IUnitOfWork>().Commit();
+            var projects = sp.GetRequiredService<IEvnerixProjectRepository>();
+            var project = projects.Get(pid);
+            project.dutymid = duty.id;
+            project.salesmid = sales.id;
+            sp.GetRequiredService<IUnitOfWork>().Commit();
+            Assert.Contains(projects.GetProjectUser(0), u => u.id == duty.id && u.realname == "Duty");
+            Assert.DoesNotContain(projects.GetProjectUser(0), u => u.id == sales.id);
+            Assert.Contains(projects.GetProjectUser(1), u => u.id == sales.id);
             var levels = sp.GetRequiredService<IEvnerixProjectLevelRepository>();
             Assert.Equal(new[] { "Plant", "Line", "Station" }, levels.GetLevelTitles(0, pid));
             Assert.DoesNotContain(levels.GetProjectListsWithout(), p => p.id == pid);
