@@ -55,6 +55,18 @@ namespace TpmRepository.Tests
             Assert.All(times, t => Assert.Equal(501, t.mid));
             Assert.Equal(o.Machine, times[0].machineid);
 
+            // Ids run on from the table's maximum; history lists the done times of the user.
+            var itemRepo = sp.GetRequiredService<IPlanItemRepository>();
+            Assert.Equal((items[1].id, items[1].itemid), (itemRepo.GetPlanIdMax(), itemRepo.GetItemIdMax()));
+            var db0 = sp.GetRequiredService<ApiTpmDbContext>();
+            var done = db0.evnerix_project_plan_time.First(t => t.planid == items[0].id);
+            done.information = 1;
+            db0.evnerix_project_plan_record.Add(new evnerix_project_plan_record { projectid = o.Pid, planid = items[0].id, plan_time_id = done.id, itemid = items[0].itemid, actual_mid = 501, create_mid = 501, value = "ok" });
+            db0.SaveChanges();
+            var history = Assert.Single(itemRepo.GetPlanHistoryListByMid(0, new List<int> { o.Machine }, o.Pid, 501));
+            Assert.Equal(("Oil", done.id, done.instruction_time), (history.content, history.ptimeid, history.instruction_time));
+            Assert.Empty(itemRepo.GetPlanHistoryListByMid(0, new List<int> { o.Machine }, o.Pid, 502));
+
             Assert.True(plans.InsertPlanSign(new evnerix_project_plan_sign { create_mid = 501, machine_id = o.Machine, create_time = UnixTimeHelper.GetNow(), projectid = o.Pid }));
             Assert.Single(plans.GetTodayPlanSigns(o.Machine, 501, o.Pid));
             Assert.Empty(plans.GetTodayPlanSigns(o.Machine, 502, o.Pid));
