@@ -15,16 +15,16 @@ namespace Schedule.Tests
 
         public TpmJobTests(JobFixture db) => _db = db;
 
-        /// <summary>An active daily plan whose time lies two days back, with level 1 reported after 1 day up to 3.</summary>
-        private void SeedOverduePlan(int pid, int instructionMid)
+        /// <summary>An active plan (daily by default) whose time lies two days back, with level 1 reported after 1 day up to 3.</summary>
+        private void SeedOverduePlan(int pid, int instructionMid, int cycle = 1, int reportType = 1)
         {
             int id = pid * 10 + 1;
             _db.Exec("INSERT INTO evnerix_project_plan_item (id, projectid, mode, status) VALUES (@id, @pid, 1, 1);" +
-                     "INSERT INTO evnerix_project_plan (id, projectid, machineid, itemid, instruction_cycle, status) VALUES (@id, @pid, @id, @id, 1, 1);" +
+                     "INSERT INTO evnerix_project_plan (id, projectid, machineid, itemid, instruction_cycle, status) VALUES (@id, @pid, @id, @id, @cycle, 1);" +
                      "INSERT INTO evnerix_project_plan_time (id, projectid, planid, instruction_time, instruction_mid, information, status) VALUES (@id, @pid, @id, @time, @mid, 2, 1);" +
-                     "INSERT INTO evnerix_project_plan_report (projectid, mode, type, start_level, space_time, status) VALUES (@pid, 1, 1, 1, 3, 1);" +
+                     "INSERT INTO evnerix_project_plan_report (projectid, mode, type, start_level, space_time, status) VALUES (@pid, 1, @reportType, 1, 3, 1);" +
                      "INSERT INTO evnerix_project_plan_report_level (project_id, level, mode, usergroup_id, status) VALUES (@pid, 1, 1, @id, 1);",
-                new { pid, id, mid = instructionMid, time = UnixTimeHelper.GetTodayUnix() - 2 * 86400 });
+                new { pid, id, mid = instructionMid, cycle, reportType, time = UnixTimeHelper.GetTodayUnix() - 2 * 86400 });
         }
 
         [Fact]
@@ -32,6 +32,9 @@ namespace Schedule.Tests
         {
             _db.SeedProject(916, 0, (916001, true), (916002, true));
             SeedOverduePlan(916, 916001);
+            // a half-month plan takes the report levels of type 3
+            _db.SeedProject(922, 0, (922001, true));
+            SeedOverduePlan(922, 922001, 15, 3);
 
             JobFixture.RunJob("Evnerix.Schedule.TpmModule.AutoSyncTpmPlan");
 
@@ -41,6 +44,7 @@ namespace Schedule.Tests
             Assert.All(messages, m => Assert.Contains("S1-M1", m["content"].ToString()));
             var pushed = _db.Sent("jpush", 916).Select(r => r.Body["audience"]["registration_id"][0].ToString()).OrderBy(x => x);
             Assert.Equal(new[] { "reg916001", "reg916002" }, pushed);
+            Assert.Equal("reg922001", Assert.Single(_db.Sent("jpush", 922)).Body["audience"]["registration_id"][0].ToString());
         }
 
         [Fact]
