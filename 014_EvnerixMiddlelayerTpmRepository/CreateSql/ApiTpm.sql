@@ -270,25 +270,6 @@ ALTER TABLE `evnerix_project_plan_report_level`
     ADD COLUMN IF NOT EXISTS `usergroup_id` int NOT NULL DEFAULT 0,
     ADD COLUMN IF NOT EXISTS `process_code` longtext NULL;
 
-CREATE TABLE IF NOT EXISTS `evnerix_project_plan_record` (
-    `id` int NOT NULL AUTO_INCREMENT,
-    `status` int NOT NULL DEFAULT 1,
-    PRIMARY KEY (`id`)
-) CHARACTER SET=utf8mb4;
-ALTER TABLE `evnerix_project_plan_record`
-    ADD COLUMN IF NOT EXISTS `actual_mid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `projectid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `planid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `plan_time_id` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `itemid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `value` longtext NULL,
-    ADD COLUMN IF NOT EXISTS `create_time` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `create_mid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `imgurl` longtext NULL,
-    ADD COLUMN IF NOT EXISTS `sparepartout` longtext NULL,
-    ADD COLUMN IF NOT EXISTS `actual_standard_time` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `corepairer` longtext NULL;
-
 CREATE TABLE IF NOT EXISTS `evnerix_project_repair_add_user` (
     `id` int NOT NULL AUTO_INCREMENT,
     `status` int NOT NULL DEFAULT 1,

@@ -95,7 +95,7 @@ namespace Evnerix.Middlelayer.TpmRepository
         public DbSet<Entities.evnerix_project_check> evnerix_project_check { get; set; }
         public DbSet<Entities.evnerix_project_plan_report> evnerix_project_plan_report { get; set; }
         public DbSet<Entities.evnerix_project_plan_report_level> evnerix_project_plan_report_level { get; set; }
-        public DbSet<Entities.evnerix_project_plan_record> evnerix_project_plan_record { get; set; }
+        public DbSet<evnerix_project_plan_recordEx> evnerix_project_plan_record { get; set; }
         public DbSet<evnerix_project_station> evnerix_project_station { get; set; }
         public DbSet<evnerix_project_user_group> evnerix_project_user_group { get; set; }
         public DbSet<Entities.evnerix_project_repair_add_user> evnerix_project_repair_add_user { get; set; }

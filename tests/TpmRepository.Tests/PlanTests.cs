@@ -61,7 +61,7 @@ namespace TpmRepository.Tests
             var db0 = sp.GetRequiredService<ApiTpmDbContext>();
             var done = db0.evnerix_project_plan_time.First(t => t.planid == items[0].id);
             done.information = 1;
-            db0.evnerix_project_plan_record.Add(new evnerix_project_plan_record { projectid = o.Pid, planid = items[0].id, plan_time_id = done.id, itemid = items[0].itemid, actual_mid = 501, create_mid = 501, value = "ok" });
+            db0.evnerix_project_plan_record.Add(new Evnerix.Middlelayer.Repository.Entities.evnerix_project_plan_recordEx { projectid = o.Pid, planid = items[0].id, plan_time_id = done.id, itemid = items[0].itemid, actual_mid = 501, create_mid = 501, value = "ok" });
             db0.SaveChanges();
             var history = Assert.Single(itemRepo.GetPlanHistoryListByMid(0, new List<int> { o.Machine }, o.Pid, 501));
             Assert.Equal(("Oil", done.id, done.instruction_time), (history.content, history.ptimeid, history.instruction_time));

@@ -215,21 +215,6 @@ namespace Evnerix.Middlelayer.TpmRepository.Entities
         public int usergroup_id { get; set; }
         public string process_code { get; set; } = string.Empty;
     }
-    public class evnerix_project_plan_record : TpmEntityBase
-    {
-        public int actual_mid { get; set; }
-        public int projectid { get; set; }
-        public int planid { get; set; }
-        public int plan_time_id { get; set; }
-        public int itemid { get; set; }
-        public string value { get; set; } = string.Empty;
-        public int create_time { get; set; }
-        public int create_mid { get; set; }
-        public string imgurl { get; set; } = string.Empty;
-        public string sparepartout { get; set; } = string.Empty;
-        public int actual_standard_time { get; set; }
-        public string corepairer { get; set; } = string.Empty;
-    }
     public class evnerix_project_repair_add_user : TpmEntityBase
     {
         public int repairid { get; set; }
