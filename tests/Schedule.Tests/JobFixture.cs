@@ -22,7 +22,7 @@ namespace Schedule.Tests
     public sealed class JobFixture : IDisposable
     {
         public const int Cid = 916;
-        public static readonly int[] Projects = { 916, 917, 918, 919, 920, 921, 922 };
+        public static readonly int[] Projects = { 916, 917, 918, 919, 920, 921, 922, 923 };
         public const string ProjectDb = "evnerix_h016_p";
         public readonly string Conn = ConfigManager.GetValue("DbSetting", "DbConnection", string.Empty);
         public readonly string ProjectConn;

@@ -125,6 +125,27 @@ namespace Schedule.Tests
         }
 
         [Fact]
+        public void AndonTrigger_PendingSignalPastSelfDealTime_IsCreatedAndItsLocationAlarmTyped()
+        {
+            int now = UnixTimeHelper.GetNow();
+            _db.Exec("INSERT INTO evnerix_user (id, type, status) VALUES (923900, 1, 1);" +
+                     "INSERT INTO evnerix_project_user (mid, name, projectid, status) VALUES (923900, 'admin923', 923, 1);" +
+                     "INSERT INTO evnerix_andon_expection_type (id, projectid, name, process_code, level, parent, status) VALUES (9231, 923, 'Root', 'P923', 1, 0, 1), (9232, 923, 'Leaf', 'P923', 2, 9231, 1);" +
+                     "INSERT INTO evnerix_andon_station_config (project_id, machine_id, station_type, default_error_id, selfdeal_time, status) VALUES (923, 9231, 1, 9232, 1, 1);" +
+                     "INSERT INTO evnerix_andon_info (id, projectid, machine, status, abnormal_time, work_order) VALUES (9231, 923, 9231, 1, @abnormal, 'A923_1');",
+                new { abnormal = now - 120 });
+            JobFixture.Exec(_db.ProjectConn, "INSERT INTO evnerix_location_alarm (machine, type, abnormal_time, `trigger`, start_time, end_time, workOrderId, pid) VALUES ('9231', 5, @now, 0, NOW(), NOW(), 'A923_1', 923);", new { now });
+
+            JobFixture.RunJob("Evnerix.Schedule.TpmModule.AutoAndonPush");
+
+            var andon = Assert.Single(_db.Query("SELECT status, expection_type, process_code FROM evnerix_andon_info WHERE id = 9231"));
+            Assert.Equal((2, 9232, "P923"), (Convert.ToInt32(andon["status"]), Convert.ToInt32(andon["expection_type"]), andon["process_code"].ToString()));
+            Assert.Single(_db.Query("SELECT id FROM evnerix_andon_info_detail WHERE andon_id = 9231 AND user = 'admin923'"));
+            var alarm = Assert.Single(JobFixture.Query(_db.ProjectConn, "SELECT type, `trigger` FROM evnerix_location_alarm WHERE workOrderId = 'A923_1'"));
+            Assert.Equal((9231, 1), (Convert.ToInt32(alarm["type"]), Convert.ToInt32(alarm["trigger"])));
+        }
+
+        [Fact]
         public void MessagePush_OnlineByJPush_OfflineBySmsWhenEnabled_AndWeChat()
         {
             _db.SeedProject(920, 1, (920001, true), (920002, false));
