@@ -31,7 +31,7 @@ namespace DapperExtense.Tests
             var job = Assert.Single(rules.Configs[0].ScheduleList);
             Assert.Equal("Evnerix.DW.Demo.Business.SliceSateCommonBusiness", job.TypeName);
             Assert.Equal(ScheduleType.Schedule, job.ScheduleItemType);
-            Assert.Equal(2, rules.Configs[1].ScheduleList.Count);
+            Assert.Equal(4, rules.Configs[1].ScheduleList.Count);
             Assert.Null(config.GetSectionObj<ScheduleAllRuleConfig>("NoSuchSection"));
 
             // The list root of the connections, as SqlFactory reads it.
