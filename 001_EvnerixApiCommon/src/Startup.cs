@@ -25,7 +25,6 @@ namespace Evnerix.ApiCommon
             {
                 options.Filters.Add(new Filters.ApiExceptionFilter());
                 options.Filters.Add(new Filters.ModelValidateFilter());
-                options.Filters.Add(new Filters.ResultFilter());
             }).AddJsonOptions(options => options.JsonSerializerOptions.Converters.Add(new DateTimeConverter()));
             Swagger.AddSwagger(services, Program.Module);
             TpmRepositoryFactory.Instance.Initialization(services);
@@ -35,7 +34,7 @@ namespace Evnerix.ApiCommon
         {
             app.RegisterFileSystem();
             app.RegisterSwagger(Program.Module);
-            app.RegisterConsul(Program.Module, lifetime);
+            app.RegisterConsul(Module.CONFIG, lifetime); // Consul names this module CONFIG
             License.Register();
             app.UseRouting();
             app.UseCors("Cors");

@@ -1,36 +1,10 @@
-using Microsoft.AspNetCore.Mvc;
-using Microsoft.AspNetCore.Mvc.Filters;
-using Evnerix.ApiCommon.Result;
-using System.Linq;
-
 namespace Evnerix.ApiCommon.Filters
 {
     /// <summary>
-    /// 结果输出：Result下的ActionResult(分页、App原始数据、Others)本身不写响应，此处把它们写为JSON；
-    /// 带NoResultFilter或NoFilter的Action不处理。
+    /// 返回给前端的结果对象
     /// </summary>
-    public class ResultFilter : IResultFilter
+    public class ResultFilter
     {
-        public void OnResultExecuting(ResultExecutingContext context)
-        {
-            if (context.ActionDescriptor.EndpointMetadata.Any(m => m is NoResultFilter || m is NoFilter))
-            {
-                return;
-            }
-            if (context.Result is CommonObjectResult common)
-            {
-                context.Result = new ObjectResult(common.Value);
-            }
-            else if (context.Result?.GetType().Namespace == typeof(CommonObjectResult).Namespace)
-            {
-                context.Result = new ObjectResult(context.Result);
-            }
-        }
-
-        public void OnResultExecuted(ResultExecutedContext context)
-        {
-        }
-
         /// <summary>
         /// 返回信息：ret 0失败/1成功，msg为错误码，data为信息
         /// </summary>

@@ -51,7 +51,6 @@ namespace Evnerix.Middlelayer.Common
     /// </summary>
     public enum DataState
     {
-        Deleted = 0,
         Available = 1
     }
 
@@ -60,7 +59,6 @@ namespace Evnerix.Middlelayer.Common
     /// </summary>
     public enum RowState
     {
-        Deleted = 0,
         Normal = 1
     }
 
@@ -69,10 +67,6 @@ namespace Evnerix.Middlelayer.Common
     /// </summary>
     public enum MachineClassification
     {
-        [Description("NC设备")]
-        NC = 1,
-        [Description("非NC设备")]
-        NNC = 2,
         [Description("检测设备")]
         INSPECTION = 3
     }
@@ -106,7 +100,6 @@ namespace Evnerix.Middlelayer.Common
     /// </summary>
     public static class BaseStatus
     {
-        public const int 删除 = 0;
         public const int 正常 = 1;
     }
 
@@ -140,8 +133,6 @@ namespace Evnerix.Middlelayer.Common
 
         public enum Status
         {
-            [Description("删除")]
-            Deleted = 0,
             [Description("正常")]
             Normal = 1
         }

@@ -28,7 +28,7 @@ namespace Evnerix.Middlelayer.Common.Helpers
             var list = new List<EnumberEntity>();
             foreach (T value in Enum.GetValues(typeof(T)))
             {
-                list.Add(new EnumberEntity { EnumValue = Convert.ToInt32(value), EnumName = value.ToString(), Description = GetEnumDesc(value) });
+                list.Add(new EnumberEntity { EnumValue = Convert.ToInt32(value), Description = GetEnumDesc(value) });
             }
             return list;
         }
@@ -37,7 +37,6 @@ namespace Evnerix.Middlelayer.Common.Helpers
     public class EnumberEntity
     {
         public int EnumValue { get; set; }
-        public string EnumName { get; set; }
         public string Description { get; set; }
     }
 }

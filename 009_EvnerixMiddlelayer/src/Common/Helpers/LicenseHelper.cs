@@ -19,8 +19,6 @@ namespace Evnerix.Middlelayer.Common.Helpers
     /// </summary>
     public class ModuleStatus
     {
-        public Module Module { get; set; }
-        public LicenseStatus Status { get; set; }
     }
 
     public static class LicenseHelper
