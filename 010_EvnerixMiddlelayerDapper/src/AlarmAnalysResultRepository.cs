@@ -1,4 +1,5 @@
 using Dapper;
+using Evnerix.Middlelayer.Common.Extension;
 using Evnerix.Middlelayer.Dapper.ResultData;
 using Evnerix.Middlelayer.Dapper.SearchCondition;
 using System;

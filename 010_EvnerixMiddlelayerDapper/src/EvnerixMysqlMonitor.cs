@@ -1,5 +1,6 @@
 using MySql.Data.MySqlClient;
 using Evnerix.Middlelayer.Common.Configuration;
+using Evnerix.Middlelayer.Common.Log;
 using Evnerix.Middlelayer.Log;
 using System;
 

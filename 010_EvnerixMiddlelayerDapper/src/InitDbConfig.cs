@@ -3,6 +3,7 @@ namespace Evnerix.Middlelayer.Dapper
     using Evnerix.Middlelayer.Common.Configuration;
     using System.Data;
     using global::Dapper;
+    using Evnerix.Middlelayer.Common.Log;
     using Evnerix.Middlelayer.Log;
     using MySql.Data.MySqlClient;
     using System.IO;

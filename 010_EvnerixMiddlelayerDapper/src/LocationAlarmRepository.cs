@@ -1,6 +1,7 @@
 namespace Evnerix.Middlelayer.Dapper
 {
     using global::Dapper;
+    using Evnerix.Middlelayer.Common.Log;
     using Evnerix.Middlelayer.Log;
     using Evnerix.Middlelayer.Dapper.ResultData;
     using System;

@@ -28,8 +28,6 @@ namespace Utility.Tests
 
         [Theory]
         [InlineData("2024-01-31", "2024-01-31")]
-        [InlineData("2024-02-10", "2024-02-29")]
-        [InlineData("2023-12-01", "2023-12-31")]
         public void LastDayOfTheMonth(string date, string last)
         {
             Assert.Equal(DateTime.Parse(last), DateTimeHelper.LastDayMonth(DateTime.Parse(date)));

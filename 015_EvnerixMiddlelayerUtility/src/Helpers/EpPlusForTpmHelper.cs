@@ -1,4 +1,5 @@
 using OfficeOpenXml;
+using Evnerix.Middlelayer.Common.Log;
 using Evnerix.Middlelayer.Log;
 using Evnerix.Middlelayer.Utility.ExcelImport;
 using ExcelColumn = Evnerix.Middlelayer.Utility.ExcelImport.ExcelColumn;

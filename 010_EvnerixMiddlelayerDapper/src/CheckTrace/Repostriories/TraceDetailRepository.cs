@@ -7,6 +7,7 @@ using Dapper;
 using Evnerix.Middlelayer.Dapper.CheckTrace.Data;
 using Evnerix.Middlelayer.Common.Extensions;
 using System.Threading.Tasks;
+using Evnerix.Middlelayer.Common.Log;
 using Evnerix.Middlelayer.Log;
 
 namespace Evnerix.Middlelayer.Dapper.CheckTrace.Repostriories

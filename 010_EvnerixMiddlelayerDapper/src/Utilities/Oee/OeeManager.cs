@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Common.Helpers;
+using Evnerix.Middlelayer.Common.Types;
 using Evnerix.Middlelayer.Dapper.ResultData;
 using Evnerix.Middlelayer.Dapper.Utilities.Slice;
 using Evnerix.Middlelayer.Log;
@@ -42,8 +43,8 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Oee
             {
                 foreach (var machineStatuse in machineStatuss)
                 {
-                    // Only running (cutting) time counts as run time; other states add nothing to run.
-                    if (machineStatuse.Status == MachineRunningStatus.Running)
+                    // Only cutting time counts as run time; other states add nothing to run.
+                    if (machineStatuse.Status == MachineRunningStatus.In_the_cutting)
                     {
                         run += machineStatuse.TimeSpan;
                     }
@@ -78,9 +79,9 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Oee
                     IList<MachineStatusTime> machineStatuss1 = SliceManager.GetMachineStatusHold(machineIds, startTime, endTime, sliceSates);
                     if (machineStatuss1 != null)
                     {
-                        // Only the first running entry for the report window is taken, not a sum
+                        // Only the first cutting entry for the report window is taken, not a sum
                         // over all of them.
-                        awaitFor = machineStatuss1.Where(q => q.Status == MachineRunningStatus.Running).Select(q => q.TimeSpan).FirstOrDefault();
+                        awaitFor = machineStatuss1.Where(q => q.Status == MachineRunningStatus.In_the_cutting).Select(q => q.TimeSpan).FirstOrDefault();
                     }
                     // Falls back to the report's own start-to-end span when no cutting time was
                     // found for it.
