@@ -135,31 +135,6 @@ CREATE TABLE IF NOT EXISTS `evnerix_project_sparepart_machine` (
     PRIMARY KEY (`id`)
 ) CHARACTER SET=utf8mb4;
 
-CREATE TABLE IF NOT EXISTS `evnerix_project_sparepart_record` (
-    `id` int NOT NULL AUTO_INCREMENT,
-    `status` int NOT NULL DEFAULT 1,
-    PRIMARY KEY (`id`)
-) CHARACTER SET=utf8mb4;
-ALTER TABLE `evnerix_project_sparepart_record`
-    ADD COLUMN IF NOT EXISTS `projectid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `sparepartid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `create_time` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `create_mid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `machineid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `type` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `number` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `supplier` longtext NULL,
-    ADD COLUMN IF NOT EXISTS `operate_mid` longtext NULL,
-    ADD COLUMN IF NOT EXISTS `price` double NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `sum_price` double NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `IO_type` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `is_exchange` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `order_code` longtext NULL,
-    ADD COLUMN IF NOT EXISTS `remark` longtext NULL,
-    ADD COLUMN IF NOT EXISTS `last_sku` float NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `record_code` longtext NULL,
-    ADD COLUMN IF NOT EXISTS `relation_repair` int NOT NULL DEFAULT 0;
-
 CREATE TABLE IF NOT EXISTS `evnerix_project_plan` (
     `id` int NOT NULL AUTO_INCREMENT,
     `status` int NOT NULL DEFAULT 1,
@@ -301,17 +276,6 @@ ALTER TABLE `evnerix_project_repair_cooperate_reason`
     ADD COLUMN IF NOT EXISTS `language` int NOT NULL DEFAULT 0,
     ADD COLUMN IF NOT EXISTS `projectid` int NOT NULL DEFAULT 0,
     ADD COLUMN IF NOT EXISTS `reason` longtext NULL;
-
-CREATE TABLE IF NOT EXISTS `evnerix_project_plan_sign` (
-    `id` int NOT NULL AUTO_INCREMENT,
-    `status` int NOT NULL DEFAULT 1,
-    PRIMARY KEY (`id`)
-) CHARACTER SET=utf8mb4;
-ALTER TABLE `evnerix_project_plan_sign`
-    ADD COLUMN IF NOT EXISTS `create_mid` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `machine_id` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `create_time` int NOT NULL DEFAULT 0,
-    ADD COLUMN IF NOT EXISTS `projectid` int NOT NULL DEFAULT 0;
 
 CREATE TABLE IF NOT EXISTS `evnerix_andon_process` (
     `id` int NOT NULL AUTO_INCREMENT,

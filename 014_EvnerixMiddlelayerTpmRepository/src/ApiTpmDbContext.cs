@@ -88,7 +88,7 @@ namespace Evnerix.Middlelayer.TpmRepository
         public DbSet<Entities.evnerix_project_sparepart> evnerix_project_sparepart { get; set; }
         public DbSet<Entities.evnerix_project_sparepart_type> evnerix_project_sparepart_type { get; set; }
         public DbSet<Entities.evnerix_project_sparepart_machine> evnerix_project_sparepart_machine { get; set; }
-        public DbSet<Entities.evnerix_project_sparepart_record> evnerix_project_sparepart_record { get; set; }
+        public DbSet<evnerix_project_sparepart_recordEx> evnerix_project_sparepart_record { get; set; }
         public DbSet<Entities.evnerix_project_plan> evnerix_project_plan { get; set; }
         public DbSet<Entities.evnerix_project_plan_time> evnerix_project_plan_time { get; set; }
         public DbSet<Entities.evnerix_project_plan_item> evnerix_project_plan_item { get; set; }
@@ -109,7 +109,7 @@ namespace Evnerix.Middlelayer.TpmRepository
         public DbSet<evnerix_app_project_message> evnerix_app_project_message { get; set; }
         public DbSet<evnerix_app_project_user> evnerix_app_project_user { get; set; }
         public DbSet<evnerix_project> evnerix_project { get; set; }
-        public DbSet<Entities.evnerix_project_plan_sign> evnerix_project_plan_sign { get; set; }
+        public DbSet<evnerix_project_plan_sign_ex> evnerix_project_plan_sign { get; set; }
         public DbSet<Entities.evnerix_andon_process> evnerix_andon_process { get; set; }
         public DbSet<Entities.evnerix_andon_expection_type> evnerix_andon_expection_type { get; set; }
         public DbSet<Entities.evnerix_andon_info> evnerix_andon_info { get; set; }

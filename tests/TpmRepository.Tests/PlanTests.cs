@@ -67,7 +67,7 @@ namespace TpmRepository.Tests
             Assert.Equal(("Oil", done.id, done.instruction_time), (history.content, history.ptimeid, history.instruction_time));
             Assert.Empty(itemRepo.GetPlanHistoryListByMid(0, new List<int> { o.Machine }, o.Pid, 502));
 
-            Assert.True(plans.InsertPlanSign(new evnerix_project_plan_sign { create_mid = 501, machine_id = o.Machine, create_time = UnixTimeHelper.GetNow(), projectid = o.Pid }));
+            Assert.True(plans.InsertPlanSign(new Evnerix.Middlelayer.Repository.Entities.evnerix_project_plan_sign_ex { create_mid = 501, machine_id = o.Machine, create_time = UnixTimeHelper.GetNow(), projectid = o.Pid }));
             Assert.Single(plans.GetTodayPlanSigns(o.Machine, 501, o.Pid));
             Assert.Empty(plans.GetTodayPlanSigns(o.Machine, 502, o.Pid));
             Assert.Single(plans.GetPlanSigns(0, o.Pid));

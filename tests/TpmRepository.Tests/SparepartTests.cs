@@ -46,7 +46,7 @@ namespace TpmRepository.Tests
             Assert.Equal((3.0, 2.0, "W1"), (all[0].price, all[0].repair_upperlimit, all[0].warehouse));
 
             // Stock alarm: SP1 is below its minimum; SP2 only after this month's 15 taken out.
-            db.evnerix_project_sparepart_record.Add(new evnerix_project_sparepart_record { projectid = o.Pid, sparepartid = all[1].id, type = 2, number = 15, create_time = UnixTimeHelper.GetNow() + 60 });
+            db.evnerix_project_sparepart_record.Add(new evnerix_project_sparepart_recordEx { projectid = o.Pid, sparepartid = all[1].id, type = 2, number = 15, create_time = UnixTimeHelper.GetNow() + 60 });
             db.evnerix_project_procurement_process.Add(new evnerix_project_procurement_process { projectid = o.Pid, cycle = 7 });
             db.SaveChanges();
             var alarm = parts.GetSparepartListInfo(new RequestSparepartInfo { page = 1, pagesize = 10 }, o.Pid);

@@ -108,27 +108,6 @@ namespace Evnerix.Middlelayer.TpmRepository.Entities
     public class evnerix_project_sparepart_machine : TpmEntityBase
     {
     }
-    public class evnerix_project_sparepart_record : TpmEntityBase
-    {
-        public int projectid { get; set; }
-        public int sparepartid { get; set; }
-        public int create_time { get; set; }
-        public int create_mid { get; set; }
-        public int machineid { get; set; }
-        public int type { get; set; }
-        public int number { get; set; }
-        public string supplier { get; set; } = string.Empty;
-        public string operate_mid { get; set; } = string.Empty;
-        public double price { get; set; }
-        public double sum_price { get; set; }
-        public int IO_type { get; set; }
-        public int is_exchange { get; set; }
-        public string order_code { get; set; } = string.Empty;
-        public string remark { get; set; } = string.Empty;
-        public float last_sku { get; set; }
-        public string record_code { get; set; } = string.Empty;
-        public int relation_repair { get; set; }
-    }
     public class evnerix_project_plan : TpmEntityBase
     {
         public int projectid { get; set; }
@@ -234,13 +213,6 @@ namespace Evnerix.Middlelayer.TpmRepository.Entities
         public int language { get; set; }
         public int projectid { get; set; }
         public string reason { get; set; } = string.Empty;
-    }
-    public class evnerix_project_plan_sign : TpmEntityBase
-    {
-        public int create_mid { get; set; }
-        public int machine_id { get; set; }
-        public int create_time { get; set; }
-        public int projectid { get; set; }
     }
     public class evnerix_andon_process : TpmEntityBase
     {

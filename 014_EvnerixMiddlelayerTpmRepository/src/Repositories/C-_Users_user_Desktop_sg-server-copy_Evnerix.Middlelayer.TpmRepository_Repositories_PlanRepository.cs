@@ -681,7 +681,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
         /// <summary>
         /// Adds one sign-in and reports whether any row was written.
         /// </summary>
-        public bool InsertPlanSign(evnerix_project_plan_sign planSign)
+        public bool InsertPlanSign(evnerix_project_plan_sign_ex planSign)
         {
             _context.Add(planSign);
             return _context.SaveChanges() > 0;
@@ -691,14 +691,14 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
         /// Sign-ins by this user on this machine since the start of today, going by GetTodayUnix.
         /// The query is deferred, so it runs when enumerated.
         /// </summary>
-        public IEnumerable<evnerix_project_plan_sign> GetTodayPlanSigns(
+        public IEnumerable<evnerix_project_plan_sign_ex> GetTodayPlanSigns(
             int machineId,
             int userId,
             int projectId)
         {
             var time = UnixTimeHelper.GetTodayUnix();
 
-            IQueryable<evnerix_project_plan_sign> query = _context.evnerix_project_plan_sign
+            IQueryable<evnerix_project_plan_sign_ex> query = _context.evnerix_project_plan_sign
                 .Where(t => t.machine_id == machineId
                             && t.create_mid == userId
                             && t.projectid == projectId
@@ -708,12 +708,12 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             return query;
         }
 
-        public IEnumerable<evnerix_project_plan_sign> GetPlanSigns(
+        public IEnumerable<evnerix_project_plan_sign_ex> GetPlanSigns(
             int userId,
             int projectId)
         {
             // A userId of 0 returns the enabled sign-ins of every user in the project.
-            IQueryable<evnerix_project_plan_sign> query = _context.evnerix_project_plan_sign
+            IQueryable<evnerix_project_plan_sign_ex> query = _context.evnerix_project_plan_sign
                 .Where(t => (t.create_mid == userId || userId == 0)
                             && t.projectid == projectId
                             && t.status == (int)CommonEnum.enable_status.enable);

@@ -1,4 +1,5 @@
 using Evnerix.Middlelayer.Repository;
+using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.TpmRepository.Entities;
 using Evnerix.Middlelayer.TpmRepository.Repositories.Interface;
 
@@ -7,7 +8,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
     /// <summary>
     /// Stores plan sign-off rows through the base repository and adds no queries of its own.
     /// </summary>
-    internal class PlanSignRepository : TpmRepositoryBase<evnerix_project_plan_sign>, IPlanSignRepository
+    internal class PlanSignRepository : TpmRepositoryBase<evnerix_project_plan_sign_ex>, IPlanSignRepository
     {
         private readonly ApiTpmDbContext _context;
 

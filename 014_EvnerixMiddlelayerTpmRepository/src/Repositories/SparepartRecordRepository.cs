@@ -1,3 +1,4 @@
+using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.TpmRepository.Entities;
 using Evnerix.Middlelayer.Repository.Extensions;
 using Evnerix.Middlelayer.TpmRepository.Repositories.Interface;
@@ -7,7 +8,7 @@ using Evnerix.Middlelayer.TpmRepository.Response;
 
 namespace Evnerix.Middlelayer.TpmRepository.Repositories
 {
-    internal class SparepartRecordRepository : TpmRepositoryBase<evnerix_project_sparepart_record>, ISparepartRecordRepository
+    internal class SparepartRecordRepository : TpmRepositoryBase<evnerix_project_sparepart_recordEx>, ISparepartRecordRepository
     {
         private readonly ApiTpmDbContext _context;
         /// <summary>

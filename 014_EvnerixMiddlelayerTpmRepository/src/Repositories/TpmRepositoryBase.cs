@@ -11,7 +11,7 @@ using Evnerix.Middlelayer.TpmRepository;
 
 namespace Evnerix.Middlelayer.TpmRepository.Repositories
 {
-    internal abstract class TpmRepositoryBase<TEntity> : RepositoryBase<TEntity> where TEntity : TpmEntityBase
+    internal abstract class TpmRepositoryBase<TEntity> : RepositoryBase<TEntity> where TEntity : EntityBase
     {
         private readonly ApiTpmDbContext _context;
 

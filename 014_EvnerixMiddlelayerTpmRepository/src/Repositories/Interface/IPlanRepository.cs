@@ -24,8 +24,8 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories.Interface
     {
         CommonImportResult ImportLevelPlanList(IEnumerable<LevelPlanTemplate> types, int projectId, int userId, int levelCount);
         CommonImportResult ImportLevelPlanListSkf(IEnumerable<LevelPlanListSkf> types, int projectId, int userId, int levelCount);
-        bool InsertPlanSign(evnerix_project_plan_sign planSign);
-        IEnumerable<evnerix_project_plan_sign> GetTodayPlanSigns(int machineId, int userId, int projectId);
-        IEnumerable<evnerix_project_plan_sign> GetPlanSigns(int userId, int projectId);
+        bool InsertPlanSign(evnerix_project_plan_sign_ex planSign);
+        IEnumerable<evnerix_project_plan_sign_ex> GetTodayPlanSigns(int machineId, int userId, int projectId);
+        IEnumerable<evnerix_project_plan_sign_ex> GetPlanSigns(int userId, int projectId);
     }
 }

@@ -1,3 +1,4 @@
+using Evnerix.Middlelayer.Repository.Entities;
 using Evnerix.Middlelayer.TpmRepository.Entities;
 using Evnerix.Middlelayer.Repository.Extensions;
 using Evnerix.Middlelayer.TpmRepository.Repositories.Interface;
@@ -7,7 +8,7 @@ using Evnerix.Middlelayer.TpmRepository.Response;
 
 namespace Evnerix.Middlelayer.TpmRepository.Repositories.Interface
 {
-    public interface ISparepartRecordRepository : ITpmRepositoryBase<evnerix_project_sparepart_record>
+    public interface ISparepartRecordRepository : ITpmRepositoryBase<evnerix_project_sparepart_recordEx>
     {
 
     }

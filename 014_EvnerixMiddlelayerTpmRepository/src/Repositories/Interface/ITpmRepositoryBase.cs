@@ -15,7 +15,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories.Interface
     /// TPM 仓储基接口（TpmRepositoryBase 的公开方法）
     /// </summary>
     public interface ITpmRepositoryBase<TEntity> : IRepositoryBase<TEntity>
-        where TEntity : TpmEntityBase
+        where TEntity : EntityBase
     {
         IEnumerable<evnerix_project_level_section> GetParentLevelSections(int id, int projectid);
         IEnumerable<evnerix_project_level_section> GetSonLevelSections(int parentId, int projectid);
