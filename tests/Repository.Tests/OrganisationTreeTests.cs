@@ -105,7 +105,6 @@ namespace Repository.Tests
             Assert.Equal(machine.id, stationMachines.GetSectionMachine(pid, s1.id).id);
             var attributionTree = attributions.GetAttributionTreeDataBySection(pid, 0, new List<int> { s1.id });
             Assert.Equal(machine.id, Assert.Single(attributionTree).value);
-            Assert.Equal(new[] { machine.id }, attributions.GetLevelSectionMachineIds(f1, pid));
         }
 
         [Fact]

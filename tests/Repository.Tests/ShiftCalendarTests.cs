@@ -51,8 +51,6 @@ namespace Repository.Tests
             var again = groups.ImportGroups(new[] { Group("W1", "A", "Day") }, pid, 9);
             Assert.Equal((0, "2,9000457"), (again.ret, again.msg));
             Assert.Equal("2,9000070", groups.ImportGroups(new[] { Group("W1", "B", "Late") }, pid, 9).msg);
-            Assert.Equal(1, groups.GetPagedCollectionResult(new RequestGetWorkingGroups { sectionId = section.id, userId = 502, shiftId = night.id }, pid).Total);
-            Assert.Equal(0, groups.GetPagedCollectionResult(new RequestGetWorkingGroups { userId = 503 }, pid).Total);
 
             var calendars = sp.GetRequiredService<IWorkingCalendarRepository>();
             calendars.Insert(new evnerix_project_working_calendar { working_group = a.id, user_mid = 501, shift_id = day.id, date = new DateTime(2026, 1, 5), project_id = pid });

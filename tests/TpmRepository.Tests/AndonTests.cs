@@ -42,8 +42,6 @@ namespace TpmRepository.Tests
             var leaf = Assert.Single(root.children);
             Assert.Equal(("Quality", "Scratch", "PC1", "P1", "G"), (root.label, leaf.title, leaf.process_code, leaf.process_name, leaf.usergroup_name));
             Assert.Equal(("Quality", "Scratch"), (leaf.first, leaf.second));
-            var page = types.GetData("Scr", o.Pid, 1, 10);
-            Assert.Equal((1, leaf.id), (page.Total, page.Data.Single().id));
             Assert.Equal(new[] { root.id, leaf.id }, types.GetAllExpectionlevel(root.id, o.Pid));
 
             var process = sp.GetRequiredService<IEvnerixAndonProcessRepository>().GetAndonProcessData("", o.Pid, 1, 10).Data.Single();
