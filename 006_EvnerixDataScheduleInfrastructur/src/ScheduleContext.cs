@@ -10,12 +10,3 @@ namespace Evnerix.DataSchedule.Infrastructure.Extend
         public IConfig Config { get; set; }
     }
 }
-
-// Namespaces opened by the schedule jobs' usings; nothing from them is used.
-namespace Evnerix.DataSchedule.Infrastructure
-{
-}
-
-namespace Evnerix.DataSchedule.Infrastructure.Extensions
-{
-}

@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.Json.Nodes;
 using System.Threading;
 using Evnerix.Middlelayer.Redis;
 using Evnerix.Middlelayer.Redis.RedisEntities;
-using Evnerix.DataSchedule.Infrastructure.Extend;
+using ConfigCentre;
 using Evnerix.Middlelayer.Common.Configuration;
 using Evnerix.Schedule.Example;
 using MySqlConnector;
@@ -17,7 +18,7 @@ namespace Schedule.Tests
     /// <summary>
     /// Recreates this project's databases from the shipped schema files (013 and 014 on the mid database,
     /// 010's project schema on the project database), lists the test projects in Redis hash DBNameConfig
-    /// and starts the push and SMTP stand-ins in-process.
+    /// and starts the push, SMTP and config centre stand-ins in-process.
     /// </summary>
     public sealed class JobFixture : IDisposable
     {
@@ -28,6 +29,8 @@ namespace Schedule.Tests
         public readonly string ProjectConn;
         public PushServer Push { get; }
         public SmtpServer Smtp { get; }
+        private readonly ConfigCentreServer _configCentre;
+        private readonly string _configData = Path.Combine(Path.GetTempPath(), "h016-config-centre.json");
 
         public JobFixture()
         {
@@ -49,6 +52,7 @@ namespace Schedule.Tests
             }
             Push = new PushServer(18197).Start();
             Smtp = new SmtpServer(18125).Start();
+            _configCentre = new ConfigCentreServer(18198, _configData).Start();
         }
 
         public static void Exec(string conn, string sql, object args = null)
@@ -83,17 +87,18 @@ namespace Schedule.Tests
         public List<Dictionary<string, object>> Query(string sql) => Query(Conn, sql);
 
         /// <summary>
-        /// Runs a job the way the scheduler example does: type by name from the job assembly, then
-        /// PreInit, Execute and AfterExecute with one context.
+        /// Runs a job through the scheduler example: the config centre serves the shipped schedule
+        /// configuration with only this job marked IsRun, then ScheduleHost.RunOnce; the job must run through.
         /// </summary>
-        public static void RunJob(string typeName)
+        public void RunJob(string typeName)
         {
-            var type = ScheduleHost.LoadJobAssembly("Evnerix.Schedule.TpmModule").GetType(typeName, true);
-            var job = (IScheduleJob)Activator.CreateInstance(type);
-            var context = new ScheduleContext();
-            job.PreInit(context);
-            job.Execute(context);
-            job.AfterExecute(context);
+            var data = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "config-centre.json")));
+            foreach (var items in data["ScheduleAllConfig"]["Children"].AsArray().SelectMany(lib => lib["Children"].AsArray()).Select(job => job["Items"].AsArray()))
+            {
+                items.First(i => (string)i["ItemKey"] == "IsRun")["ItemValue"] = items.Any(i => (string)i["ItemValue"] == typeName) ? "true" : "false";
+            }
+            File.WriteAllText(_configData, data.ToJsonString());
+            Assert.Null(ScheduleHost.RunOnce("http://127.0.0.1:18198")[typeName]);
         }
 
         /// <summary>Waits up to 30 s for a condition (jobs that run on their own thread).</summary>
@@ -138,6 +143,7 @@ namespace Schedule.Tests
         {
             Push.Dispose();
             Smtp.Dispose();
+            _configCentre.Dispose();
         }
     }
 

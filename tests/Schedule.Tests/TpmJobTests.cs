@@ -36,7 +36,7 @@ namespace Schedule.Tests
             _db.SeedProject(922, 0, (922001, true));
             SeedOverduePlan(922, 922001, 15, 3);
 
-            JobFixture.RunJob("Evnerix.Schedule.TpmModule.AutoSyncTpmPlan");
+            _db.RunJob("Evnerix.Schedule.TpmModule.AutoSyncTpmPlan");
 
             Assert.Equal(3, Convert.ToInt32(_db.Query("SELECT information FROM evnerix_project_plan_time WHERE id = 9161")[0]["information"]));
             var messages = _db.Query("SELECT tomid, type, content FROM evnerix_app_project_message WHERE projectid = 916 ORDER BY tomid");
@@ -60,7 +60,7 @@ namespace Schedule.Tests
                      "(917, 9171, 2, 1, @used, 1), (917, 9172, 2, 1, @used, 1), (917, 9171, 1, 5, @used, 1);",
                 new { ordered = UnixTimeHelper.GetNow() - 3600, used = UnixTimeHelper.GetNow() - 60 });
 
-            JobFixture.RunJob("Evnerix.Schedule.TpmModule.SparepartTaskSchedule");
+            _db.RunJob("Evnerix.Schedule.TpmModule.SparepartTaskSchedule");
 
             var mail = Assert.Single(_db.Smtp.Mails, m => m.User == "tpm917@h016.test");
             Assert.Equal("pw917", mail.Password);
@@ -78,7 +78,7 @@ namespace Schedule.Tests
                      "INSERT INTO evnerix_project_repair (id, projectid, machineid, mid, work_type, createtime, report_level, status) VALUES (9181, 918, 9181, 918001, 1, @created, 0, 1);",
                 new { created = UnixTimeHelper.GetNow() - 75 });
 
-            JobFixture.RunJob("Evnerix.Schedule.TpmModule.AutoSyncTpm");
+            _db.RunJob("Evnerix.Schedule.TpmModule.AutoSyncTpm");
 
             // The job runs on its own thread, once a minute.
             Assert.True(JobFixture.WaitFor(() => _db.Sent("jpush", 918).Any()));
@@ -107,7 +107,7 @@ namespace Schedule.Tests
                 new { created = now - 400 });
             JobFixture.Exec(_db.ProjectConn, "INSERT INTO evnerix_location_alarm (machine, type, abnormal_time, `trigger`, start_time, end_time, workOrderId, pid) VALUES ('9191', 1, @now, 0, NOW(), NOW(), '', 919);", new { now });
 
-            JobFixture.RunJob("Evnerix.Schedule.TpmModule.AutoAndonPush");
+            _db.RunJob("Evnerix.Schedule.TpmModule.AutoAndonPush");
 
             // abnormal signal -> pending andon, its work order written back to the location alarm
             var pending = Assert.Single(_db.Query("SELECT id, work_order FROM evnerix_andon_info WHERE projectid = 919 AND machine = 9191 AND status = 1"));
@@ -136,7 +136,7 @@ namespace Schedule.Tests
                 new { abnormal = now - 120 });
             JobFixture.Exec(_db.ProjectConn, "INSERT INTO evnerix_location_alarm (machine, type, abnormal_time, `trigger`, start_time, end_time, workOrderId, pid) VALUES ('9231', 5, @now, 0, NOW(), NOW(), 'A923_1', 923);", new { now });
 
-            JobFixture.RunJob("Evnerix.Schedule.TpmModule.AutoAndonPush");
+            _db.RunJob("Evnerix.Schedule.TpmModule.AutoAndonPush");
 
             var andon = Assert.Single(_db.Query("SELECT status, expection_type, process_code FROM evnerix_andon_info WHERE id = 9231"));
             Assert.Equal((2, 9232, "P923"), (Convert.ToInt32(andon["status"]), Convert.ToInt32(andon["expection_type"]), andon["process_code"].ToString()));
@@ -153,7 +153,7 @@ namespace Schedule.Tests
             _db.SeedProject(921, 0, (921001, false));
             SeedOverduePlan(921, 921001);
 
-            JobFixture.RunJob("Evnerix.Schedule.TpmModule.AutoSyncTpmPlan");
+            _db.RunJob("Evnerix.Schedule.TpmModule.AutoSyncTpmPlan");
 
             Assert.Equal(new[] { "reg920001" }, _db.Sent("jpush", 920).Select(r => r.Body["audience"]["registration_id"][0].ToString()));
             var sms = Assert.Single(_db.Sent("jsms", 920));
