@@ -25,18 +25,11 @@ namespace Evnerix.ApiCommon.Filters
         /// <summary>
         /// 服务端异常的返回信息
         /// </summary>
-        public class ClientObject
+        public class ClientObject : ResultObject
         {
-            public ClientObject(int ret, int msg, string data)
+            public ClientObject(int ret, int msg, string data) : base(ret, msg, data)
             {
-                this.ret = ret;
-                this.msg = msg;
-                this.data = data;
             }
-
-            public int ret { get; set; }
-            public int msg { get; set; }
-            public string data { get; set; }
         }
 
         /// <summary>
