@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using Evnerix.Middlelayer.Common.Helpers;
+using Evnerix.Middlelayer.Common.ModuleEnum;
 using Evnerix.Middlelayer.Dapper;
+using Evnerix.Middlelayer.Dapper.ResultData;
 using Evnerix.Middlelayer.Dapper.Utilities;
 using Evnerix.Middlelayer.Dapper.Utilities.Oee;
 using Evnerix.Middlelayer.Share.Models;
@@ -69,6 +71,16 @@ namespace DapperTests
             var oee = OeeManager.GetOeeByTime(At(8), At(12), slices, new[] { M }, new[] { report }, new List<MachineRestInfo>());
             Assert.Equal((10800d, 14400d), (oee.Run, oee.Sum));
             Assert.Equal((75d, 83.33, 90d, 56.25), (oee.OEE1, oee.OEE2, oee.OEE3, oee.OEE));
+        }
+
+        [Fact]
+        public void Oee_PlannedTime_LessDailyRestOnSundayAndAcrossDays()
+        {
+            // 12:00-13:00 rest every day of the week; Day is a Monday.
+            var rests = Enumerable.Range(1, 7).Select(d => new MachineRestInfo { MachineId = M, TimeType = (TimeType)d, BingTime = "12:00:00", EndTime = "13:00:00" }).ToList();
+            double Sum(int from, int to) => OeeManager.GetOeeByTime(At(from), At(to), new List<CncSliceSate>(), new[] { M }, null, rests).Sum;
+            Assert.Equal(39600, Sum(-16, -4));
+            Assert.Equal(165600, Sum(8, 56));
         }
     }
 }

@@ -66,13 +66,21 @@ namespace DapperTests
 
             // Daily totals, read with a culture whose date text MySQL would not take.
             Exec("DELETE FROM CNC_DailySliceSate WHERE machineID = 9101");
-            Exec("INSERT INTO CNC_DailySliceSate (date, machineID, run, shutdown) VALUES (@d, 9101, @run, 3500)",
+            Exec("INSERT INTO CNC_DailySliceSate (date, machineID, run, shutdown) VALUES (@d, 9101, @run, 3600)",
                 new[] { new { d = Day, run = 3600 }, new { d = Day.AddDays(1), run = 999 } });
             IList<CncDailySliceSate> daily = null;
             InGermanCulture(() => daily = new DailySliceSateRepository(Cid, Pid).GetCncDailySliceSatesAsync(new[] { m1 }, Day, Day).Result.ToList());
             Assert.Equal(3600, daily.Single().run);
             var share = DaySliceManager.GetMachineSlice(Day, Day, daily, "2026-01-05").data;
             Assert.Equal((50d, 50d), (share.num1, share.num2));
+        }
+
+        [Fact]
+        public void DaySlice_DailyRows_ShutdownTotalHasNoExtraSeconds()
+        {
+            var rows = new[] { 1, 2 }.Select(_ => new CncDailySliceSate { shutdown = 42300, run = 64800, debug = 5400, free = 14400, fault = 2700 });
+            var share = DaySliceManager.GetMachineSlice(Day, Day, rows, "2026-01-05", 2).data;
+            Assert.Equal((32.64, 50d, 23.5), (share.num1, share.num2, share.hour1));
         }
 
         [Fact]

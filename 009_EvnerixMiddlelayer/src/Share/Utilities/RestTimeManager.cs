@@ -518,14 +518,12 @@ namespace Evnerix.Middlelayer.Share.Utilities
                     // dtEnd is later than midnight.
                     for (DateTime dt = dtStart; dt.CompareTo(dtEnd) <= 0; dt = dt.AddDays(1).Date)
                     {
-                        // Compares by number, so it depends on TimeType's weekday values matching
-                        // System.DayOfWeek, where Sunday is 0.
-                        if ((int)item.TimeType == (int)dt.DayOfWeek)
+                        if (item.TimeType == GetWeekofDay(dt))
                         {
                             int sto = UnixTimeHelper.GetUnixAllTime(item.BingTime);
                             int eto = UnixTimeHelper.GetUnixAllTime(item.EndTime);
-                            int vto = UnixTimeHelper.GetUnixAllTime(dtStart.ToString("HH:mm:ss"));
-                            int yto = UnixTimeHelper.GetUnixAllTime(dtEnd.ToString("HH:mm:ss"));
+                            int vto = UnixTimeHelper.GetUnixAllTime(dt.ToString("HH:mm:ss"));
+                            int yto = dt.Date == dtEnd.Date ? UnixTimeHelper.GetUnixAllTime(dtEnd.ToString("HH:mm:ss")) : 86400;
 
                             if (eto > vto && vto > sto && eto < yto)
                             {

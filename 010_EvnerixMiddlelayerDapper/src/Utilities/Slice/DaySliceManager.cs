@@ -18,8 +18,8 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
         public static MachineCanvasDataInfo GetMachineSlice(DateTime dtStart, DateTime dtEnd, IEnumerable<CncDailySliceSate> sliceSates, string dateTime, int returnCategory = 1)
         {
             MachineCanvasDataInfo ret = new MachineCanvasDataInfo();
-            // num1 (shutdown) starts at 100, so a day with no slices reports 100% in the first
-            // category. The same 100 also inflates the shutdown total when slices exist.
+            // num1 (shutdown) is 100 only for a day with no slices, which reports 100% in the
+            // first category.
             double num1 = 100;
             double num2 = 0;
             double num3 = 0;
@@ -34,6 +34,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
                 return ret;
             }
             var sliceSatesN = sliceSates.ToList();
+            num1 = 0;
             foreach (var state in sliceSatesN)
             {
                 num1 += state.shutdown;
