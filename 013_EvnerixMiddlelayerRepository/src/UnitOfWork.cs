@@ -22,7 +22,7 @@ namespace Evnerix.Middlelayer.Repository
         /// Saves every pending change tracked by the shared context and returns how many rows were
         /// written. Zero means nothing was pending.
         /// </summary>
-        public int Commit()
+        public virtual int Commit()
         {
             try
             {
@@ -43,7 +43,7 @@ namespace Evnerix.Middlelayer.Repository
         /// Async form of Commit. It returns the save task directly, so the save finishes only when
         /// the caller awaits it.
         /// </summary>
-        public System.Threading.Tasks.Task<int> CommitAsync()
+        public virtual System.Threading.Tasks.Task<int> CommitAsync()
         {
             try
             {

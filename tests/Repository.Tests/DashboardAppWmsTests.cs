@@ -86,9 +86,13 @@ namespace Repository.Tests
             // App: messages, mute and the project's app configuration.
             Assert.Equal(1, sp.GetRequiredService<IEvnerixAppMessageRepository>().InsertMessage(new evnerix_app_project_message { tomid = 601, projectid = pid, title = "Repair", content = "M1", create_time = 1 }));
             Assert.Equal(1, sp.GetRequiredService<IEvnerixAppMuteRepository>().InsertMute(new evnerix_app_mute { mid = 601, projectid = pid, repairid = 5 }));
+            var app = sp.GetRequiredService<IAppRepository>();
+            Assert.Equal(5, app.Get(m => m.mid == 601 && m.projectid == pid).repairid);
+            app.Insert(new evnerix_app_mute { mid = 602, projectid = pid });
             var appConfigs = sp.GetRequiredService<IEvnerixAppProjectConfigRepository>();
             appConfigs.Insert(new evnerix_app_project_config { appkey = "k", appsecret = "s", projectId = pid });
             uow.Commit();
+            Assert.True(app.IsExist(m => m.mid == 602 && m.projectid == pid));
             Assert.Equal("k", appConfigs.GetAppProjectConfig(pid).appkey);
 
             // WMS: area tree (leaves) and contacts filtered by area.

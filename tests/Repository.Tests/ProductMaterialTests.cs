@@ -75,9 +75,12 @@ namespace Repository.Tests
             var p1 = materials.Get(m => m.pn == "P-1" && m.projectId == pid);
             var p2 = materials.Get(m => m.pn == "P-2" && m.projectId == pid);
             Assert.Equal(new[] { p1.id, p2.id }, bom.GetSon(root.id, pid).Select(s => s.itemid).OrderBy(i => i));
+            // The sub-assembly's part goes under P-1's material node, not a product node sharing its id.
+            bom.Insert(new evnerix_project_product_structure { projectid = pid, itemid = p1.id, itemtype = ComboxItem.Product, datetime = DateTime.Now });
+            uow.Commit();
             Assert.Equal(1, bom.ImportData(new[] { new ProductStructureBom { ProductName = "P-1", ParentType = 2, MaterialPn = "P-2", MaterialCount = 3 } }, pid, admin.id).ret);
-            var p1Root = bom.Get(s => s.projectid == pid && s.parent_id == 0 && s.itemid == p1.id && s.itemtype == ComboxItem.Material);
-            var child = Assert.Single(bom.GetSon(p1Root.id, pid));
+            var p1Node = bom.Get(s => s.projectid == pid && s.parent_id == root.id && s.itemid == p1.id && s.itemtype == ComboxItem.Material);
+            var child = Assert.Single(bom.GetSon(p1Node.id, pid));
             Assert.Equal((p2.id, 3), (child.itemid, child.itemcount));
 
             // Product report: the time window reads the converted start time.

@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
+using Evnerix.Middlelayer.Repository;
+using Evnerix.Middlelayer.Repository.Entities;
+using Evnerix.Middlelayer.Repository.Repositories.Interface;
 using Evnerix.Middlelayer.TpmRepository;
 using Evnerix.Middlelayer.TpmRepository.Entities;
 using Evnerix.Middlelayer.TpmRepository.Repositories.Interface;
@@ -38,6 +41,17 @@ namespace TpmRepository.Tests
             Assert.Equal(2, repo.GetPagedList(new RequestProjectOutsourcedMaintenance { projectId = o.Pid, processId = "3", repairstart = "150", repairend = "400" }).Data.Single().State);
             // A user filter with no process list matches nothing.
             Assert.Equal(0, repo.GetPagedList(new RequestProjectOutsourcedMaintenance { projectId = o.Pid, mid = "501" }).Total);
+        }
+
+        [Fact]
+        public void Host_unit_of_work_commits_config_repositories()
+        {
+            using var scope = _fx.Scope();
+            var sp = scope.ServiceProvider;
+            var provinces = sp.GetRequiredService<IEvnerixLocationProvinceRepository>();
+            provinces.Insert(new evnerix_location_province { name = "Zhejiang", code = "ZJ" });
+            Assert.True(sp.GetRequiredService<IUnitOfWork>().Commit() > 0);
+            Assert.True(provinces.IsExist(p => p.code == "ZJ"));
         }
     }
 }

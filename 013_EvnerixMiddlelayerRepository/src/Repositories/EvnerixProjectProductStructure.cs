@@ -108,9 +108,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                         {
                             evnerix_tr_materials materialParent = _context.evnerix_tr_materials.FirstOrDefault(q => q.projectId == projectId && q.pn == item.ProductName && q.status == 1);
                             evnerix_tr_materials materialName = _context.evnerix_tr_materials.FirstOrDefault(q => q.projectId == projectId && q.pn == item.MaterialPn && q.status == 1);
-                            // The parent node is looked up with the product item type, not the
-                            // material type.
-                            evnerix_project_product_structure materialParentStructure = _context.evnerix_project_product_structure.FirstOrDefault(q => q.projectid == projectId && q.itemid == materialParent.id && q.itemtype == ModuleEnum.ComboxItem.Product);
+                            evnerix_project_product_structure materialParentStructure = _context.evnerix_project_product_structure.FirstOrDefault(q => q.projectid == projectId && q.itemid == materialParent.id && q.itemtype == ModuleEnum.ComboxItem.Material);
                             if (materialParentStructure != null)
                             { 
                                 _context.evnerix_project_product_structure.Add(new evnerix_project_product_structure

@@ -3,7 +3,7 @@ using Evnerix.Middlelayer.Repository.Repositories.Interface;
 
 namespace Evnerix.Middlelayer.Repository.Repositories.Interface
 {
-    public interface IAppRepository : IApiConfigRepositoryBase<evnerix_app_muteEx>
+    public interface IAppRepository : IApiConfigRepositoryBase<evnerix_app_mute>
     {
     }
 }
