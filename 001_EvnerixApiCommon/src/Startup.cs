@@ -25,7 +25,12 @@ namespace Evnerix.ApiCommon
             {
                 options.Filters.Add(new Filters.ApiExceptionFilter());
                 options.Filters.Add(new Filters.ModelValidateFilter());
-            }).AddJsonOptions(options => options.JsonSerializerOptions.Converters.Add(new DateTimeConverter()));
+                options.Filters.Add(new Filters.ResultFilter());
+            }).AddJsonOptions(options =>
+            {
+                options.JsonSerializerOptions.Converters.Add(new DateTimeConverter());
+                options.JsonSerializerOptions.Converters.Add(new EnumValueConverter());
+            });
             Swagger.AddSwagger(services, Program.Module);
             TpmRepositoryFactory.Instance.Initialization(services);
         }

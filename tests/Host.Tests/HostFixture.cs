@@ -10,6 +10,8 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Evnerix.ApiCommon;
 using Evnerix.ApiCommon.Exceptions;
+using Evnerix.ApiCommon.Filters;
+using Evnerix.ApiCommon.Result;
 using Evnerix.Middlelayer.Common;
 using Evnerix.Middlelayer.Log;
 using Xunit;
@@ -81,6 +83,15 @@ namespace Host.Tests
                 default: throw new InvalidOperationException("boom");
             }
         }
+
+        [HttpGet]
+        public IActionResult Paged() => new PagedObjectResult(new[] { "a", "b" }, 2);
+
+        [HttpGet]
+        public IActionResult Echart() => new EchartDataObjectResult { ret = 1, msg = RequestEnum.IdIsEmpty, data = new RealCharts() };
+
+        [HttpGet, NoResultFilter]
+        public IActionResult Unformatted() => new CommonObjectResult("raw");
 
         [HttpPost]
         public IActionResult Check([FromBody] ProbeModel model) => new ObjectResult(model.Email);

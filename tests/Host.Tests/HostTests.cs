@@ -121,6 +121,23 @@ namespace Host.Tests
         }
 
         [Fact]
+        public async Task Result_types_are_written_by_the_result_filter()
+        {
+            var (code, paged) = await GetJson("/probe/Paged");
+            Assert.Equal(HttpStatusCode.OK, code);
+            Assert.Equal((1, 0), (paged.GetProperty("ret").GetInt32(), paged.GetProperty("msg").GetInt32()));
+            var page = paged.GetProperty("data");
+            Assert.Equal("b", page.GetProperty("data")[1].GetString());
+            Assert.Equal((2, 1, 10), (page.GetProperty("total").GetInt32(), page.GetProperty("page").GetInt32(), page.GetProperty("pagesize").GetInt32()));
+
+            var (_, echart) = await GetJson("/probe/Echart");
+            Assert.Equal(9000001, echart.GetProperty("msg").GetInt32());
+            Assert.Equal(0, echart.GetProperty("data").GetProperty("act").GetArrayLength());
+
+            Assert.Equal("", await client.GetStringAsync("/probe/Unformatted"));
+        }
+
+        [Fact]
         public async Task AuthController_reads_token_and_referer()
         {
             var token = "h009-token-" + Guid.NewGuid().ToString("N");
