@@ -11,10 +11,10 @@ namespace Evnerix.Schedule.Example
 {
     /// <summary>
     /// Example scheduler host. It does the host's part once: registers the uniform config, reads the
-    /// "ScheduleAllConfig" section (ScheduleAllRuleConfig), loads each job marked IsRun from its
-    /// assembly (AsseblyName: a name found beside this program or a .dll path) and calls PreInit,
-    /// Execute and AfterExecute with a ScheduleContext. Timing by CronCondition is left to whatever
-    /// starts the example (cron, a timer service).
+    /// "ScheduleAllConfig" section (ScheduleAllRuleConfig), loads each job marked IsRun, in a library
+    /// marked IsRun, from its assembly (AsseblyName: a name found beside this program or a .dll
+    /// path) and calls PreInit, Execute and AfterExecute with a ScheduleContext. Timing by
+    /// CronCondition is left to whatever starts the example (cron, a timer service).
     /// </summary>
     public class ScheduleHost
     {
@@ -33,8 +33,8 @@ namespace Evnerix.Schedule.Example
         }
 
         /// <summary>
-        /// Runs every configured job marked IsRun once; gives each job's TypeName with null when it
-        /// ran through, or the exception that stopped it.
+        /// Runs every configured job marked IsRun, in a library marked IsRun, once; gives each job's
+        /// TypeName with null when it ran through, or the exception that stopped it.
         /// </summary>
         public static Dictionary<string, Exception> RunOnce(string configUrl)
         {
@@ -44,6 +44,7 @@ namespace Evnerix.Schedule.Example
             var result = new Dictionary<string, Exception>();
             foreach (var lib in rules?.Configs ?? new List<ScheduleItemsConfig>())
             {
+                if (!lib.IsRun) continue;
                 foreach (var item in lib.ScheduleList ?? new List<ScheduleItem>())
                 {
                     if (!item.IsRun) continue;

@@ -35,9 +35,9 @@ namespace Evnerix.Schedule.TpmModule
 		{
 			try
 			{
-				// A background thread does not keep the process alive. Exceptions inside Process
-				// are not caught here.
-				var thread = new System.Threading.Thread(Process) { IsBackground = true };
+				// A foreground thread keeps the process (the scheduler) alive while the loop runs.
+				// Exceptions inside Process are not caught here.
+				var thread = new System.Threading.Thread(Process) { IsBackground = false };
 				thread.Start();
 			}
 			catch (Exception e)

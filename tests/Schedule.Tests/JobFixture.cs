@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -29,6 +30,7 @@ namespace Schedule.Tests
         public readonly string ProjectConn;
         public PushServer Push { get; }
         public SmtpServer Smtp { get; }
+        public const string ConfigCentreUrl = "http://127.0.0.1:18198";
         private readonly ConfigCentreServer _configCentre;
         private readonly string _configData = Path.Combine(Path.GetTempPath(), "h016-config-centre.json");
 
@@ -87,18 +89,38 @@ namespace Schedule.Tests
         public List<Dictionary<string, object>> Query(string sql) => Query(Conn, sql);
 
         /// <summary>
-        /// Runs a job through the scheduler example: the config centre serves the shipped schedule
-        /// configuration with only this job marked IsRun, then ScheduleHost.RunOnce; the job must run through.
+        /// Has the config centre serve the shipped schedule configuration with only this job marked
+        /// IsRun, and every library marked libraryIsRun.
         /// </summary>
-        public void RunJob(string typeName)
+        public void Schedule(string typeName, bool libraryIsRun = true)
         {
             var data = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "config-centre.json")));
-            foreach (var items in data["ScheduleAllConfig"]["Children"].AsArray().SelectMany(lib => lib["Children"].AsArray()).Select(job => job["Items"].AsArray()))
+            foreach (var lib in data["ScheduleAllConfig"]["Children"].AsArray())
             {
-                items.First(i => (string)i["ItemKey"] == "IsRun")["ItemValue"] = items.Any(i => (string)i["ItemValue"] == typeName) ? "true" : "false";
+                lib["Items"].AsArray().First(i => (string)i["ItemKey"] == "IsRun")["ItemValue"] = libraryIsRun ? "true" : "false";
+                foreach (var items in lib["Children"].AsArray().Select(job => job["Items"].AsArray()))
+                {
+                    items.First(i => (string)i["ItemKey"] == "IsRun")["ItemValue"] = items.Any(i => (string)i["ItemValue"] == typeName) ? "true" : "false";
+                }
             }
             File.WriteAllText(_configData, data.ToJsonString());
-            Assert.Null(ScheduleHost.RunOnce("http://127.0.0.1:18198")[typeName]);
+        }
+
+        /// <summary>Runs a job through the scheduler example; the job must run through.</summary>
+        public void RunJob(string typeName)
+        {
+            Schedule(typeName);
+            Assert.Null(ScheduleHost.RunOnce(ConfigCentreUrl)[typeName]);
+        }
+
+        /// <summary>
+        /// Starts the scheduler example as its own process, as README runs it, with only this job on.
+        /// </summary>
+        public Process StartExample(string typeName)
+        {
+            Schedule(typeName);
+            var example = Path.Combine(AppContext.BaseDirectory, "Evnerix.Schedule.Example.dll");
+            return Process.Start(new ProcessStartInfo("dotnet", $"\"{example}\" {ConfigCentreUrl}") { RedirectStandardOutput = true });
         }
 
         /// <summary>Waits up to 30 s for a condition (jobs that run on their own thread).</summary>

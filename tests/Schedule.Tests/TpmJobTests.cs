@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Evnerix.Middlelayer.Common.Helpers;
+using Evnerix.Schedule.Example;
 using Xunit;
 
 namespace Schedule.Tests
@@ -78,16 +79,31 @@ namespace Schedule.Tests
                      "INSERT INTO evnerix_project_repair (id, projectid, machineid, mid, work_type, createtime, report_level, status) VALUES (9181, 918, 9181, 918001, 1, @created, 0, 1);",
                 new { created = UnixTimeHelper.GetNow() - 75 });
 
-            _db.RunJob("Evnerix.Schedule.TpmModule.AutoSyncTpm");
-
-            // The job runs on its own thread, once a minute.
-            Assert.True(JobFixture.WaitFor(() => _db.Sent("jpush", 918).Any()));
+            // The job runs on its own thread, once a minute, and keeps the example running after its pass.
+            using var example = _db.StartExample("Evnerix.Schedule.TpmModule.AutoSyncTpm");
+            try
+            {
+                Assert.Equal("Evnerix.Schedule.TpmModule.AutoSyncTpm: done", example.StandardOutput.ReadLine());
+                Assert.True(JobFixture.WaitFor(() => _db.Sent("jpush", 918).Any()));
+                Assert.False(example.WaitForExit(2000));
+            }
+            finally
+            {
+                example.Kill();
+            }
             Assert.Equal(2, Convert.ToInt32(_db.Query("SELECT report_level FROM evnerix_project_repair WHERE id = 9181")[0]["report_level"]));
             var row = Assert.Single(_db.Query("SELECT title, content FROM evnerix_project_repair_list WHERE repairid = 9181"));
             Assert.Equal("900731", row["title"]);
             Assert.Contains("G1", row["content"].ToString());
             Assert.Equal("reg918001", _db.Sent("jpush", 918)[0].Body["audience"]["registration_id"][0].ToString());
             Assert.Single(_db.Query("SELECT id FROM evnerix_app_project_message WHERE projectid = 918 AND repairid = 9181 AND tomid = 918001"));
+        }
+
+        [Fact]
+        public void LibraryMarkedNotRun_RunsNoneOfItsJobs()
+        {
+            _db.Schedule("Evnerix.Schedule.TpmModule.SparepartTaskSchedule", libraryIsRun: false);
+            Assert.Empty(ScheduleHost.RunOnce(JobFixture.ConfigCentreUrl));
         }
 
         [Fact]
