@@ -14,7 +14,6 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// </summary>
         public Func<string, IDbConnection> connFunc;
         public CqrsDbConfig cqrsConfig;
-        private IDbConnection connect;
 
         /// <summary>
         /// 创建实例
@@ -67,13 +66,8 @@ namespace Evnerix.CommonArchitect.DapperExtense
 
             var connectString = deElements.First().DbConnnectString;
 
-            // The first connection is kept and returned on later calls, even when the read/write
-            // choice differs.
-            if (this.connect == null)
-            {
-                this.connect = this.connFunc.Invoke(connectString);
-            }
-            return this.connect;
+            // Each call gets its own connection; the caller disposes it.
+            return this.connFunc.Invoke(connectString);
         }
 
         /// <summary>
@@ -83,14 +77,6 @@ namespace Evnerix.CommonArchitect.DapperExtense
         {
             // Clearing the factory prevents new connections after disposal.
             this.connFunc = null;
-
-
-            // close command executer.
-            if (this.connect != null)
-            {
-                this.connect.Close();
-                this.connect.Dispose();
-            }
         }
     }
 }

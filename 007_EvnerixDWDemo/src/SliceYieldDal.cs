@@ -83,10 +83,11 @@ namespace Evnerix.DW.Demo
                         spec.Add(enddateSearch);
                         spec.Add(SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.LessThan, lastTimeEnti.EndTime.Date.AddDays(1), "EndTimeNextDay"));
                         List<SliceSateEnti> lastDateDataResult = sliceSqlHelper.FindByConditions(spec);
-                        // Yesterday's rows are updated only when this list is empty, so the inner
-                        // loop never finds a matching slice and nothing is added to them.
-                        if (!lastDateDataResult.Any())  //最后一片切片存储时间为当天 不用做统计 正常
+                        if (lastDateDataResult.Any())
                         {
+                            // Moves yesterday's last counted id on, so a later first run of today
+                            // does not add these slices again.
+                            _redisHelp.HSet(CommonInfo.RedisNowDate, System.DateTime.Now.AddDays(-1).ToShortDateString(), lastDateDataResult.Max(i => i.id).ToString());
                             //统计当天的汇总数据
                             ISpecification<SliceSateTotal> spec2 = SpecificationContext<SliceSateTotal>.GetInstance();
 
@@ -148,9 +149,9 @@ namespace Evnerix.DW.Demo
                     todaySpec.Add(timeSearch3);
 
                     List<SliceSateEnti> sliceResult = sliceSqlHelper.FindByConditions(todaySpec);
-                    // Last() throws when today has no finished slice, so the first run of a day
-                    // with no data fails here before any row is written.
-                    if (!_redisHelp.HSet(CommonInfo.RedisNowDate, System.DateTime.Now.ToShortDateString(), sliceResult.Last().id.ToString()))
+                    // With no finished slice today yet, nothing is stored and the next run is
+                    // again the first of the day.
+                    if (sliceResult.Any() && !_redisHelp.HSet(CommonInfo.RedisNowDate, System.DateTime.Now.ToShortDateString(), sliceResult.Last().id.ToString()))
                     {
                         throw new Exception(MidEnums.RedisDataFail.ToString());
                     }
@@ -192,7 +193,7 @@ namespace Evnerix.DW.Demo
                         ListResult.Add(new SliceSateTotal() { Date = DateTime.Now.Date, MachineID = item.Key, Shutdown = shutdown, Debug = debug, Fault = fault, Free = free, Run = run });
                     }
 
-                    if (!sliceSateSqlHelper.AddItems(ListResult))
+                    if (ListResult.Any() && !sliceSateSqlHelper.AddItems(ListResult))
                     {
                         throw new Exception(MidEnums.DbDataInsertFail.ToString());
                     }
@@ -216,18 +217,18 @@ namespace Evnerix.DW.Demo
                     spec.Add(enddateSearch);
                     spec.Add(SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.LessThan, lastTimeEnti.EndTime.Date.AddDays(1), "EndTimeNextDay"));
                     List<SliceSateEnti> sliceResult = sliceSqlHelper.FindByConditions(spec);
-                    // Last() throws when no slice has arrived since the previous run, so a run
-                    // with nothing new ends in an exception.
-                    if (!_redisHelp.HSet(CommonInfo.RedisNowDate, System.DateTime.Now.ToShortDateString(), sliceResult.Last().id.ToString()))
+                    // With nothing new since the previous run, the stored id stays as it is.
+                    if (sliceResult.Any() && !_redisHelp.HSet(CommonInfo.RedisNowDate, System.DateTime.Now.ToShortDateString(), sliceResult.Last().id.ToString()))
                     {
                         throw new Exception(MidEnums.RedisDataFail.ToString());
                     }
 
                     SearchItem<SliceSateTotal> totalSpecTime = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Date, SearchCondition.Equal, DateTime.Now.Date);
                     totalSpec.Add(totalSpecTime);
-                    // Each existing daily row gains the seconds from the new slices of the same
-                    // machine; a machine seen for the first time today gets no row.
+                    // Each daily row gains the seconds from the new slices of the same machine; a
+                    // machine seen for the first time today gets a new row, inserted below.
                     List<SliceSateTotal> ResultSliceYiledTotal = sliceSateSqlHelper.FindByConditions(totalSpec).OrderBy(i => i.id).ToList<SliceSateTotal>();
+                    ResultSliceYiledTotal.AddRange(sliceResult.Select(i => i.MachineID).Distinct().Except(ResultSliceYiledTotal.Select(i => i.MachineID)).Select(m => new SliceSateTotal() { Date = DateTime.Now.Date, MachineID = m }).ToList());
                     foreach (var item in ResultSliceYiledTotal)
                     {
                         foreach (var item2 in sliceResult)
@@ -259,7 +260,7 @@ namespace Evnerix.DW.Demo
                         }
                         ListResult.Add(item);
                         // Every row for today is written back even when no slice matched it.
-                        if (!sliceSateSqlHelper.UpdateItem(item))
+                        if (!(item.id == 0 ? sliceSateSqlHelper.AddItem(item) : sliceSateSqlHelper.UpdateItem(item)))
                         {
                             throw new Exception(MidEnums.DbDataInsertFail.ToString());
                         }
@@ -273,15 +274,14 @@ namespace Evnerix.DW.Demo
                 // starttime is the top of the current hour, for example 14:37 gives 14:00:00
                 // today.
                 DateTime.TryParse(DateTime.Now.ToString(CommonInfo.TimeHourConfig), out DateTime starttime);
-                // hourStart is the previous hour on today's date; at 00:xx AddHours(-1).Hour is
-                // 23, so it points to 23:00 of the current day rather than yesterday.
-                DateTime hourStart = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.AddHours(-1).Hour, 0, 0);
+                // hourStart is the previous hour; at 00:xx it is 23:00 of yesterday.
+                DateTime hourStart = starttime.AddHours(-1);
                 DateTime hourEnd = hourStart.AddHours(1);
 
                 ISpecification<SliceSateTotal> spec1 = SpecificationContext<SliceSateTotal>.GetInstance();
-                // Checks whether a row keyed by the current hour exists; the totals below are
-                // stored under this key even though they come from the previous hour's slices.
-                SearchItem<SliceSateTotal> timeSearch1 = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Hour, SearchCondition.Equal, starttime);
+                // Checks whether a row keyed by the previous hour exists; the totals below are
+                // stored under this key.
+                SearchItem<SliceSateTotal> timeSearch1 = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Hour, SearchCondition.Equal, hourStart);
                 spec1.Add(timeSearch1);
                 List<SliceSateTotal> todayDatas = sliceSateSqlHelper.FindByConditions(spec1);
 
@@ -289,9 +289,9 @@ namespace Evnerix.DW.Demo
 
                 SearchItem<SliceSateTotal> timeSearch2 = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Hour, SearchCondition.GreaterThanOrEqual, DateTime.Now.Date);
                 spec2.Add(timeSearch2);
-                // Reads today's hourly rows up to one hour before the current hour key; at 14:xx
-                // that is 00:00 through 13:00.
-                SearchItem<SliceSateTotal> timeSearch8 = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Hour, SearchCondition.LessThanOrEqual, starttime.AddHours(-1), "HourEnd");
+                // Reads today's hourly rows before the previous hour, which is totalled below; at
+                // 14:xx that is 00:00 through 12:00.
+                SearchItem<SliceSateTotal> timeSearch8 = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Hour, SearchCondition.LessThan, hourStart, "HourEnd");
                 spec2.Add(timeSearch8);
                 List<SliceSateTotal> resultSliceSate = sliceSateSqlHelper.FindByConditions(spec2);
 
@@ -301,9 +301,9 @@ namespace Evnerix.DW.Demo
                 {
                     List<int> hourList = new List<int>();
                     List<int> hourToday = resultSliceSate.Select(s => s.Hour.Hour).Distinct().OrderBy(s => s).ToList();
-                    // Candidate hours run from 0 to starttime.Hour - 1 inclusive, so at 14:xx
-                    // hours 0 to 13 are checked for gaps.
-                    for (int i = 0; i <= starttime.Hour - 1; i++)
+                    // Candidate hours run from 0 to starttime.Hour - 2 inclusive, so at 14:xx
+                    // hours 0 to 12 are checked for gaps.
+                    for (int i = 0; i <= starttime.Hour - 2; i++)
                     {
                         hourList.Add(i);
                     }
@@ -317,13 +317,14 @@ namespace Evnerix.DW.Demo
 
                         DateTime lackStart = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, item2, 0, 0);
                         DateTime lackEnd = lackStart.AddHours(1);
-                        // Only slices that lie fully inside the missing hour are counted; one that
-                        // crosses the hour boundary is left out of both hours.
-                        SearchItem<SliceSateEnti> searchStart = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.StartTime, SearchCondition.GreaterThanOrEqual, lackStart);
+                        // Slices overlapping the missing hour are read and cut to it, so one that
+                        // crosses the hour boundary counts its part in each hour.
+                        SearchItem<SliceSateEnti> searchStart = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.StartTime, SearchCondition.LessThan, lackEnd);
                         spec3.Add(searchStart);
-                        SearchItem<SliceSateEnti> searchEnd = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.LessThanOrEqual, lackEnd);
+                        SearchItem<SliceSateEnti> searchEnd = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.GreaterThan, lackStart);
                         spec3.Add(searchEnd);
                         List<SliceSateEnti> sliceResult = sliceSqlHelper.FindByConditions(spec3);
+                        sliceResult.ForEach(s => { s.StartTime = s.StartTime < lackStart ? lackStart : s.StartTime; s.EndTime = s.EndTime > lackEnd ? lackEnd : s.EndTime; });
 
                         var groupresult = sliceResult.GroupBy(i => i.MachineID);
                         List<SliceSateTotal> ListResult = new List<SliceSateTotal>();
@@ -379,13 +380,14 @@ namespace Evnerix.DW.Demo
                 }
                 if (!todayDatas.Any())   //不存在当前小时时间点汇总数据 计算统计
                 {
-                    // Slices must start and end inside the previous hour, the same boundary rule
+                    // Slices overlapping the previous hour are cut to it, the same boundary rule
                     // as for filled-in hours.
-                    SearchItem<SliceSateEnti> searchEnd137 = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.StartTime, SearchCondition.GreaterThanOrEqual, hourStart);
+                    SearchItem<SliceSateEnti> searchEnd137 = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.StartTime, SearchCondition.LessThan, hourEnd);
                     spec.Add(searchEnd137);
-                    SearchItem<SliceSateEnti> searchEnd13 = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.LessThanOrEqual, hourEnd);
+                    SearchItem<SliceSateEnti> searchEnd13 = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.GreaterThan, hourStart);
                     spec.Add(searchEnd13);
                     List<SliceSateEnti> sliceResult = sliceSqlHelper.FindByConditions(spec);
+                    sliceResult.ForEach(s => { s.StartTime = s.StartTime < hourStart ? hourStart : s.StartTime; s.EndTime = s.EndTime > hourEnd ? hourEnd : s.EndTime; });
 
                     var groupresult = sliceResult.GroupBy(i => i.MachineID);
                     List<SliceSateTotal> ListResult = new List<SliceSateTotal>();
@@ -422,7 +424,7 @@ namespace Evnerix.DW.Demo
                         }
                         ListResult.Add(new SliceSateTotal()
                         {
-                            Hour = starttime,
+                            Hour = hourStart,
                             MachineID = item.Key,
                             Shutdown = shutdown,
                             Debug = debug,

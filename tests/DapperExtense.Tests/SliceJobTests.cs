@@ -26,11 +26,12 @@ namespace DapperExtense.Tests
             _fx = fx;
             _fx.Reset();
             // Slices lie inside the previous hour (the one the hourly run counts); in the first hour
-            // of the day they are squeezed between midnight and now and only daily totals are checked.
+            // of the day they are squeezed between midnight and now (whole seconds, as DATETIME keeps)
+            // and only daily totals are checked.
             var now = DateTime.Now;
             _hourly = now.Hour >= 1;
             _base = _hourly ? _today.AddHours(now.Hour - 1) : _today;
-            _unit = _hourly ? TimeSpan.FromMinutes(1) : TimeSpan.FromSeconds(Math.Max(1, (now - _today).TotalSeconds / 60));
+            _unit = _hourly ? TimeSpan.FromMinutes(1) : TimeSpan.FromSeconds(Math.Max(1, (int)(now - _today).TotalSeconds / 60));
         }
 
         private double Secs(int units) => (_unit * units).TotalSeconds;
@@ -55,42 +56,62 @@ namespace DapperExtense.Tests
         private int LastSliceId() => SqlFactory.CreateInstance<SliceSateEnti>("DataProcessDbConfig").GetEntitieBySql("select * from CNC_SliceSate").Max(s => s.id);
 
         [Fact]
-        public void SliceJob_WritesDailyAndHourlyTotals_AndASecondRunAddsOnlyNewSlices()
+        public void SliceJob_WritesDailyAndHourlyTotals_AndLaterRunsAddOnlyNewSlices()
         {
-            Seed((1, 5, 15, 2), (1, 15, 20, 1), (2, 30, 40, 5), (2, 40, 41, 3));
             var context = new ScheduleContext { Config = ConfigFactory.GetConfig() };
-            IScheduleJob job = new SliceSateCommonBusiness();
-            job.PreInit(context);
-            job.Execute(context);
-            job.AfterExecute(context);
+            void Run() { IScheduleJob job = new SliceSateCommonBusiness(); job.PreInit(context); job.Execute(context); job.AfterExecute(context); }
+            // Yesterday: machine 1's row counts a slice its last run stored; a later slice is caught up today.
+            var y = _today.AddHours(-12);
+            var dw = SqlFactory.CreateInstance<SliceSateEnti>("DataProcessDbConfig");
+            Assert.True(dw.AddItem(new SliceSateEnti { MachineID = 1, StartTime = y, EndTime = y.AddMinutes(10), Status = 2 }));
+            _fx.Redis.HSet("SliceSateDate", y.ToShortDateString(), LastSliceId().ToString());
+            Assert.True(SqlFactory.CreateInstance<SliceSateTotal>("MidDataProcess").AddItem(new SliceSateTotal { Date = y.Date, MachineID = 1, Run = 600 }));
+            Assert.True(dw.AddItem(new SliceSateEnti { MachineID = 1, StartTime = y.AddMinutes(20), EndTime = y.AddMinutes(25), Status = 5 }));
+
+            // No finished slice today yet: only yesterday's row changes.
+            Run();
+            AssertTotals(Assert.Single(Totals()), 0, 600, 0, 0, 300);
+
+            Seed((1, 5, 15, 2), (1, 15, 20, 1), (2, 30, 40, 5), (2, 40, 41, 3));
+            Run();
 
             var rows = Totals();
+            AssertTotals(rows.Single(r => r.Date == y.Date), 0, 600, 0, 0, 300);
             var daily = rows.Where(r => r.Date == _today).OrderBy(r => r.MachineID).ToList();
             Assert.Equal(2, daily.Count);
             AssertTotals(daily[0], Secs(5), Secs(10), 0, 0, 0);
             AssertTotals(daily[1], 0, 0, Secs(1), 0, Secs(10));
             Assert.Equal(LastSliceId().ToString(), _fx.Redis.HGet("SliceSateDate", DateTime.Now.ToShortDateString()));
-            var hourly = rows.Where(r => r.Date != _today).ToList();
+            var hourly = rows.Where(r => r.Hour == _base).ToList();
             if (_hourly)
             {
-                // Stored under the current hour and, as a filled-in gap, under the previous hour.
-                Assert.Equal(new[] { _base, _base.AddHours(1) }, hourly.Select(r => r.Hour).Distinct().OrderBy(h => h));
-                AssertTotals(hourly.Single(r => r.MachineID == 1 && r.Hour == _base.AddHours(1)), Secs(5), Secs(10), 0, 0, 0);
-                AssertTotals(hourly.Single(r => r.MachineID == 2 && r.Hour == _base), 0, 0, Secs(1), 0, Secs(10));
+                // Stored under the previous hour only.
+                Assert.Equal(hourly.Count, rows.Count(r => r.Date == default));
+                AssertTotals(hourly.Single(r => r.MachineID == 1), Secs(5), Secs(10), 0, 0, 0);
+                AssertTotals(hourly.Single(r => r.MachineID == 2), 0, 0, Secs(1), 0, Secs(10));
             }
 
-            Seed((1, 45, 50, 4));
-            job = new SliceSateCommonBusiness();
-            job.PreInit(context);
-            job.Execute(context);
+            // New slices: machine 2's shutdown runs from 70 units before the previous hour into it; machine 3 is new.
+            Seed((2, -70, 20, 1), (1, 45, 50, 4), (3, 50, 55, 2));
+            Run();
 
             rows = Totals();
             daily = rows.Where(r => r.Date == _today).OrderBy(r => r.MachineID).ToList();
+            Assert.Equal(3, daily.Count);
             AssertTotals(daily[0], Secs(5), Secs(10), 0, Secs(5), 0);
-            AssertTotals(daily[1], 0, 0, Secs(1), 0, Secs(10));
+            AssertTotals(daily[1], Secs(90), 0, Secs(1), 0, Secs(10));
+            AssertTotals(daily[2], 0, Secs(5), 0, 0, 0);
             Assert.Equal(LastSliceId().ToString(), _fx.Redis.HGet("SliceSateDate", DateTime.Now.ToShortDateString()));
-            // Hours already totalled are not totalled again.
-            Assert.Equal(hourly.Count, rows.Count(r => r.Date != _today));
+            // The previous hour is not totalled again; the hour before it counts the crossing slice's
+            // part (at 00:xx that is yesterday's 23:00; at 01:xx nothing totals it).
+            Assert.Equivalent(hourly, rows.Where(r => r.Hour == _base).ToList(), strict: true);
+            if (DateTime.Now.Hour != 1)
+                AssertTotals(rows.Single(r => r.Hour == _base.AddHours(-1)), Secs(_hourly ? 60 : 70), 0, 0, 0, 0);
+
+            // Nothing new: nothing changes.
+            Run();
+            Assert.Equivalent(rows, Totals(), strict: true);
+            Assert.Equal(LastSliceId().ToString(), _fx.Redis.HGet("SliceSateDate", DateTime.Now.ToShortDateString()));
         }
 
         [Fact]

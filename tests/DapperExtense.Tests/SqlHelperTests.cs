@@ -67,5 +67,18 @@ namespace DapperExtense.Tests
             Assert.True(helper.DelItems(all.Skip(1).ToList()));
             Assert.Empty(Find(helper, i => i.Status, SearchCondition.GreaterThan, 0));
         }
+
+        [Fact]
+        public void GetConnect_GivesEachCallItsOwnConnectionFromTheChosenElements()
+        {
+            DbDataElement Db(string name) => new DbDataElement { DbConnnectString = "Server=127.0.0.1;Database=" + name };
+            var config = new CqrsDbConfig { WriteElements = new List<DbDataElement> { Db(ConfigFixture.DwDb) }, ReadElements = new List<DbDataElement> { Db(ConfigFixture.MidDb) } };
+            var create = CreateSqlConnect.Instance(s => new MySql.Data.MySqlClient.MySqlConnection(s), config);
+            using var write = create.GetConnect(isMaster: true);
+            using var write2 = create.GetConnect(isMaster: true);
+            using var read = create.GetConnect(isMaster: false);
+            Assert.NotSame(write, write2);
+            Assert.Equal(new[] { ConfigFixture.DwDb, ConfigFixture.DwDb, ConfigFixture.MidDb }, new[] { write.Database, write2.Database, read.Database });
+        }
     }
 }
