@@ -22,9 +22,9 @@ namespace Evnerix.ApiCommon.Filters
         {
             if (!context.ModelState.IsValid)
             {
-                // Only the first error of the first ModelState entry is reported; any other errors
+                // Only the first error found across the ModelState entries is reported; any other errors
                 // are dropped.
-                var result = context.ModelState.FirstOrDefault().Value.Errors.Select(e => e.ErrorMessage).FirstOrDefault();
+                var result = context.ModelState.Values.SelectMany(v => v.Errors).Select(e => e.ErrorMessage).FirstOrDefault();
                 // If that first message is empty, no result is set and the action runs even though
                 // the model is invalid.
                 if (!string.IsNullOrEmpty(result))
