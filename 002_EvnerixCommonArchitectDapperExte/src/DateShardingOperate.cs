@@ -187,7 +187,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
                     // this branch.
                     var _freq_month = (int)_shardingFrequency / 30;
                     var remainder_month = _freq_month == 1 ? 1 : _curTime.Month % _freq_month;
-                    beginTime = new DateTime(_curTime.Year, _curTime.Month + (_freq_month - remainder_month), 1);
+                    beginTime = new DateTime(_curTime.Year, _curTime.Month, 1).AddMonths(_freq_month - remainder_month);
                     endTime = beginTime.AddMonths(1).AddSeconds(-1);
                     break;
                 case DatabaseShardingFrequency.Year:
