@@ -145,9 +145,8 @@ namespace Evnerix.CommonArchitect.DapperExtense
         {
             if (IsCustomDefine)
             {
-                // The result is discarded, so this call matters only for any side effect it has on
-                // the item.
-                CustomDefineInstance.IsNeedConvert(enti, this);
+                // The custom definition decides whether the item contributes to the where clause.
+                return CustomDefineInstance.IsNeedConvert(enti, this);
             }
 
             //如果手动赋值，则区直接返回
