@@ -142,7 +142,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         {
             // Non-nullable value types always count as having a value, so an int property with 0
             // is still used as a search condition.
-            if (pi.PropertyType.BaseType == typeof(ValueType))
+            if (pi.PropertyType.IsValueType)
             {
                 if (!(pi.PropertyType.IsGenericType && pi.PropertyType.GetGenericTypeDefinition() == typeof(Nullable<>)))
                 {
@@ -153,7 +153,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
 
             ParameterExpression pe = Expression.Parameter(curType);
             MemberExpression me = Expression.Property(pe, pi.Name);
-            ConstantExpression ce = Expression.Constant(null);
+            ConstantExpression ce = Expression.Constant(null, pi.PropertyType);
 
             Expression ue = Expression.NotEqual(me, ce);
 
