@@ -171,8 +171,8 @@ namespace Evnerix.CommonArchitect.DapperExtense
         }
 
         /// <summary>
-        /// And items are joined with " and ", then or items are appended with " or ". SQL
-        /// precedence applies, so "a and b or c" groups as "(a and b) or c".
+        /// And items are joined with " and ", or items are joined with " or " and the or group is
+        /// appended in parentheses with " and ", so the result reads "a and b and (c or d)".
         /// </summary>
         public virtual string WhereSql()
         {
@@ -229,6 +229,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
             }
 
             //筛选or
+            string orSqlString = "";
             foreach (var item in orItems)
             {
                 bool isHas = item.IsParam(this.specificationEnti);
@@ -239,13 +240,13 @@ namespace Evnerix.CommonArchitect.DapperExtense
 
                     if (!string.IsNullOrEmpty(sqlcondiont))
                     {
-                        if (string.IsNullOrEmpty(wheresqlString))
+                        if (string.IsNullOrEmpty(orSqlString))
                         {
-                            wheresqlString = sqlcondiont;
+                            orSqlString = sqlcondiont;
                         }
                         else
                         {
-                            wheresqlString += " or " + sqlcondiont;
+                            orSqlString += " or " + sqlcondiont;
                         }
 
                         // Unlike the and branch, or items bind a parameter even when
@@ -267,6 +268,18 @@ namespace Evnerix.CommonArchitect.DapperExtense
                     }
                 }
 
+            }
+
+            if (!string.IsNullOrEmpty(orSqlString))
+            {
+                if (string.IsNullOrEmpty(wheresqlString))
+                {
+                    wheresqlString = orSqlString;
+                }
+                else
+                {
+                    wheresqlString = wheresqlString + " and (" + orSqlString + ")";
+                }
             }
 
             whereSql = wheresqlString;
