@@ -414,6 +414,16 @@ namespace Evnerix.CommonArchitect.DapperExtense
         }
         #region 组合sql相关
 
+        private string GetParamName(string columnName)
+        {
+            var pro = TableTypeDefine.GetCacheAllPropertyInfos(type)?.Find(x =>
+            {
+                var attr = x.GetCustomAttributes().FirstOrDefault(a => a is ColumnAttribute) as ColumnAttribute;
+                return attr != null && attr.ColumnName == columnName;
+            });
+            return pro == null ? columnName : pro.Name;
+        }
+
         /// <summary>
         /// //_name,
         /// </summary>
@@ -424,7 +434,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
             // Produces "@Name," or "@Name" depending on isContainSymbol. Parameter names are never
             // backquoted, so they match the property names Dapper binds.
             string strData = "";
-            var columnNewName = GetColumnName(columnName, isValueItem);
+            var columnNewName = GetColumnName(GetParamName(columnName), isValueItem);
             if (isValue)
             {
                 strData = "@" + columnNewName + (isContainSymbol ? "," : "");
@@ -506,11 +516,11 @@ namespace Evnerix.CommonArchitect.DapperExtense
             {
                 if (col.ColumnType.IsValueType)
                 {
-                    strSql += this.GetColumnsContitionFmt(col.ColumnName);
+                    strSql += GetColumnName(col.ColumnName) + " = @" + GetParamName(col.ColumnName) + ",";
                 }
                 else
                 {
-                    strSql += this.GetColumnsContitionFmt(col.ColumnName, false);
+                    strSql += GetColumnName(col.ColumnName) + " = @" + GetParamName(col.ColumnName) + ",";
                 }
             }
             strSql = strSql.Substring(0, strSql.Length - 1);
@@ -541,9 +551,8 @@ namespace Evnerix.CommonArchitect.DapperExtense
 
 
         /// <summary>
-        /// WHERE clause built from all Key columns joined with commas, or from the increment
-        /// columns when no Key exists. With more than one key column the joined text is not an AND
-        /// chain.
+        /// WHERE clause built from all Key columns joined with AND, or from the increment
+        /// columns when no Key exists.
         /// </summary>
         private string GetKeyConditon()
         {
@@ -557,14 +566,14 @@ namespace Evnerix.CommonArchitect.DapperExtense
             {
                 if (col.ColumnType.IsValueType)
                 {
-                    strSql += this.GetColumnsContitionFmt(col.ColumnName);
+                    strSql += GetColumnName(col.ColumnName) + " = @" + GetParamName(col.ColumnName) + " AND ";
                 }
                 else
                 {
-                    strSql += this.GetColumnsContitionFmt(col.ColumnName, false);
+                    strSql += GetColumnName(col.ColumnName) + " = @" + GetParamName(col.ColumnName) + " AND ";
                 }
             }
-            strSql = strSql.Substring(0, strSql.Length - 1);
+            strSql = strSql.Substring(0, strSql.Length - 5);
             return strSql;
         }
 
@@ -726,19 +735,15 @@ namespace Evnerix.CommonArchitect.DapperExtense
         }
 
         /// <summary>
-        /// The extra column set is baked into the cached text on the first call. Later calls on a
-        /// non-sharded table ignore cusColumns.
+        /// The text is rebuilt on every call, so the extra column set always follows cusColumns.
         /// </summary>
         public override string LogicalDelById(ICollection<string> cusColumns)
         {
 
-            if (CurTableInfo.IsTableSharding || string.IsNullOrEmpty(logicalDelIdSql))
-            {
-                logicalDelIdSql = SqlFormatInfoInstance.UpdateSql
-                                    .Replace(SqlFormatInfoInstance.TableName, GetTableName())
-                                    .Replace(SqlFormatInfoInstance.ColumnConditions, GetLogicalDelColumnCondtion(cusColumns))
-                                    .Replace(SqlFormatInfoInstance.WhereConditions, GetKeyIdConditon());
-            }
+            logicalDelIdSql = SqlFormatInfoInstance.UpdateSql
+                                .Replace(SqlFormatInfoInstance.TableName, GetTableName())
+                                .Replace(SqlFormatInfoInstance.ColumnConditions, GetLogicalDelColumnCondtion(cusColumns))
+                                .Replace(SqlFormatInfoInstance.WhereConditions, GetKeyIdConditon());
             return logicalDelIdSql;
         }
         public override string LogicalDelByIds(ICollection<string> cusColumns)
