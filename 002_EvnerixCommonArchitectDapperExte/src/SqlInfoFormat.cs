@@ -51,8 +51,8 @@ namespace Evnerix.CommonArchitect.DapperExtense
         public virtual string AddPages(string sql, int pageIndex, int pageSize, bool isCurrentToInfinity = false)
         {
             // pageIndex is 1-based, e.g. page 3 of 20 gives "LIMIT 40,20". isCurrentToInfinity
-            // passes -1 as the count.
-            sql += string.Format(" LIMIT {0},{1} ", (pageIndex - 1) * pageSize, isCurrentToInfinity ? -1 : pageSize);
+            // passes the largest unsigned 64-bit value as the count.
+            sql += string.Format(" LIMIT {0},{1} ", (pageIndex - 1) * pageSize, isCurrentToInfinity ? ulong.MaxValue.ToString() : pageSize.ToString());
             return sql;
         }
 
