@@ -33,7 +33,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
 
                 if (attr != null)
                 {
-                    tabInfo.TableName = attr.TableName;
+                    tabInfo.TableName = string.IsNullOrEmpty(attr.TableName) ? typeEnti.Name : attr.TableName;
                     tabInfo.ShardingType = attr.ShardingType;
                     tabInfo.IsTableSharding = attr.IsTableSharding;
                     tabInfo.LogicalDelColumn = attr.LogicalDelColumn;
