@@ -199,8 +199,8 @@ namespace Evnerix.CommonArchitect.DapperExtense
             if (ZuseDbContext.IsUseCustomWhere)
             {
                 IDictionary<string, object> dictList = sqlWhere.GetDictValue(ZuseDbContext.DictWhereParam);
-                sqlWhere.WhereSql = GetWhereSql(dictList);
-                sqlWhere.DictParams = dictList;
+                sqlWhere.WhereSql = dictList.Count > 0 ? GetWhereSql(dictList) : " 1=1 ";
+                sqlWhere.DictParams = dictList.Count > 0 ? dictList : null;
             }
             else
             {
