@@ -12,9 +12,9 @@ public class XmlHelper
     /// <returns></returns>
     public static T XmlToEnti<T>(string xmlDocPath)
     {
-        // OpenOrCreate creates a missing file as empty, so Deserialize then throws instead of a
-        // file-not-found error.
-        using (FileStream fs = new FileStream(xmlDocPath, FileMode.OpenOrCreate))
+        // Open with read access, so a missing file raises a file-not-found error and a
+        // read-only file can still be read.
+        using (FileStream fs = new FileStream(xmlDocPath, FileMode.Open, FileAccess.Read, FileShare.Read))
         {
             // The serializer is built for typeof(T), so the root element must match T.
             XmlSerializer xsl = new XmlSerializer(typeof(T));
