@@ -50,8 +50,8 @@ namespace Evnerix.DapperExtense.MysqlHelper
         /// <returns></returns>
         private static string setDataBaseName(string connStr, string dataBaseName)
         {
-            // The match is a case-sensitive substring test on each segment, so a "database=" key
-            // is left unchanged.
+            // The match is a case-insensitive substring test on each segment, so a "database=" key
+            // is replaced too.
             var patter = "Database";
             // A null connection string throws here. For example, "Server=a;Database=old;Uid=u"
             // becomes "Server=a;Database = new;Uid=u".
@@ -60,7 +60,7 @@ namespace Evnerix.DapperExtense.MysqlHelper
             for (int i = 0; i < connStrArr.Length; i++)
             {
                 var single = connStrArr[i];
-                if (single.Contains(patter))
+                if (single.IndexOf(patter, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     // The whole matched segment is replaced, so any text before or after the key
                     // in that segment is dropped.
