@@ -165,13 +165,14 @@ namespace Evnerix.Middlelayer.Common.Helpers
             string cipherText = "";
 
             // The IV is 16 hex characters of a fresh GUID, which encode to exactly the 16 bytes
-            // AES needs. On failure cipherText stays empty and only the IV is returned.
+            // AES needs. On failure the exception is passed on to the caller.
             try
             {
                 cipherText = AESEncrypt(str, JavaKeyGenCode, iv, encryptLength);
             }
             catch (Exception)
             {
+                throw;
             }
             // Layout is the 16-character IV followed by the Base64 ciphertext.
             // decryptMobilePhoneOrEMail splits the string at the same position.
