@@ -90,7 +90,11 @@ namespace Evnerix.Middlelayer.Common.Log
                 Thread.Sleep(100);
                 foreach (Action action in this._writeLogQueue)
                 {
-                    action.Invoke();
+                    try
+                    {
+                        action.Invoke();
+                    }
+                    catch (Exception) { }
                     this._writeLogQueue.TryDequeue(out var logQueue);
                 }
             }
