@@ -367,11 +367,11 @@ order by CreateTime";
                 try
                 {
                     var sql = $"update evnerix_check_sn_trace set Status={0} where ID={id}";
-                    conn.Execute(sql);
+                    conn.Execute(sql, null, transaction);
                     foreach (var t in tables)
                     {
                         var detailsql = $"update {t.name} set Status={0} where TraceID={id}";
-                        conn.Execute(detailsql);
+                        conn.Execute(detailsql, null, transaction);
                     }
                     
                     Commit(transaction, conn);
@@ -399,7 +399,7 @@ order by CreateTime";
                     foreach (var t in tables)
                     {
                         var detailsql = $"update {t.name} set Status={0} where TraceID={id}";
-                        conn.Execute(detailsql);
+                        conn.Execute(detailsql, null, transaction);
                     }
 
                     Commit(transaction, conn);
