@@ -100,13 +100,12 @@ namespace Evnerix.Middlelayer.Dapper.CheckTrace
 
         protected async Task<IEnumerable<T>> GetDataListAsync<T>(string sql)
         {
-            // The connection is disposed as soon as the lambda returns, while the query task it
-            // returned has not finished yet.
-            return await Task.Run(() =>
+            // The connection is disposed only after the awaited query has finished.
+            return await Task.Run(async () =>
             {
                 using (var conn = GetDbConnection())
                 {
-                    return conn.QueryAsync<T>(sql);
+                    return await conn.QueryAsync<T>(sql);
                 }
             });
         }
