@@ -539,7 +539,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
 
             // Returns 0 when no daily row belongs to any of the given machines.
             if (!sliceSates.Where(q => machineIds.Contains(q.machineID)).ToList().Any()) return 0;
-            foreach (var item in sliceSates)
+            foreach (var item in sliceSates.Where(q => machineIds.Contains(q.machineID)))
             {
                 result += item.run;
             }
