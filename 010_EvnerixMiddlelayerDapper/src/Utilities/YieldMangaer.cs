@@ -266,6 +266,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
                     double yielda = 0;
                     double averagetime = 0;
                     double totaltime = 0;
+                    double rawYield = 0;
 
                     //先获取产品名称和工艺流程名称
                     foreach (var program in programs.Where(q => q.programNo == programNo && q.machineId == machinId))
@@ -292,10 +293,11 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
                         int yield = program.yield*(beatInfo?.yieldrate??1);
                         yielda += yield;
                         //计算时间
-                        averagetime = program.averagetime;
-                        totaltime = program.totaltime;
+                        totaltime += program.totaltime;
+                        rawYield += program.yield;
                     }
                     mY.yield = (int)yielda;
+                    averagetime = rawYield != 0 ? Math.Round(totaltime / rawYield, 2) : 0;
                     mY.averagetime = averagetime;
                     mY.totaltime = totaltime;
                     machineYields.Add(mY);
