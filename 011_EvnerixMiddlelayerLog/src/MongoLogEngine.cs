@@ -110,11 +110,18 @@ namespace Evnerix.Middlelayer.Log
 
                     if (_failedLogs.Any())
                     {
-                        foreach (var log in _failedLogs)
+                        try
                         {
-                            InsertLog(log);
-                            LogMessage removeLog;
-                            _failedLogs.TryDequeue(out removeLog);
+                            foreach (var log in _failedLogs)
+                            {
+                                InsertLog(log);
+                                LogMessage removeLog;
+                                _failedLogs.TryDequeue(out removeLog);
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            // Entries that were not written stay queued for the next pass.
                         }
                     }
                 }
