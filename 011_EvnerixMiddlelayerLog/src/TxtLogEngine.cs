@@ -28,7 +28,7 @@ namespace Evnerix.Middlelayer.Log
         /// <summary>
         /// Static and keyed by module, so all engines for the same module share one lock entry.
         /// </summary>
-        private static ConcurrentDictionary<Module, SpinLock> dictFileLock = new ConcurrentDictionary<Module, SpinLock>();
+        private static ConcurrentDictionary<Module, object> dictFileLock = new ConcurrentDictionary<Module, object>();
         ~TxtLogEngine()
         {
             DoDispose();
@@ -56,7 +56,7 @@ namespace Evnerix.Middlelayer.Log
             _writeLogQueue = new ConcurrentQueue<Action>();
             curModule = Module;
             if (!dictFileLock.ContainsKey(curModule))
-                dictFileLock.TryAdd(curModule, new SpinLock());
+                dictFileLock.TryAdd(curModule, new object());
             var basedir = AppDomain.CurrentDomain.BaseDirectory;
             // One folder per module under the application base directory, for example
             // TxtLogs/<module>.
@@ -128,8 +128,8 @@ namespace Evnerix.Middlelayer.Log
             _writeLogQueue.Enqueue(() =>
             {
                 var flag = false;
-                if (dictFileLock.TryGetValue(curModule, out var spinLock))
-                    spinLock.Enter(ref flag);
+                if (dictFileLock.TryGetValue(curModule, out var fileLock))
+                    Monitor.Enter(fileLock, ref flag);
                 string filePath = LogFilePath();
                 var log = FormatLog(level, content);
 
@@ -144,21 +144,26 @@ namespace Evnerix.Middlelayer.Log
                     _logStream.Position = _logStream.Length;
                     _logStream.Write(body, 0, body.Length);
                 }
-                catch (Exception exception)
+                catch (Exception)
                 {
-                    throw exception;
                 }
                 finally
                 {
-                    if (_logStream != null)
+                    try
                     {
-                        _logStream.Flush();
-                        _logStream.Close();
-                        _logStream.Dispose();
+                        if (_logStream != null)
+                        {
+                            _logStream.Flush();
+                            _logStream.Close();
+                            _logStream.Dispose();
+                        }
                     }
+                    catch (Exception)
+                    {
+                    }
+                    if (flag)
+                        Monitor.Exit(fileLock);
                 }
-                if (flag)
-                    spinLock.Exit();
             });
             _hasLogEvent.Set();
         }
