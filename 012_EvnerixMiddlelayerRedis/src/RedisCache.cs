@@ -51,6 +51,7 @@ namespace Evnerix.Middlelayer.Redis
 
         private static CSRedisClient _client = null;
         private static DateTime? initDate = null;
+        private static readonly object _clientLock = new object();
         /// <summary>
         /// Called on every read of Client. A read within 150 seconds of the last one only refreshes
         /// the timestamp, so a steady stream of reads keeps the same client.
@@ -67,8 +68,9 @@ namespace Evnerix.Middlelayer.Redis
             }
             if (DateTime.Now.AddSeconds(-timeOut) > initDate.Value)
             {
-                // Idle too long: the old client is dropped without being disposed before Connect
-                // builds a new one.
+                // Idle too long: the old client is disposed and dropped before Connect builds a
+                // new one.
+                _client?.Dispose();
                 _client = null;
                 Connect();
                 return;
@@ -79,15 +81,21 @@ namespace Evnerix.Middlelayer.Redis
         {
             get
             {
-                JudgeClientState();
-                return _client;
+                lock (_clientLock)
+                {
+                    JudgeClientState();
+                    return _client;
+                }
             }
             set
             {
                 // Setting the client also stamps the time, so a client assigned here counts as
                 // just used.
-                _client = value;
-                initDate = DateTime.Now;
+                lock (_clientLock)
+                {
+                    _client = value;
+                    initDate = DateTime.Now;
+                }
             }
         }
 
@@ -104,9 +112,14 @@ namespace Evnerix.Middlelayer.Redis
         {
             if (!_disposed)
             {
-                // Reading Client here may reconnect first, so this can dispose a newly built
-                // client rather than the one in use.
-                Client.Dispose();
+                // The shared client is disposed and cleared, so the next read of Client
+                // builds a new connection.
+                lock (_clientLock)
+                {
+                    _client?.Dispose();
+                    _client = null;
+                    initDate = null;
+                }
                 tokens = null;
                 apiCountRepository = null;
                 _disposed = true;
