@@ -73,7 +73,7 @@ namespace Evnerix.Middlelayer.Redis.Repositories
             }
             finally
             {
-                Client?.Dispose();
+                if (_dispose) Dispose();
             }
         }
         /// <summary>
@@ -92,7 +92,7 @@ namespace Evnerix.Middlelayer.Redis.Repositories
             }
             finally
             {
-                Client?.Dispose();
+                if (_dispose) Dispose();
             }
         }
 
