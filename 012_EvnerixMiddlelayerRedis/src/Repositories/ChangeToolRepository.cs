@@ -76,7 +76,7 @@ namespace Evnerix.Middlelayer.Redis.Repositories
             }
             finally
             {
-                Client?.Dispose();
+                if (_dispose) Dispose();
             }
         }
 
@@ -98,7 +98,7 @@ namespace Evnerix.Middlelayer.Redis.Repositories
             }
             finally
             {
-                Client?.Dispose();
+                if (_dispose) Dispose();
             }
         }
 
