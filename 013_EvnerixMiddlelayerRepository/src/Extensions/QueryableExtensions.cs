@@ -117,15 +117,18 @@ namespace Evnerix.Middlelayer.Repository.Extensions
             /// <returns>Lambda表达式</returns>
             private static LambdaExpression GetLambdaExpression(string propertyName)
             {
-                if (cache.ContainsKey(propertyName))
-                    return cache[propertyName];
-                ParameterExpression parameterExpression = Expression.Parameter(typeof(T));
-                // Throws ArgumentException when T has no property with this name, and the name is
-                // matched case-sensitively.
-                MemberExpression memberExpression = Expression.Property(parameterExpression, propertyName);
-                LambdaExpression lambdaExpression = Expression.Lambda(memberExpression, parameterExpression);
-                cache[propertyName] = lambdaExpression;
-                return lambdaExpression;
+                lock (cache)
+                {
+                    if (cache.ContainsKey(propertyName))
+                        return cache[propertyName];
+                    ParameterExpression parameterExpression = Expression.Parameter(typeof(T));
+                    // Throws ArgumentException when T has no property with this name, and the name is
+                    // matched case-sensitively.
+                    MemberExpression memberExpression = Expression.Property(parameterExpression, propertyName);
+                    LambdaExpression lambdaExpression = Expression.Lambda(memberExpression, parameterExpression);
+                    cache[propertyName] = lambdaExpression;
+                    return lambdaExpression;
+                }
             }
         }
     }
