@@ -155,10 +155,10 @@ namespace Evnerix.Middlelayer.Repository.Repositories
 
         public IEnumerable<evnerix_project_level_section> GetSecondLevelSection(int projectid)
         {
-            // Self-join that returns children of top-level sections. The children themselves are
-            // not filtered by status.
+            // Self-join that returns children of top-level sections. Only children in normal
+            // status are returned.
             return _context.evnerix_project_level_section.Join(_context.evnerix_project_level_section, q => q.id, qq => qq.parentid, (q, qq) => new { q, qq })
-                .Where(h => h.q.parentid == 0 && h.q.projectid == projectid).Select(h => h.qq).AsEnumerable();
+                .Where(h => h.q.parentid == 0 && h.q.projectid == projectid && h.qq.status == (int)RowState.Normal).Select(h => h.qq).AsEnumerable();
         }
 
         public evnerix_project_machine_attribution GetMachineAttributionByMachineId(int machineId)
