@@ -25,7 +25,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         public IPagedCollectionResult<ResponseGetDashboardPage> GetPagedDashPagedCollection(string name, int page, int pagesize)
         {
             // Only rows with status on are listed; the projection runs in the database, so the
-            // filter applies to page_description.
+            // filter applies to page_title.
             var query = _context.evnerix_project_dashboard_page.Where(q => q.status == (int)DataSwitch.on).Select(q => new ResponseGetDashboardPage()
             {
                 id = q.id,
@@ -38,7 +38,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             Expression<Func<ResponseGetDashboardPage, bool>> condition = q => true;
             if(!string.IsNullOrWhiteSpace(name))//根据页面名搜索
             {
-                condition = q => q.description.Contains(name);
+                condition = q => q.page_title.Contains(name);
             }
 
             // Count uses the same filter before paging, so the total covers all matches, not just
