@@ -95,7 +95,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 var exist =
                     _context.evnerix_project_level_section.FirstOrDefault(q =>
-                        q.title == title && q.levelid == levelId && q.projectid == projectid && q.status == 1);
+                        q.title == title && q.levelid == levelId && q.projectid == projectid && q.parentid == parentId && q.status == 1);
                 if (exist != null)
                 {
                     return exist.id;
