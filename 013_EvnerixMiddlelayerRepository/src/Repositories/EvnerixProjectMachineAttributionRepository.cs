@@ -120,8 +120,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             if (!isShowSparepart)
             {
                 // Without the spare-part flag, entries with attribution 4 or higher are excluded;
-                // the recursive call below omits the flag, so deeper levels always use this
-                // default.
+                // the recursive call below passes the flag on, so deeper levels use the same rule.
                 whereShowsparepart = f => f.attribution < 4;
             }
             // The query is re-run by Any and again by foreach, and each child issues further
@@ -140,7 +139,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 {
                     label = item.name,
                     value = item.machine,
-                    children = GetAttributionTreeDataBySection(pid, item.id, stations)
+                    children = GetAttributionTreeDataBySection(pid, item.id, stations, isShowSparepart)
                 });
             }
 
