@@ -332,6 +332,8 @@ internal class EvnerixProjectMachineRepository : ApiConfigRepositoryBase<evnerix
         var tempRows = 1;
         var sectionIds = new List<int>();
         var machineTypeIds = new List<int>();
+        var fileCodes = new List<string>();
+        var fileIds = new List<int>();
 
         // The first pass only validates. Inserts happen in a second pass over machines, so the
         // input must give the same rows in the same order both times it is enumerated.
@@ -409,6 +411,16 @@ internal class EvnerixProjectMachineRepository : ApiConfigRepositoryBase<evnerix
                 returnInfo.Add($"{tempRows},9000412");
             }
 
+            if (fileCodes.Contains(machineEntity.Code))
+            {
+                returnInfo.Add($"{tempRows},9000081");
+            }
+
+            if (fileIds.Contains(machineEntity.ID.ToInt()))
+            {
+                returnInfo.Add($"{tempRows},9000412");
+            }
+
             // 3，验证设备与层级是否已经被分配
             var msQuery = _context.evnerix_project_machine_attribution.FirstOrDefault(q => q.station == sectionId && q.status == 1);
             if (msQuery != null)
@@ -421,6 +433,9 @@ internal class EvnerixProjectMachineRepository : ApiConfigRepositoryBase<evnerix
             {
                 return new CommonImportResult(0, string.Join(";", returnInfo));
             }
+
+            fileCodes.Add(machineEntity.Code);
+            fileIds.Add(machineEntity.ID.ToInt());
         }
 
         // i indexes sectionIds and machineTypeIds. They were filled one entry per row in the same
