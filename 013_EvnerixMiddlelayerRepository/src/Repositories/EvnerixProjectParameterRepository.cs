@@ -42,6 +42,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 description = description ?? ""
             };
 
+            using var transaction = _context.Database.BeginTransaction();
+
             _context.evnerix_project_parameter.Add(parameter);
 
             // The parameter must be saved first so the database assigns parameter.id, which each
@@ -54,8 +56,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 {
                     var extendList = new List<evnerix_project_parameter_extend>();
 
-                    // A null selectValue throws here for a dropdown, after the parameter row is
-                    // already committed.
+                    // A null selectValue throws here for a dropdown, and the uncommitted parameter
+                    // row is rolled back.
                     foreach (var item in selectValue)
                     {
                         var extend = new evnerix_project_parameter_extend
@@ -71,13 +73,14 @@ namespace Evnerix.Middlelayer.Repository.Repositories
 
                     _context.evnerix_project_parameter_extend.AddRange(extendList);
 
-                    // An empty option list saves nothing, so this returns false even though the
-                    // parameter was stored; the two saves are not one transaction.
+                    // An empty option list saves nothing, so this returns false and the parameter
+                    // is rolled back; the two saves are one transaction.
                     if (!(_context.SaveChanges() > 0))
                     {
                         return false;
                     }
                 }
+                transaction.Commit();
                 return true;
             }
 
