@@ -94,8 +94,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                         }                      
                     }
                 }
-                // Updates to existing products made after the last new product are only tracked
-                // here and are not saved by this method.
+                // Updates to existing products made after the last new product are saved here.
+                _context.SaveChanges();
                 return new CommonImportResult(1, "1");
             }
         }
