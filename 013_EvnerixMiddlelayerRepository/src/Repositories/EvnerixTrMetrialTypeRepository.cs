@@ -149,14 +149,15 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             var typeList = new List<evnerix_tr_material_type>();
             //添加物料类型
             var materialTypelist = materialTypes.ToList();
+            using var transaction = metrialTypeContext.Database.BeginTransaction();
             materialTypelist.ForEach(materialType => 
             {
                 // Match is by name within the project among active rows only, so a name that
                 // already exists skips the row rather than creating a duplicate.
                 evnerix_tr_material_type material_Type = metrialTypeContext.evnerix_tr_material_type.FirstOrDefault(q => q.name == materialType.Name && q.projectId == projectid && q.status == 1);
-                // The parent must already be active in the database, because pending additions are
-                // not visible to FirstOrDefault. A row whose parent appears earlier in the same
-                // import is therefore skipped.
+                // The parent must be active in the database; rows added earlier in this import are
+                // saved as they are added, so a parent that appears earlier in the same import is
+                // found.
                 var parent = metrialTypeContext.evnerix_tr_material_type.FirstOrDefault(q => q.name == materialType.ParentType && q.projectId == projectid && q.status == 1);
                 // Rows with an existing name or an unknown parent are dropped silently, and the
                 // result does not count them.
@@ -172,10 +173,10 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                         transdatetime = DateTime.Now
                     };
 
-                    // Entities are added to the context here and saved together by the single
-                    // SaveChanges below, so one failure rolls back nothing partially saved in this
-                    // call.
+                    // Entities are saved as they are added, inside one transaction that is
+                    // committed below, so one failure leaves nothing partially saved in this call.
                     metrialTypeContext.evnerix_tr_material_type.Add(entity);
+                    metrialTypeContext.SaveChanges();
                 }
             });
             try
@@ -184,6 +185,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 // in the loop.
                 metrialTypeContext.evnerix_tr_material_type.AddRange(typeList);
                 metrialTypeContext.SaveChanges();
+                transaction.Commit();
                 // The result is the same fixed success value whether zero or all rows were
                 // imported.
                 return new CommonImportResult(1, "1");
