@@ -473,9 +473,10 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             }
             if (supplierId != 0)
             {
-                // This is a substring test on the comma-joined id list. Supplier 1 therefore also
-                // matches a list holding 12 or 21.
-                rsupplierId = q => q.supplier.Contains(supplierId.ToStr());
+                // The comma-joined id list is wrapped in commas so that only a whole id matches.
+                // Supplier 1 therefore does not match a list holding 12 or 21.
+                var supplierKey = "," + supplierId.ToStr() + ",";
+                rsupplierId = q => ("," + q.supplier + ",").Contains(supplierKey);
             }
             Expression<Func<Material, bool>> finalpredicate = rname.And(rpn).And(rexp).And(rtypeid).And(rsupplierId);
             var total = result.Count(finalpredicate);
