@@ -36,6 +36,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 }
                 else
                 {
+                    lstids.AddRange(ids);
                     ids.Clear();
                     ids.AddRange(lst.AsEnumerable());
                 }
