@@ -31,19 +31,19 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             foreach (var route in list)
             {
                 i++;
-                var product = _context.evnerix_project_product.FirstOrDefault(q => q.drawingcode == route.ProductDrawCode && q.projectid == projectid && q.status == 1);
+                var product = _context.evnerix_project_product.FirstOrDefault(q => q.code == route.ProductCode && q.projectid == projectid && q.status == 1);
                 if (product == null)
                 {
-                    product = _context.evnerix_project_product.FirstOrDefault(q => q.code == route.ProductCode && q.projectid == projectid && q.status == 1);
-                    if (product == null)
-                    {
-                        importErrorList.Add($"{i},{Convert.ToString(9000041)}");
-                    }
+                    product = _context.evnerix_project_product.FirstOrDefault(q => q.drawingcode == route.ProductDrawCode && q.projectid == projectid && q.status == 1);
+                }
+                if (product == null)
+                {
+                    importErrorList.Add($"{i},{Convert.ToString(9000041)}");
                 }
                 else
                 {
-                    // The duplicate-route check runs only when the product was found by drawing
-                    // code; a product found by code alone is not checked here.
+                    // The duplicate-route check runs for every product found, whether by code or
+                    // by drawing code.
                     var r = _context.evnerix_project_product_route
                         .FirstOrDefault(q => q.productId == product.id && q.projectId == projectid && q.status == 1);
                     if (r != null)
@@ -58,8 +58,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 return new CommonImportResult(0, string.Join(";", importErrorList));
 
             }
-            // This pass looks up by code first and then by drawing code, the reverse of the
-            // validation pass, so the two can pick different products when both match.
+            // This pass looks up by code first and then by drawing code, the same order as the
+            // validation pass, so both resolve each row to the same product.
             foreach (var route in list)
             {
                 var product = _context.evnerix_project_product.FirstOrDefault(q => q.code == route.ProductCode && q.projectid == projectid && q.status == 1);
