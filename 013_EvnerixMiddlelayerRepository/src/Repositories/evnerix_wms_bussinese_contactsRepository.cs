@@ -123,7 +123,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             if (typenameid != 0)
             {
                 List<int> ids = GetAreaIDs(typenameid);
-                infoList = GetList(f => f.supply_type == (int)type && ids.Contains(f.cityid)&&f.projectid==pid);
+                infoList = GetList(f => f.supply_type == (int)type && ids.Contains(f.cityid)&&f.projectid==pid && (string.IsNullOrEmpty(name) || f.name.Contains(name)));
             }
             else
             {
