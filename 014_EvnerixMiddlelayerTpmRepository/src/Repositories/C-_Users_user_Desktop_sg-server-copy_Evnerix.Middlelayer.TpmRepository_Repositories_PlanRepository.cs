@@ -157,12 +157,12 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                     if (p.date_rang == 2)
                     {
                         // A date-range row expects instruction_time as "start/end". Any other
-                        // number of parts skips the rest of this row.
+                        // number of parts ends the import with an error.
                         var timeS = p.instruction_time.Split('/');
                         if (timeS.Any() && timeS.Count() != 2)
                         {
                             errorLines.Add(string.Format("{0},{1}", (sortindex + 1), ((int)CommonEnum.ENUM_SUPPLIER_IMPORT_ERROR_CODE.enum_time_match_error).ToString()));
-                            continue;
+                            return new CommonImportResult(0, string.Join(";", errorLines));
                         }
                         starttime = DateTime.TryParse(timeS[0], out var _) ? UnixTimeHelper.ConvertDataTimeLong(timeS[0].ToDateTime()) : 0L;
                         endtime = DateTime.TryParse(timeS[1], out var _) ? UnixTimeHelper.ConvertDataTimeLong(timeS[1].ToDateTime()) : 0L;
@@ -274,8 +274,12 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                             // planids equals sortindex here, and the save step uses this value to
                             // find the plan's times.
                             var planids = plan.id;
+                            if ((p.date_rang == 1 || p.date_rang == 2) && plan.instruction_cycle <= 0)
+                            {
+                                errorLines.Add(string.Format("{0},{1}", (sortindex + 1), ((int)CommonEnum.ENUM_SUPPLIER_IMPORT_ERROR_CODE.enum_time_match_error).ToString()));
+                            }
                             // 按年固定指派计划项
-                            if (p.date_rang == 1)
+                            else if (p.date_rang == 1)
                             {
                                 // Yearly mode: one time every instruction_cycle days from the
                                 // first time through 365 days later, both ends included. For
@@ -336,6 +340,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                     var plancount = _context.evnerix_project_plan.Count();
                     var itemRowCount = itemcount > 0 ? _context.evnerix_project_plan_item.Max(t => t.id) : 0;
                     var planRowCount = plancount > 0 ? _context.evnerix_project_plan.Max(t => t.id) : 0;
+                    var timeGroups = times.ToLookup(t => t.planid);
                     foreach (var item in items)
                     {
                         // Items were added in row order, so rowindex matches each item's temporary
@@ -349,7 +354,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                         {
                             // Times still carry the temporary plan id (the row index) until they
                             // are re-pointed below.
-                            var timeS = times.Where(t => t.planid == rowindex).ToList();
+                            var timeS = timeGroups[rowindex].ToList();
                             plan.id = planRowCount + rowindex;
                             plan.itemid = item.id;
 
@@ -572,8 +577,12 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                             // The temporary plan key is the row index, which the save loop matches
                             // with rowindex.
                             var planids = sortindex;
+                            if ((p.date_rang == 1 || p.date_rang == 2) && plan.instruction_cycle <= 0)
+                            {
+                                errorLines.Add(string.Format("{0},{1}", (sortindex + 1), ((int)CommonEnum.ENUM_SUPPLIER_IMPORT_ERROR_CODE.enum_time_match_error).ToString()));
+                            }
                             // 按年固定指派计划项
-                            if (p.date_rang == 1)
+                            else if (p.date_rang == 1)
                             {
                                 for (var i = firstinstructiontime; i <= firstinstructiontime + 365 * 24 * 3600; i += 86400 * plan.instruction_cycle)
                                 {
@@ -612,6 +621,10 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             }
             try
             {
+                if (errorLines.Any())
+                {
+                    return new CommonImportResult(0, string.Join(";", errorLines));
+                }
                 if (!items.Any() || !plans.Any() || !times.Any())
                 {
                     return new CommonImportResult(0, CommonEnum.ENUM_SUPPLIER_IMPORT_ERROR_CODE.enum_level_plan_machine_import_error_content_not_exist.ToString());
@@ -667,7 +680,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                         time.planid = plan.id;
                         _context.evnerix_project_plan_time.Add(time);
                     }
-                    if (_context.SaveChanges() <= 0) return new CommonImportResult(0, CommonEnum.CommonModifyState.Failure.ToString());
+                    if (timeS.Any() && _context.SaveChanges() <= 0) return new CommonImportResult(0, CommonEnum.CommonModifyState.Failure.ToString());
                     rowindex++;
                 }
                 return new CommonImportResult(1, "1");
