@@ -148,9 +148,8 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                         var parents = typelist.FirstOrDefault(f => f.name.Equals(item.parent_name));
                         if (parents == null)
                         {
-                            // n is raised here as well, so every later row is reported one number
-                            // higher than its place in the file.
-                            errorMsg.Add(string.Format("{0},{1}", n++, (int)CommonEnum.导入父类型异常类型不存在));
+                            // A level 2 or 3 row must name an existing parent.
+                            errorMsg.Add(string.Format("{0},{1}", n, (int)CommonEnum.导入父类型异常类型不存在));
                             continue;
                         }
                         // A child must be exactly one level below its parent, e.g. parent level 2
