@@ -315,7 +315,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
 
         public bool HandleAndon(RequestHandleAndon req, int pid, int cid, int uid)
         {
-            var role = _context.evnerix_project_user.FirstOrDefault(f => f.mid == uid)?.usergroupid ?? "0";
+            var role = _context.evnerix_project_user.FirstOrDefault(f => f.mid == uid && f.projectid == pid)?.usergroupid ?? "0";
             var now = UnixTimeHelper.GetNow();
             int status = 0;
             // Only alerts in an active state below UnCaleOee can be moved; anything else is
