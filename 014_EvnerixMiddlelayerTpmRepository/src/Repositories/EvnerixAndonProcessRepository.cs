@@ -32,7 +32,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             }
 
             // Page numbering starts at 1. A page of 0 or less gives a negative skip.
-            var result1 = result.Skip((page - 1) * pagesize)
+            var result1 = result.OrderBy(f => f.id).Skip((page - 1) * pagesize)
             .Take(pagesize)
             .AsNoTracking()
             .ToList();
