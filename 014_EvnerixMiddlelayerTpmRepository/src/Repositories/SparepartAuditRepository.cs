@@ -126,11 +126,11 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                         apply_count = sp.Value,
                         sparepart_id = sp.Key
                     };
-                // Details are only added to the context here. They reach the database on the next
-                // SaveChanges call on the same context.
+                // Details are added to the context here and saved after the loop.
                 _context.evnerix_project_sparepart_audit_detail.Add(addaudit_detail);
             }
 
+            _context.SaveChanges();
             return 1;
         }
 
