@@ -136,9 +136,9 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
         /// <returns></returns>
         private int AddSparepartType(string title, int parentId, int projectId)
         {
-            // Matches by title across the whole project, whatever the parent, so an existing
-            // active category with the same title is reused wherever it sits.
-            var ifExistLevelOneType = _context.evnerix_project_sparepart_type.FirstOrDefault(q => q.title == title && q.projectid == projectId && q.status == 1);
+            // Matches by title under the same parent within the project, so an existing
+            // active category with the same title is reused only at that position.
+            var ifExistLevelOneType = _context.evnerix_project_sparepart_type.FirstOrDefault(q => q.title == title && q.parentid == parentId && q.projectid == projectId && q.status == 1);
 
             if (ifExistLevelOneType == null)
             {
