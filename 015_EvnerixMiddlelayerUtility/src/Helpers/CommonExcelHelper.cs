@@ -93,28 +93,30 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 throw new System.Exception("excel file not found.");
             }
 
-            var package = new ExcelPackage(new FileInfo(filePath));
-            if (package.Workbook == null
-                || package.Workbook.Worksheets.Count <= 0)
+            using (var package = new ExcelPackage(new FileInfo(filePath)))
             {
-                throw new System.Exception("read excel failed.");
-            }
-
-            var sheet = package.Workbook.Worksheets.First();
-            // Every row is read up to the last used column of the whole sheet, so short rows come
-            // back padded to the same width.
-            var col = sheet.Dimension.End.Column;
-            // Dimension is null on a sheet with no cells, so an empty sheet throws here.
-            for (var i = 1; i <= sheet.Dimension.Rows; i++)
-            {
-                var cols = new List<string>();
-                for (var j = 1; j <= col; j++)
+                if (package.Workbook == null
+                    || package.Workbook.Worksheets.Count <= 0)
                 {
-                    // ToStr is an extension on the cell value, so empty cells with a null Value go
-                    // through it without a direct null dereference.
-                    cols.Add(sheet.Cells[i, j].Value.ToStr());
+                    throw new System.Exception("read excel failed.");
                 }
-                res.Add(cols);
+
+                var sheet = package.Workbook.Worksheets.First();
+                // Every row is read up to the last used column of the whole sheet, so short rows come
+                // back padded to the same width.
+                var col = sheet.Dimension.End.Column;
+                // Dimension is null on a sheet with no cells, so an empty sheet throws here.
+                for (var i = 1; i <= sheet.Dimension.End.Row; i++)
+                {
+                    var cols = new List<string>();
+                    for (var j = 1; j <= col; j++)
+                    {
+                        // ToStr is an extension on the cell value, so empty cells with a null Value go
+                        // through it without a direct null dereference.
+                        cols.Add(sheet.Cells[i, j].Value.ToStr());
+                    }
+                    res.Add(cols);
+                }
             }
 
             return res;
