@@ -60,12 +60,18 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <returns></returns>
         private static byte[] StreamToBytes(Stream stream)
         {
-            // Needs a seekable stream with a known Length; reading starts at the current position,
-            // but the stream is always rewound to the start afterwards.
+            // Needs a seekable stream with a known Length; it is rewound to the start before reading,
+            // and again afterwards.
+            stream.Seek(0, SeekOrigin.Begin);
             var b = new byte[stream.Length];
-            // A single Read call may return fewer bytes than requested; the return value is
-            // ignored, so any unread tail stays as zero bytes.
-            stream.Read(b, 0, b.Length);
+            // A single Read call may return fewer bytes than requested, so reading repeats until
+            // the buffer is full or the stream ends.
+            var read = 0;
+            int n;
+            while (read < b.Length && (n = stream.Read(b, read, b.Length - read)) > 0)
+            {
+                read += n;
+            }
             stream.Seek(0, SeekOrigin.Begin);
             return b;
         }
