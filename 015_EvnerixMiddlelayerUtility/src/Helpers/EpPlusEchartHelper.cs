@@ -56,12 +56,11 @@ namespace Evnerix.Middlelayer.Utility.Helpers
 
                 for (var j = 3; j <= 6; j++)
                 {
-                    // Columns 3 to 6 are joined into a comma-separated text that is passed to
-                    // Series.Add as the series address, so it must form valid cell references.
+                    // Columns 3 to 6 are joined into a comma-separated text.
                     data += _worksheet2.Cells[i, j].Value?.ToString() + ",";
                 }
 
-                excelChart1?.Series.Add(data.TrimEnd(','), title).HeaderAddress = _worksheet2.Cells[1, 6];
+                excelChart1?.Series.Add(_worksheet2.Cells[i, 3, i, 6], _worksheet2.Cells[1, 3, 1, 6]).HeaderAddress = _worksheet2.Cells[i, 2];
             }
 
             excelChart1?.SetPosition(50, 10);
