@@ -334,11 +334,11 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             {
                 throw new ArgumentNullException("Sheet");
             }
-            if (Sheet.Cells[$"1:1"].FirstOrDefault(c => c.Value.ToString() == columnName) == null)
+            if (Sheet.Cells[$"1:1"].FirstOrDefault(c => c.Value?.ToString() == columnName) == null)
             {
                 return 0;
             }
-            return Sheet.Cells[$"1:1"].First(c => c.Value.ToString() == columnName).Start.Column;
+            return Sheet.Cells[$"1:1"].First(c => c.Value?.ToString() == columnName).Start.Column;
         }
 
         /// <summary>
