@@ -132,7 +132,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                         {
                             // A date that does not parse as text uses the same code for both start
                             // and end time, so the row alone does not say which of the two failed.
-                            if (!DateTime.TryParse(tmp.ToString(), out DateTime dt))
+                            if (!(tmp is DateTime) && !(tmp is double) && !DateTime.TryParse(tmp.ToString(), out DateTime dt))
                                 strs.Add(string.Format("{0},{1}", i, 9100012));
                         }
                     }
@@ -143,7 +143,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                             strs.Add(string.Format("{0},{1}", i, 9100050));
                         else
                         {
-                            if (!DateTime.TryParse(tmp.ToString(), out DateTime dt))
+                            if (!(tmp is DateTime) && !(tmp is double) && !DateTime.TryParse(tmp.ToString(), out DateTime dt))
                                 strs.Add(string.Format("{0},{1}", i, 9100012));
                         }
                     }
@@ -167,9 +167,9 @@ namespace Evnerix.Middlelayer.Utility.Helpers
 
             int columnCount = sheet.Dimension.End.Column;
             // Here rowCount is advanced on every non-blank row, so it stops at the last row before
-            // the first blank one, or at 2 when row 2 is already blank. In that case row 2 still
+            // the first blank one, or at 1 when row 2 is blank or missing. In that case no row
             // yields an entity.
-            int rowCount = 2;
+            int rowCount = 1;
             for (int i = 2; i <= sheet.Dimension.Rows; i++)
             {
                 List<string> colVal = new List<string>();
