@@ -22,6 +22,8 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="filePath">excel存放的路径，带后缀文件名。如：C:\۰۰۰excel.xlsx</param>
         public void GenerateExcel(List<string> columns, List<string> levels, string filePath)
         {
+            if (File.Exists(filePath))
+                File.Delete(filePath);
             using (ExcelPackage package = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet sheet = package.Workbook.Worksheets.Add("sheet1");
@@ -142,9 +144,9 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 throw new Exception("read excel failed.");
 
             int columnCount = sheet.Dimension.End.Column;
-            // rowCount ends at the last row before the first fully blank one; if row 2 is blank it
-            // stays 2, so one entity of empty fields is still produced.
-            int rowCount = 2;
+            // rowCount ends at the last row before the first fully blank one, or at the header row
+            // when there are no data rows.
+            int rowCount = 1;
             for (int i = 2; i <= sheet.Dimension.Rows; i++)
             {
                 List<string> colVal = new List<string>();
@@ -253,7 +255,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             // Same row detection as the other conversions, but only columns up to levelCount + 9
             // are mapped.
             int columnCount = sheet.Dimension.End.Column;
-            int rowCount = 2;
+            int rowCount = 1;
             for (int i = 2; i <= sheet.Dimension.Rows; i++)
             {
                 List<string> colVal = new List<string>();
