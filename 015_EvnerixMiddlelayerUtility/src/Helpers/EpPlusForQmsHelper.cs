@@ -52,11 +52,15 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         public void GenerateExcel(IEnumerable<T> list,string filePath, bool longTimeFormat =false)
         {
             ExcelPackage excelPackage = new ExcelPackage(new FileInfo(filePath));
-            //创建Sheet 
-            ExcelWorksheet worksheet = excelPackage.Workbook.Worksheets.Add("sheet1");
 
             try
             {
+                if (excelPackage.Workbook.Worksheets["sheet1"] != null)
+                {
+                    excelPackage.Workbook.Worksheets.Delete("sheet1");
+                }
+                //创建Sheet 
+                ExcelWorksheet worksheet = excelPackage.Workbook.Worksheets.Add("sheet1");
                 //获取模型属性和对应的列名（根据 Excelcolumn特性）
                 var properties = typeof(T).GetProperties().Where(x => x.CustomAttributes.Any(y => y.AttributeType == typeof(ExcelColumn)) && x.CustomAttributes.All(m => m.AttributeType != typeof(DonnetExportAttribute))).Select(p => new
                 {
@@ -224,11 +228,14 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                     }
 
                     var cell = this.Sheet.Cells[row, j];
-                    // An empty cell always sets string.Empty, whatever the property type, so a
-                    // non-string property with a blank cell makes SetValue throw.
+                    // An empty cell sets string.Empty on a string property; other property types
+                    // keep their default value.
                     if (cell.Value == null)
                     {
-                        col.Property.SetValue(t, string.Empty);
+                        if (col.Property.PropertyType == typeof(string))
+                        {
+                            col.Property.SetValue(t, string.Empty);
+                        }
                     }
                     else
                     {
