@@ -113,7 +113,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 throw new Exception("read excel failed.");
             }
             var column = this.sheet.Dimension.End.Column;
-            int rowEnd = 2;
+            int rowEnd = 1;
             for (int i = 2; i <= this.sheet.Dimension.Rows; i++)
             {
                 List<string> rowList = new List<string>();
