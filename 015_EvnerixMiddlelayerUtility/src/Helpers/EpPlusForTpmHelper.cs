@@ -128,7 +128,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             var iMaxColumnsCount = sheet.Dimension.End.Column;
             // This holds the last data row found. The scan below overwrites it with the row before
             // the first blank row.
-            var iMaxRowsCount = 2;
+            var iMaxRowsCount = 1;
 
             for (int i = 2; i <= sheet.Dimension.Rows; i++)
             {
@@ -242,7 +242,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                                 ? p.GetCustomAttributes<ExcelColumn>().First().ColumnName
                                 : EpPlusLanguageHelper.LanguageDictionary[p.GetCustomAttributes<ExcelColumn>().First().ColumnName]
                 }).ToList();
-            int iMaxRowsCount = 2;
+            int iMaxRowsCount = 1;
             for (int i = 2; i <= sheet.Dimension.Rows; i++)
             {
                 var eachRowList = new List<string>();
