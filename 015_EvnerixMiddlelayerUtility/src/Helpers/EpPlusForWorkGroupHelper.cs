@@ -15,6 +15,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
     public class EpPlusForWorkGroupHelper : IDisposable
     {
         private ExcelWorksheet sheet { get; set; }
+        private ExcelPackage excelPackage;
         public EpPlusForWorkGroupHelper()
         {
 
@@ -32,13 +33,19 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             }
             // The package stays open because ConvertSheetToList reads the stored worksheet
             // afterwards. CheckExcel must be called first.
-            var excelPackage = new ExcelPackage(new FileInfo(filePath));
+            excelPackage?.Dispose();
+            excelPackage = new ExcelPackage(new FileInfo(filePath));
             if (excelPackage.Workbook == null || excelPackage.Workbook.Worksheets.Count <= 0)
             {
                 throw new Exception("read excel failed.");
             }
             var errors = new List<string>();
             sheet = excelPackage.Workbook.Worksheets.First();
+            if (sheet.Dimension == null)
+            {
+                errors.Add($"{9100015}");
+                return errors;
+            }
             var iMaxColumnsCount = sheet.Dimension.End.Column;
             var iMaxRowsCount = sheet.Dimension.Rows;
             // The data ends at the row before the first fully blank row. Rows after that row are
@@ -211,10 +218,12 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         }
 
         /// <summary>
-        /// There is nothing to release. The worksheet read in CheckExcel is not disposed here.
+        /// Releases the package opened in CheckExcel.
         /// </summary>
         public void Dispose()
         {
+            excelPackage?.Dispose();
+            excelPackage = null;
         }
     }
 
