@@ -51,7 +51,14 @@ namespace Evnerix.Schedule.TpmModule
 			while (true)
 			{
 				#region 单库批处理版本
-				Execute();
+				try
+				{
+					Execute();
+				}
+				catch (Exception e)
+				{
+					Logger.WriteLineError("AutoSyncTpm Execute failed, error:" + e);
+				}
 				#endregion
 				// Runs once a minute, counted from the end of each run. The one-minute windows in
 				// the level checks assume this period.
@@ -299,11 +306,18 @@ namespace Evnerix.Schedule.TpmModule
 												{"fault", testfault?.title ?? ("-"+ translate.GetTranslateText(TranslateEnEnum.MiscellaneousFaults)+"-")}
 											};
 
-											//短信
-											help.PushMessage(message, isLogin, appKey, phone, templateId, testdic);
+											try
+											{
+												//短信
+												help.PushMessage(message, isLogin, appKey, phone, templateId, testdic);
 
-											//微信
-											SendWeXinMessage(message.title, message.content, time, message.tomid, _projectId,TemplateHelper.GetWxTempleteId(isEn));
+												//微信
+												SendWeXinMessage(message.title, message.content, time, message.tomid, _projectId,TemplateHelper.GetWxTempleteId(isEn));
+											}
+											catch (Exception e)
+											{
+												Logger.WriteLineError("push message error :" + e);
+											}
 										}
 
 									}
@@ -685,7 +699,8 @@ namespace Evnerix.Schedule.TpmModule
 			if (machineRelation == null)
 				return midList;
 			 userMids = machineRelation.employsSplit;
-			var dates = _context.evnerix_project_working_calendar.Where(q => userMids.Contains(q.user_mid) && q.status == 1 && q.working_group == machineRelation.workgroup_id && q.date == date).ToList();
+			var prevDate = date.AddDays(-1);
+			var dates = _context.evnerix_project_working_calendar.Where(q => userMids.Contains(q.user_mid) && q.status == 1 && q.working_group == machineRelation.workgroup_id && (q.date == date || q.date == prevDate)).ToList();
 			if (dates.Any())
 			{
 				var shiftids = dates.Select(m => m.shift_id).Distinct().ToList();
@@ -696,6 +711,17 @@ namespace Evnerix.Schedule.TpmModule
 					var config = shiftConfigs.FirstOrDefault(q => q.id == calendar.shift_id);
 					if (config == null)
 					{
+						continue;
+					}
+
+					// A previous-day calendar entry counts only for a shift that crosses midnight
+					// into today.
+					if (calendar.date != date)
+					{
+						if (config.end_time <= config.start_time && timestampDate - 86400 + config.start_time <= time && timestampDate + config.end_time >= time)
+						{
+							midList.Add(calendar.user_mid);
+						}
 						continue;
 					}
 
