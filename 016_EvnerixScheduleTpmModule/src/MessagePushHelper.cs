@@ -19,12 +19,11 @@ namespace Evnerix.Schedule.TpmModule
     {
         private readonly int _signId;
         /// <summary>
-        /// Both clients are static, so every instance shares them: constructing a new instance
-        /// replaces the clients that other instances use, and disposing any instance clears them
-        /// for all.
+        /// Each instance holds its own clients: constructing or disposing an instance does not
+        /// affect the clients that other instances use.
         /// </summary>
-        private static JPushClient _jpushClient;
-        private static JSMSClient _jsmsClient;
+        private JPushClient _jpushClient;
+        private JSMSClient _jsmsClient;
         private readonly bool _sendMessage = false;
 
         public MessagePushHelper(string appkey, string appsecret, int signid, int issendSMS)
@@ -202,8 +201,8 @@ namespace Evnerix.Schedule.TpmModule
         }
 
         /// <summary>
-        /// Sets the shared static clients to null, so any instance that is still in use then throws
-        /// when it sends, and that error is caught and logged as a send failure.
+        /// Sets this instance's clients to null, so this instance then throws if it sends again,
+        /// and that error is caught and logged as a send failure.
         /// </summary>
         public void Dispose()
         {
