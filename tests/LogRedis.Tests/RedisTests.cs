@@ -61,6 +61,16 @@ namespace LogRedis.Tests
         }
 
         [Fact]
+        public void Shared_client_reconnects_after_an_instance_is_disposed()
+        {
+            new RedisCache().Dispose();
+            var key = "h011disp" + Guid.NewGuid().ToString("N");
+            RedisCache.Client.Set(key, "1");
+            Assert.Equal("1", RedisCache.Client.Get(key));
+            RedisCache.Client.Del(key);
+        }
+
+        [Fact]
         public void DbNameConfigs_AddGetListDelete()
         {
             var cache = RedisCache.Instance;
@@ -148,6 +158,30 @@ namespace LogRedis.Tests
             Assert.Contains("\"m\":2.5", Db13.HGet(RedisRepositoryBase.HashAlarmCondition, "5"));
             new AlarmConditionRepository(Cid, Pid).DeleteChangeToolsRecord(5);
             Assert.False(Db13.HExists(RedisRepositoryBase.HashAlarmCondition, "5"));
+        }
+
+        [Fact]
+        public void Repositories_kept_open_stay_usable_after_update_and_delete()
+        {
+            var conditions = new List<RedisToolAlertConditionModel> { new RedisToolAlertConditionModel { id = 2, cutterlocationid = 6, condition_type = 2, m = 1.5 } };
+            var alarms = new AlarmConditionRepository(Cid, Pid, false);
+            alarms.Add(6, conditions);
+            alarms.Update(6, conditions);
+            alarms.DeleteChangeToolsRecord(6);
+            alarms.Add(6, conditions);
+            Assert.True(Db13.HExists(RedisRepositoryBase.HashAlarmCondition, "6"));
+            alarms.DeleteChangeToolsRecord(6);
+            alarms.Dispose();
+
+            var record = new RedisChangeRecordModel { machine_id = 13, mainaxis = "1", tool_no = "305", change_time = 1700000 };
+            var tools = new ChangeToolRepository(Cid, Pid, false);
+            tools.AddChangeToolsRecord(record, DateTime.Now);
+            tools.UpdateChangeToolsRecord(record, record, DateTime.Now);
+            tools.DeleteChangeToolsRecord(record);
+            tools.AddChangeToolsRecord(record, DateTime.Now);
+            Assert.Single(Db13.ZRangeByScore(RedisRepositoryBase.ZSetChangeToolsRecordName, 1313051700000, 1313051700000));
+            tools.DeleteChangeToolsRecord(record);
+            tools.Dispose();
         }
 
         [Fact]
