@@ -43,6 +43,14 @@ namespace DapperExtense.Tests
         }
 
         [Fact]
+        public void RefreshDataBaseName_ReplacesALowerCaseDatabaseKey()
+        {
+            var config = new CqrsDbConfig { WriteElements = new List<DbDataElement> { new DbDataElement { DbConnnectString = "server=127.0.0.1;database=old_db;uid=u" } } };
+            config.RefreshDataBaseName("new_db");
+            Assert.Equal("server=127.0.0.1;Database = new_db;uid=u", config.WriteElements[0].DbConnnectString);
+        }
+
+        [Fact]
         public void XmlHelper_WritesAnEntityAndReadsItBack()
         {
             var rules = new ScheduleAllRuleConfig
