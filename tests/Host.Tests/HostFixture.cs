@@ -95,5 +95,8 @@ namespace Host.Tests
 
         [HttpPost]
         public IActionResult Check([FromBody] ProbeModel model) => new ObjectResult(model.Email);
+
+        [HttpPost]
+        public IActionResult CheckCode(string code, [FromBody] ProbeModel model) => new ObjectResult(code);
     }
 }

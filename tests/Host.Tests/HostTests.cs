@@ -121,6 +121,13 @@ namespace Host.Tests
         }
 
         [Fact]
+        public async Task Invalid_model_after_a_valid_parameter_is_refused()
+        {
+            var (_, body) = await GetJson(new HttpRequestMessage(HttpMethod.Post, "/probe/CheckCode?code=c") { Content = new StringContent("{\"Name\":\"x\"}", Encoding.UTF8, "application/json") });
+            Assert.Equal((0, 9000000), (body.GetProperty("ret").GetInt32(), body.GetProperty("msg").GetInt32()));
+        }
+
+        [Fact]
         public async Task Result_types_are_written_by_the_result_filter()
         {
             var (code, paged) = await GetJson("/probe/Paged");
