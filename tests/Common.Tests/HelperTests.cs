@@ -105,6 +105,12 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void SaaS_credential_encryption_failure_is_not_returned_as_a_credential()
+        {
+            Assert.ThrowsAny<System.Security.Cryptography.CryptographicException>(() => HMACHelper.generateSaaSUsernameOrPwd("ak", "13800000000", 512));
+        }
+
+        [Fact]
         public void Ids_are_unique_and_only_for_supported_types()
         {
             var a = IdHelper.Generate<string>();
