@@ -52,6 +52,22 @@ namespace LogRedis.Tests
         }
 
         [Fact]
+        public void TxtLogEngine_KeepsWritingAfterTheFileWasLocked()
+        {
+            var marker = "txt " + Guid.NewGuid().ToString("N");
+            var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TxtLogs", "IMS", $"Log_{DateTime.Now:yyyyMMdd}.log");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using (new FileStream(file, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None))
+            {
+                Logger.RegisterTxtLogEngine(Module.IMS);
+                Logger.WriteLineError(marker + " locked");
+                Thread.Sleep(500);
+            }
+            Logger.WriteLineError(marker + " after");
+            Assert.Contains(marker + " after", WaitFor(() => File.ReadAllText(file), t => t.Contains(marker + " after")));
+        }
+
+        [Fact]
         public void MongoLogEngine_StoresRecords_GetLogsReadsThemBack()
         {
             StartMongo();
