@@ -69,6 +69,56 @@ namespace DapperExtense.Tests
         }
 
         [Fact]
+        public void FindByConditions_OrItemsOnlyNarrowTheAndItems()
+        {
+            _fx.Exec($"DELETE FROM CNC_SliceSate WHERE MachineID IN ({Machine}, {Machine + 1});", ConfigFixture.DwDb);
+            var helper = SqlFactory.CreateInstance<SliceSateEnti>("DataProcessDbConfig");
+            var t0 = new DateTime(2026, 3, 6, 8, 0, 0);
+            var other = Slice(t0, 5, 1);
+            other.MachineID = Machine + 1;
+            Assert.True(helper.AddItems(new List<SliceSateEnti> { Slice(t0, 5, 1), Slice(t0.AddMinutes(10), 5, 5), Slice(t0.AddMinutes(20), 5, 2), other }));
+
+            var spec = SpecificationContext<SliceSateEnti>.GetInstance();
+            spec.Add(SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.MachineID, SearchCondition.Equal, Machine));
+            spec.Or(SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.Status, SearchCondition.Equal, 1, "Status1"));
+            spec.Or(SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.Status, SearchCondition.Equal, 5, "Status5"));
+            var found = helper.FindByConditions(spec);
+            Assert.All(found, s => Assert.Equal(Machine, s.MachineID));
+            Assert.Equal(new[] { 1, 5 }, found.Select(s => s.Status).OrderBy(s => s));
+            _fx.Exec($"DELETE FROM CNC_SliceSate WHERE MachineID IN ({Machine}, {Machine + 1});", ConfigFixture.DwDb);
+        }
+
+        [Table(TableName = "h002_mapped")]
+        public class MappedEnti
+        {
+            [IncrementKey]
+            public int id { get; set; }
+            [Key(ColumnName = "line_no")]
+            public int Line { get; set; }
+            [Key]
+            public string Code { get; set; }
+            [Column(ColumnName = "qty_col")]
+            public int Qty { get; set; }
+            public string Note { get; set; }
+        }
+
+        [Fact]
+        public void SqlHelper_RenamedColumnsAndTwoKeys_InsertUpdateAndDeleteByKeys()
+        {
+            _fx.Exec("CREATE TABLE IF NOT EXISTS h002_mapped (id INT AUTO_INCREMENT PRIMARY KEY, line_no INT, Code VARCHAR(20), qty_col INT, Note VARCHAR(50)); DELETE FROM h002_mapped;", ConfigFixture.DwDb);
+            var helper = SqlFactory.CreateInstance<MappedEnti>("DataProcessDbConfig");
+            Assert.True(helper.AddItem(new MappedEnti { Line = 1, Code = "A", Qty = 5, Note = "a" }));
+            Assert.True(helper.AddItem(new MappedEnti { Line = 1, Code = "B", Qty = 7, Note = "b" }));
+
+            Assert.True(helper.UpdateItem(new MappedEnti { Line = 1, Code = "A", Qty = 9, Note = "changed" }));
+            List<(string, int, string)> Rows() => helper.GetEntitieBySql("SELECT Code, qty_col AS Qty, Note FROM h002_mapped ORDER BY Code").Select(r => (r.Code, r.Qty, r.Note)).ToList();
+            Assert.Equal(new[] { ("A", 9, "changed"), ("B", 7, "b") }, Rows());
+
+            Assert.True(helper.DelItems(new List<MappedEnti> { new MappedEnti { Line = 1, Code = "B" } }));
+            Assert.Equal(new[] { ("A", 9, "changed") }, Rows());
+        }
+
+        [Fact]
         public void GetConnect_GivesEachCallItsOwnConnectionFromTheChosenElements()
         {
             DbDataElement Db(string name) => new DbDataElement { DbConnnectString = "Server=127.0.0.1;Database=" + name };
