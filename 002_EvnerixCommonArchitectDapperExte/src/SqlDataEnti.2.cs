@@ -748,13 +748,10 @@ namespace Evnerix.CommonArchitect.DapperExtense
         }
         public override string LogicalDelByIds(ICollection<string> cusColumns)
         {
-            if (CurTableInfo.IsTableSharding || string.IsNullOrEmpty(logicalDelIdsSql))
-            {
-                logicalDelIdsSql = SqlFormatInfoInstance.UpdateSql
-                                    .Replace(SqlFormatInfoInstance.TableName, GetTableName())
-                                    .Replace(SqlFormatInfoInstance.ColumnConditions, GetLogicalDelColumnCondtion(cusColumns))
-                                    .Replace(SqlFormatInfoInstance.WhereConditions, GetKeyConditon());
-            }
+            logicalDelIdsSql = SqlFormatInfoInstance.UpdateSql
+                                .Replace(SqlFormatInfoInstance.TableName, GetTableName())
+                                .Replace(SqlFormatInfoInstance.ColumnConditions, GetLogicalDelColumnCondtion(cusColumns))
+                                .Replace(SqlFormatInfoInstance.WhereConditions, GetKeyConditon());
             return logicalDelIdsSql;
         }
 
