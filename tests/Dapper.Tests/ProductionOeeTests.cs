@@ -55,6 +55,7 @@ namespace DapperTests
             };
             var routes = YieldMangaer.GetProductRoutesOEE(runs, beats, new List<MachineRestInfo>(), Cid, Pid);
             Assert.Equal((6, "Gear", "Mill"), routes.Where(r => r.program_code == "P1").Select(r => (r.yield, r.product_name, r.route_name)).Single());
+            Assert.Equal((180d, 60d), routes.Where(r => r.program_code == "P1").Select(r => (r.totaltime, r.averagetime)).Single());
             Assert.Equal(1, routes.Single(r => r.program_code == "P2").yield);
         }
 
