@@ -34,8 +34,8 @@ namespace Repository.Tests
 
             var pages = sp.GetRequiredService<IDashboardPageRepository>();
             for (var i = 0; i < 3; i++)
-                pages.Insert(new evnerix_project_dashboard_page { page_title = "T" + i, page_code = "C" + i, img_url = "", page_description = "dash-job6 " + i });
-            pages.Insert(new evnerix_project_dashboard_page { page_title = "off", page_code = "", img_url = "", page_description = "dash-job6 off", status = 0 });
+                pages.Insert(new evnerix_project_dashboard_page { page_title = "dash-job6 " + i, page_code = "C" + i, img_url = "", page_description = "D" + i });
+            pages.Insert(new evnerix_project_dashboard_page { page_title = "dash-job6 off", page_code = "", img_url = "", page_description = "off", status = 0 });
             uow.Commit();
             var dashPage = pages.GetPagedDashPagedCollection("dash-job6", 2, 2);
             Assert.Equal(3, dashPage.Total);
