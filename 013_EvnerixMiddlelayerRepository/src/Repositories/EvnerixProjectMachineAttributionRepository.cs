@@ -255,7 +255,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 var machinemodel = _context.evnerix_project_machine_attribution.FirstOrDefault(f =>
                     f.projectid ==
                     projectId && f.machine == machineObj.id && f.station == levelSection.id && f.status == 1);
-                if (machinemodel != null)
+                if (machinemodel != null || list.Any(a => a.machine == machineObj.id && a.station == levelSection.id))
                 {
                     errinfolist.Add($"{index},{EnumHelper.GetEnumDesc(ConfigEnum.Tip_2010009)}");
                     continue;
