@@ -30,9 +30,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         /// <returns>返回区域id数组</returns>
         List<int> GetAreaIDs(int pid = 0)
         {
-            // Walks the area tree one level at a time and returns only the ids of the last level
-            // reached, which is the one with no children. With no child areas it returns just pid.
-            // Areas without children at shallower levels are not included.
+            // Walks the area tree one level at a time and returns the ids of every level reached,
+            // pid included. With no child areas it returns just pid.
             List<int> ids = new List<int>() { pid };
             List<int> result = new List<int>();
             
@@ -46,6 +45,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                     result.AddRange(ids);
                     break;
                 }
+                result.AddRange(ids);
                 ids.Clear();
                 ids.AddRange(temp.AsEnumerable());
             }
@@ -64,8 +64,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             //类型筛选
             if (typenameid != 0)
             {
-                // typenameid is an area id, and only contacts whose cityid is one of its
-                // deepest-level descendants are kept.
+                // typenameid is an area id, and only contacts whose cityid is it or one of its
+                // descendants are kept.
                 List<int> ids = GetAreaIDs(typenameid);
                 list = list.Where(f => ids.Contains(f.cityid));
             }
