@@ -70,6 +70,8 @@ namespace Repository.Tests
             Assert.Equal("Hydraulic press", sp.GetRequiredService<IEvnerixProjectMachineExtendRepository>().Get(e => e.machine_id == 9010).machine_name);
             located.Levels[2] = "nowhere";
             Assert.StartsWith("2,9000022", machines.ImportMachinesCalnora(new[] { located }, 7, "", pid).msg);
+            var twins = new[] { "9011", "9012" }.Select(id => new MachineEntityList { ID = id, ParentType = "Press", Name = "Twin", Code = "M-11", Levels = { "F", "L", "S" } });
+            Assert.Equal("3,9000081", machines.ImportMachinesCalnora(twins, 7, "", pid).msg);
 
             // Machine info names the station the machine is attributed to.
             var station = sp.GetRequiredService<IEvnerixProjectLevelSectionRepository>().Get(s => s.title == "S" && s.projectid == pid);
@@ -83,6 +85,7 @@ namespace Repository.Tests
             var attributions = sp.GetRequiredService<IEvnerixProjectMachineAttributionRepository>();
             Assert.Equal(1, attributions.ImportData(new[] { Row("F", "L", "S", "M-2") }, pid, 7).ret);
             Assert.Equal(0, attributions.ImportData(new[] { Row("F", "L", "S", "M-2") }, pid, 7).ret);
+            Assert.Equal(0, attributions.ImportData(new[] { Row("F", "L", "S", "M-10"), Row("F", "L", "S", "M-10") }, pid, 7).ret);
             var m2 = machines.Get(m => m.code == "M-2" && m.projectid == pid);
             Assert.Equal(("N M-2(M-2)", station.id), (attributions.GetMachineAttributionByMachineId(m2.id).name, machines.GetMachineInfo(m2.id).section_id));
 
