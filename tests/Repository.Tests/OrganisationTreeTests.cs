@@ -105,6 +105,9 @@ namespace Repository.Tests
             Assert.Equal(machine.id, stationMachines.GetSectionMachine(pid, s1.id).id);
             var attributionTree = attributions.GetAttributionTreeDataBySection(pid, 0, new List<int> { s1.id });
             Assert.Equal(machine.id, Assert.Single(attributionTree).value);
+            attributions.Insert(new evnerix_project_machine_attribution { projectid = pid, machine = machine.id, parent = attributions.GetMachineAttributionByMachineId(machine.id).id, attribution = 4, name = "Bearing", station = s1.id });
+            sp.GetRequiredService<IUnitOfWork>().Commit();
+            Assert.Equal("Bearing", Assert.Single(Assert.Single(attributions.GetAttributionTreeDataBySection(pid, 0, new List<int> { s1.id }, true)).children).label);
         }
 
         [Fact]
