@@ -57,6 +57,10 @@ namespace Repository.Tests
             Assert.Equal("pcs", longLived.Data.Single().unit_value);
             Assert.Equal("P-2", Assert.Single(materials.GetMaterialsData("", 10, "", 0, 0, pid, 1, 10).Data).pn);
             Assert.Equal(3, materials.GetMaterialsData("", 0, "", 0, 0, pid, 1, 10).Total);
+            materials.Get(m => m.pn == "P-1" && m.projectId == pid).supplier = "12";
+            materials.Get(m => m.pn == "P-2" && m.projectId == pid).supplier = "1,21";
+            uow.Commit();
+            Assert.Equal("P-2", Assert.Single(materials.GetMaterialsData("", 0, "", 0, 1, pid, 1, 10).Data).pn);
 
             // Products and routes.
             var products = sp.GetRequiredService<IEvnerixProjectProductRepository>();
