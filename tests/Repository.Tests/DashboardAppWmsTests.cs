@@ -106,6 +106,13 @@ namespace Repository.Tests
             Assert.Contains(areas.GetLastArea(), a => a.id == shanghai.id);
             Assert.DoesNotContain(areas.GetLastArea(), a => a.id == east.id);
             Assert.Equal(new[] { east.id, shanghai.id }, areas.GetParentAreaIds(shanghai.id));
+            var jiangsu = new evnerix_wms_area { name = "Jiangsu", pid = east.id };
+            areas.Insert(jiangsu);
+            uow.Commit();
+            var suzhou = new evnerix_wms_area { name = "Suzhou", pid = jiangsu.id };
+            areas.Insert(suzhou);
+            uow.Commit();
+            Assert.Equal(new[] { east.id, shanghai.id, jiangsu.id, suzhou.id }, areas.GetAreaIDs(east.id).OrderBy(id => id));
             var contacts = sp.GetRequiredService<Isiger_wms_bussinese_contactsRepository>();
             // Parsed contact rows name a leaf area; the same name can't be imported twice.
             Assert.Equal(1, contacts.ImportBusiness(new[] { new wmsbusinessinfo { serial_number = "S-1", name = "Acme", enterprise_name = "Acme Ltd", city = "Shanghai" } }, WMSEnum.Business, pid, 1).ret);
@@ -115,6 +122,7 @@ namespace Repository.Tests
             Assert.Equal("Shanghai", Assert.Single(contacts.GetExportData(pid, "", WMSEnum.Business, 0)).typeName);
             var found = contacts.GetBusinessList(0, pid, "Ac", WMSEnum.Business, east.id, out var count).ToList();
             Assert.Equal((1, "Shanghai"), (count, Assert.Single(found).typeName));
+            Assert.Empty(contacts.GetExportData(pid, "Zeta", WMSEnum.Business, east.id));
 
             var provinces = sp.GetRequiredService<IEvnerixLocationProvinceRepository>();
             provinces.Insert(new evnerix_location_province { name = "Zhejiang", code = "33" });
