@@ -313,10 +313,20 @@ namespace Evnerix.Schedule.TpmModule
             // 求交集
             var validateUser = userIds.Intersect(machienRelation.employsSplit).ToList();
             // 求已查询
-            var workingCalendar = _context.evnerix_project_working_calendar.Where(f => f.project_id == pid && f.working_group == machienRelation.workgroup_id && f.date == DateTime.Now.Date && validateUser.Contains(f.user_mid)).ToList();
+            var yesterday = DateTime.Now.Date.AddDays(-1);
+            var workingCalendar = _context.evnerix_project_working_calendar.Where(f => f.project_id == pid && f.working_group == machienRelation.workgroup_id && (f.date == DateTime.Now.Date || f.date == yesterday) && validateUser.Contains(f.user_mid)).ToList();
 
             foreach (var cal in workingCalendar)
             {
+                // A previous-day entry counts only for an overnight shift that runs on into today.
+                if (cal.date == yesterday)
+                {
+                    var night = _context.evnerix_project_shift.FirstOrDefault(f => f.id == cal.shift_id && f.projectid == pid && f.status == (int)StateEnums.AndonProcessState.Show);
+                    if (night != null && night.end_time <= night.start_time && todayZero + night.end_time >= time)
+                        uids.Add(cal.user_mid);
+                    continue;
+                }
+
                 // First throws when no shift matches, so the null check after it is never the path
                 // taken for a missing shift.
                 var shift = _context.evnerix_project_shift.First(f => f.id == cal.shift_id && f.projectid == pid && f.status == (int)StateEnums.AndonProcessState.Show);
@@ -338,7 +348,7 @@ namespace Evnerix.Schedule.TpmModule
 
                 // From here on only overnight shifts, where end is before start, are handled. A
                 // user counts as on shift after today's start time. The early-morning part of an
-                // overnight shift is covered only by the bound check above.
+                // overnight shift comes from the previous day's entry.
                 if (shift.end_time > shift.start_time) //非跨天下班时间
                     continue;
 
