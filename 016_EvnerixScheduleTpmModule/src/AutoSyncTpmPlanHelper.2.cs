@@ -31,22 +31,31 @@ namespace Evnerix.Schedule.TpmModule
         }
 
         /// <summary>
-        /// 工位(sectionIds)班组中time时在班的人员：工作日历当天有排班，且班次覆盖time(0-0为全天，结束不晚于开始为跨天)
+        /// 工位(sectionIds)班组中time时在班的人员：工作日历当天有排班，且班次覆盖time(0-0为全天，结束不晚于开始为跨天，前一天的跨天班次覆盖到当天结束时间)
         /// </summary>
         private IEnumerable<int> ListAllMidArrBySectionIDArr(List<int> sectionIds, int time)
         {
             var mids = new List<int>();
             var date = DateTime.Parse(UnixTimeHelper.ConvertIntDate(time));
             var dayStart = UnixTimeHelper.GetUnixByDate(date.ToShortDateString(), 0);
+            var yesterday = date.AddDays(-1);
             var relations = _context.evnerix_project_working_relation_machine.Where(r => sectionIds.Contains(r.station) && r.status == 1).ToList();
             foreach (var relation in relations)
             {
                 var employs = relation.employsSplit;
-                var calendars = _context.evnerix_project_working_calendar.Where(c => c.working_group == relation.workgroup_id && c.status == 1 && c.date == date && employs.Contains(c.user_mid)).ToList();
+                var calendars = _context.evnerix_project_working_calendar.Where(c => c.working_group == relation.workgroup_id && c.status == 1 && (c.date == date || c.date == yesterday) && employs.Contains(c.user_mid)).ToList();
                 foreach (var calendar in calendars)
                 {
                     var shift = _context.evnerix_project_shift.FirstOrDefault(s => s.id == calendar.shift_id && s.status == 1);
                     if (shift == null) continue;
+                    if (calendar.date != date)
+                    {
+                        if (shift.end_time <= shift.start_time && dayStart + shift.end_time >= time)
+                        {
+                            mids.Add(calendar.user_mid);
+                        }
+                        continue;
+                    }
                     var end = shift.end_time <= shift.start_time ? shift.end_time + 86400 : shift.end_time;
                     if ((shift.start_time == 0 && shift.end_time == 0) || (dayStart + shift.start_time <= time && dayStart + end >= time))
                     {
