@@ -37,10 +37,17 @@ namespace TpmRepository.Tests
             Assert.Equal((0, "2,9200303"), (dup.ret, dup.msg));
             // A missing first time is refused.
             Assert.Equal("2,9200300", plans.ImportLevelPlanList(new[] { Row("Belt", "") }, o.Pid, 9, 3).msg);
+            // A zero cycle is refused on its row.
+            var noCycle = Row("Wax");
+            noCycle.instruction_cycle = 0;
+            Assert.Equal((0, "2,9200302"), plans.ImportLevelPlanList(new[] { noCycle }, o.Pid, 9, 3) is var nc ? (nc.ret, nc.msg) : default);
 
             // SKF layout: machine by id, count of times (date_rang 3).
             var skf = plans.ImportLevelPlanListSkf(new[] { new LevelPlanListSkf { machine = o.Machine, content = "Grease", mode = 1, value_type = 1, standard_time = 5, instruction_cycle = 7, date_rang = 3, instruction_time = "4", first_instruction_time = "2026-02-01", name = "Tom", maintain_sparepart = "", maintain_tool = "" } }, o.Pid, 9, 3);
             Assert.Equal(1, skf.ret);
+            // A refused last row fails the whole SKF import, so the row before it is not saved either.
+            var wax = new LevelPlanListSkf { machine = o.Machine, content = "Wax", mode = 1, value_type = 1, standard_time = 5, instruction_cycle = 7, date_rang = 3, instruction_time = "2", first_instruction_time = "2026-02-01", name = "Tom", maintain_sparepart = "", maintain_tool = "" };
+            Assert.Equal(0, plans.ImportLevelPlanListSkf(new[] { wax, new LevelPlanListSkf { machine = -1, content = "Mop" } }, o.Pid, 9, 3).ret);
 
             var items = sp.GetRequiredService<IPlanItemRepository>().GetOnePlanItem(0, o.Pid).OrderBy(i => i.id).ToList();
             Assert.Equal(new[] { "Oil", "Grease" }, items.Select(i => i.content));
