@@ -38,6 +38,11 @@ namespace TpmRepository.Tests
             var tree = types.GetLevelSparepartTypes(o.Pid).ToList();
             Assert.Equal(new[] { "Elec" + o.Pid, "Mech" + o.Pid, "Motor", "Bearing", "Ball" }, tree.Select(t => t.title));
             Assert.Equal(tree[0].id, tree[2].pid);
+            // A sub-level title already used under another parent gets its own node under this row's parent.
+            Assert.Equal(1, types.ImportSparepartType(new[] { new SparepartTypeList { LevelOneType = "Tool" + o.Pid, LevelTwoType = "Motor", LevelThreeType = "Small" } }, o.Pid).ret);
+            var small = db.evnerix_project_sparepart_type.Single(t => t.projectid == o.Pid && t.title == "Small");
+            var motor = db.evnerix_project_sparepart_type.Single(t => t.id == small.parentid);
+            Assert.Equal("Tool" + o.Pid, db.evnerix_project_sparepart_type.Single(t => t.id == motor.parentid).title);
 
             var parts = sp.GetRequiredService<ISparepartRepository>();
             Assert.Equal((1, "1"), ((int, string))(parts.ImportSparepart(new[] { Part("SP1", 5), Part("SP2", 20), Part("SP3", 50) }, o.Pid, 9) is var r ? (r.ret, r.msg) : default));
@@ -63,6 +68,10 @@ namespace TpmRepository.Tests
             audits.AddReplcaeSpareparts(new RequestSubmitPrepare { spareparts = new[] { new SubmitPrepareInfo { sparepartid = all[2].id, apply_count = 3, qrcode = "Q1" } } }, 501, audit.id);
             var line = Assert.Single(audits.GetAuditSparepartList(audit.id));
             Assert.Equal((3, "Q1", "NSP3", 47, "W1"), (line.apply_count, line.qrcode, line.name, line.sku, line.location));
+            // A plan's prepared parts are saved with its audit.
+            Assert.Equal(1, audits.AddPlanPrepareSpareparts(new Dictionary<int, int> { { all[0].id, 4 } }, 88, o.Pid, 501, false));
+            var planAudit = db.evnerix_project_sparepart_audit.Single(a => a.project_id == o.Pid && a.repair_id == 88);
+            Assert.Equal(4, Assert.Single(audits.GetAuditSparepartList(planAudit.id)).apply_count);
             db.evnerix_project_sparepart_code.Add(new evnerix_project_sparepart_code { sparepart_id = all[2].id, sparepart_code = "SP3", repair_count = 1 });
             db.SaveChanges();
             audits.UpdateAuditDetail(new RequestReplaceSparepart { replace_spareparts = new[] { new ReplaceSparepart { id = line.id, replace_state = 1 } } }, 501);
