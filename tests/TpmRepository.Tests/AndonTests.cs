@@ -66,8 +66,10 @@ namespace TpmRepository.Tests
             Assert.Equal(2, infos.GetCostTimeByMachineid(new RequestAndon { machine = o.Machine, starttime = now - 9000, endtime = now }, o.Pid).andon_count);
 
             // Handling: only the configured group may complete; the unit of work saves it.
-            // The handler's group is looked up by mid alone, so these mids are unique to the test.
+            // Ann is also in another project with another group; her group in this project decides.
             int ann = o.Pid * 10, bob = ann + 1;
+            db.evnerix_project_user.Add(new evnerix_project_user { projectid = o.Pid + 100000, mid = ann, name = "Ann", status = 1, usergroupid = (o.Group + 1000).ToString() });
+            db.SaveChanges();
             db.evnerix_project_user.Add(new evnerix_project_user { projectid = o.Pid, mid = ann, name = "Ann", status = 1, usergroupid = o.Group.ToString() });
             db.evnerix_project_user.Add(new evnerix_project_user { projectid = o.Pid, mid = bob, name = "Bob", status = 1, usergroupid = (o.Group + 1000).ToString() });
             db.SaveChanges();
