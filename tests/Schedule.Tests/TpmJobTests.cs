@@ -73,7 +73,11 @@ namespace Schedule.Tests
         [Fact]
         public void RepairEscalation_PastLevelTime_WritesListRowAndPushes()
         {
-            _db.SeedProject(918, 0, (918001, true));
+            _db.SeedProject(918, 0, (918001, true), (918002, true));
+            // 918002 is on an overnight shift that began yesterday at 23:59 and runs past now.
+            _db.Exec("INSERT INTO evnerix_project_shift (id, projectid, title, start_time, end_time, status) VALUES (9182, 918, 'Night', 86340, @end, 1);" +
+                     "UPDATE evnerix_project_working_calendar SET date = CURDATE() - INTERVAL 1 DAY, shift_id = 9182 WHERE user_mid = 918002;",
+                new { end = Math.Min(UnixTimeHelper.GetNow() - UnixTimeHelper.GetTodayUnix() + 600, 86340) });
             _db.Exec("INSERT INTO evnerix_project_repair_report (projectid, machinelevel, type, start_level, space_time, status) VALUES (918, 1, 1, 1, 1, 1), (918, 1, 1, 2, 1, 1), (918, 1, 1, 3, 1, 1);" +
                      "INSERT INTO evnerix_project_repair_report_level (project_id, level, machinelevel, usergroup_id, status) VALUES (918, 2, 1, 9181, 1);" +
                      "INSERT INTO evnerix_project_repair (id, projectid, machineid, mid, work_type, createtime, report_level, status) VALUES (9181, 918, 9181, 918001, 1, @created, 0, 1);",
@@ -85,6 +89,7 @@ namespace Schedule.Tests
             {
                 Assert.Equal("Evnerix.Schedule.TpmModule.AutoSyncTpm: done", example.StandardOutput.ReadLine());
                 Assert.True(JobFixture.WaitFor(() => _db.Sent("jpush", 918).Any()));
+                Assert.True(JobFixture.WaitFor(() => _db.Query("SELECT id FROM evnerix_app_project_message WHERE projectid = 918 AND repairid = 9181 AND tomid = 918002").Any()));
                 Assert.False(example.WaitForExit(2000));
             }
             finally
