@@ -362,7 +362,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             // cells are all blank ends the data. For example, with content in rows 2 to 5 and row
             // 6 blank, the data ends at row 5. If row 2 is blank, the end is row 1 and no records
             // are produced.
-            int dataRowStart = 2;
+            int dataRowStart = 1;
             for (int i = 2; i <= Sheet.Dimension.Rows; i++)
             {
                 List<string> listData = new List<string>();
