@@ -160,7 +160,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 Column = (language ==0 || !EpPlusLanguageHelper.LanguageDictionary.ContainsKey(p.GetCustomAttributes<ExcelColumn>().First().ColumnName)) ? p.GetCustomAttributes<ExcelColumn>().First().ColumnName : EpPlusLanguageHelper.LanguageDictionary[p.GetCustomAttributes<ExcelColumn>().First().ColumnName],
             }).ToList();
 
-            int rowEnd = 2;
+            int rowEnd = 1;
             // Rows are scanned until the first row whose first columns.Count cells are all blank;
             // rows after a blank row are ignored even if they hold data.
             for (int i = 2; i <= this.Sheet.Dimension.Rows; i++)
