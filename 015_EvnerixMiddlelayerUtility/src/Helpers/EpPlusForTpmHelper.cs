@@ -384,7 +384,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                                 ? p.GetCustomAttributes<ExcelColumn>().First().ColumnName
                                 : EpPlusLanguageHelper.LanguageDictionary[p.GetCustomAttributes<ExcelColumn>().First().ColumnName]
                 }).ToList();
-            int iMaxRowsCount = 2;
+            int iMaxRowsCount = 1;
             for (int i = 2; i <= sheet.Dimension.Rows; i++)
             {
                 var eachRowList = new List<string>();
