@@ -125,7 +125,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             }
 
             var iMaxColumnsCount = sheet.Dimension.End.Column;
-            var iMaxRowsCount = 2;
+            var iMaxRowsCount = 1;
 
             for (int i = 2; i <= sheet.Dimension.Rows; i++)
             {
