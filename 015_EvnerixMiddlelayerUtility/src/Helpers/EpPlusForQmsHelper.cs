@@ -129,17 +129,15 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 throw new ArgumentNullException("Sheet");
             }
 
-            // A header cell with a null value makes ToString throw, so every used cell in row 1
-            // must hold a value. Returns 0 when no header matches, because column numbers start at
-            // 1.
-            var head = Sheet.Cells["1:1"].FirstOrDefault(c => c.Value.ToString() == columnName);
+            // Returns 0 when no header matches, because column numbers start at 1.
+            var head = Sheet.Cells["1:1"].FirstOrDefault(c => c.Value?.ToString() == columnName);
 
             if (head == null)
             {
                 return 0;
             }
 
-            return Sheet.Cells["1:1"].First(c => c.Value.ToString() == columnName).Start.Column;
+            return Sheet.Cells["1:1"].First(c => c.Value?.ToString() == columnName).Start.Column;
         }
 
         /// <summary>
