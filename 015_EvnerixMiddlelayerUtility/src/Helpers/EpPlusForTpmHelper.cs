@@ -483,13 +483,13 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             {
                 throw new ArgumentNullException(nameof(sheet));
             }
-            if (sheet.Cells["1:1"].FirstOrDefault(c => c.Value.ToString() == columnName) == null)
+            if (sheet.Cells["1:1"].FirstOrDefault(c => c.Value?.ToString() == columnName) == null)
             {
                 return 0;
             }
             else
             {
-                return sheet.Cells["1:1"].First(c => c.Value.ToString() == columnName).Start.Column;
+                return sheet.Cells["1:1"].First(c => c.Value?.ToString() == columnName).Start.Column;
             }
         }
         public void Dispose()
