@@ -42,8 +42,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="res"></param>
         public static void Generate(List<List<string>> res, string filePath)
         {
-            // If the file already exists, Worksheets.Add with the fixed name "sheet1" throws
-            // because sheet names must be unique within a workbook.
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             var newFile = new FileInfo(filePath);
             var ep = new ExcelPackage(newFile);
             var ws = ep.Workbook.Worksheets.Add("sheet1");
