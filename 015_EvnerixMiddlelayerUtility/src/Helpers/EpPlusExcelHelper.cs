@@ -63,6 +63,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="category">图表类型</param>
         public void GenerateExcel(IEnumerable<T> list, string filePath, bool longTimeFormat = false, EchartCategory category = EchartCategory.None)
         {
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet datasheet = excelPackage.Workbook.Worksheets.Add("sheet1");
@@ -250,6 +254,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="longTimeFormat">日期格式，true包含时间</param>
         public void GenerateExcel(IEnumerable<T> list, string filePath, List<MergeRow> MergeInfo, List<int> ColInfo, bool longTimeFormat = false)
         {
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet datasheet = excelPackage.Workbook.Worksheets.Add("sheet1");
@@ -594,6 +602,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         {
             // Writes each list to its own sheet in argument order. The element types are not
             // constrained to ImportBase, since AddData<T1> works from attributes alone.
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet datasheet = excelPackage.Workbook.Worksheets.Add("sheet1");
@@ -615,6 +627,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="longTimeFormat">日期格式，true包含时间</param>
         public void GenerateExcel<T1, T2>(IEnumerable<T1> list1, IEnumerable<T2> list2, string filePath, bool longTimeFormat = false)
         {
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet datasheet = excelPackage.Workbook.Worksheets.Add("sheet1");
@@ -707,6 +723,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         {
             // Same as the chart export, except that IsShow attributes trim the columns according
             // to count.
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet datasheet = excelPackage.Workbook.Worksheets.Add("sheet1");
