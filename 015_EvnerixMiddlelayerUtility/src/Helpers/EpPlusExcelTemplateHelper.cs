@@ -23,9 +23,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="language">0:中文 1:英文 2:繁体 3:越南文 </param>
         public void GenerateTemplate(System.Type ty, string filePath, int language = 0)
         {
-            // The package opens whatever already exists at filePath, so an existing workbook that
-            // already holds a sheet named "sheet1" will make the Add below fail rather than
-            // overwrite it.
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (ExcelPackage package = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet sheet = package.Workbook.Worksheets.Add("sheet1");
@@ -62,6 +63,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="language">0:中文 1:英文 2:繁体 3:越南文 </param>
         public void GenerateAutoCol(List<ImportGeneralObj> Data, string filePath, int language = 0)
         {
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (ExcelPackage package = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet sheet = package.Workbook.Worksheets.Add("sheet1");
@@ -159,6 +164,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="language">0:中文 1:英文 2:繁体 3:越南文 </param>
         public void GenerateAutoQualificationRate(List<ImportGeneralObj> Data, string filePath, int language = 0)
         {
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (ExcelPackage package = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet sheet = package.Workbook.Worksheets.Add("sheet1");
