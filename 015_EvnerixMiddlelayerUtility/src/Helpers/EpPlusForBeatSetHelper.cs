@@ -23,6 +23,8 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="filePath">excel存放的路径，带后缀文件名。如：C:\۰۰۰excel.xlsx</param>
         public void GenerateExcel(List<string> columns, List<string> levels, string filePath)
         {
+            if (File.Exists(filePath))
+                File.Delete(filePath);
             using (ExcelPackage package = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet sheet = package.Workbook.Worksheets.Add("sheet1");
