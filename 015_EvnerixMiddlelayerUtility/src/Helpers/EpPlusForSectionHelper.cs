@@ -26,6 +26,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="filePath">The file path.</param>
         public void GenerateExcel(List<string> columns, string filePath)
         {
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (ExcelPackage excelPackage = new ExcelPackage(new FileInfo(filePath)))
             {
                 ExcelWorksheet worksheet = excelPackage.Workbook.Worksheets.Add("sheet1");
