@@ -28,8 +28,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="filePath"></param>
         public void GenerateExcel(List<string> columns, string filePath)
         {
-            // If the file already exists, EPPlus opens it, and adding a second "sheet1" throws.
-            // Callers should pass a path that does not exist yet.
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (var package = new ExcelPackage(new FileInfo(filePath)))
             {
                 var sheet = package.Workbook.Worksheets.Add("sheet1");
