@@ -195,6 +195,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
         /// <param name="filePath"></param>
         public void GenerateExcel(List<SectionWokingGroupList> rows, IList<string> columnNames, string filePath)
         {
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             using (var package = new ExcelPackage(new FileInfo(filePath)))
             {
                 var sheet = package.Workbook.Worksheets.Add("sheet1");
