@@ -65,8 +65,11 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             List<string> strs = new List<string>();
 
             sheet = package.Workbook.Worksheets.First();
-            // Dimension is null for a worksheet with no cells, so an empty first sheet throws
-            // here.
+            if (sheet.Dimension == null)
+            {
+                strs.Add(string.Format("{0}", 9100015));
+                return strs;
+            }
             int columnCount = sheet.Dimension.End.Column;
             int rowCount = sheet.Dimension.Rows;
 
