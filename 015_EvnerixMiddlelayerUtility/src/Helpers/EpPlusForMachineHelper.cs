@@ -62,6 +62,11 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             // The first worksheet is retained for the ConvertSheetToList and ConvertSheetToListSkf
             // calls that follow on this instance.
             sheet = package.Workbook.Worksheets.First();
+            if (sheet.Dimension == null)
+            {
+                strs.Add(string.Format("{0}", 9100015));
+                return strs;
+            }
             int columnCount = sheet.Dimension.End.Column;
             int rowCount = sheet.Dimension.Rows;
 
