@@ -62,6 +62,11 @@ namespace Evnerix.Middlelayer.Utility.Helpers
 
             // CheckExcel must run before ConvertSheetToList, because only this method sets sheet.
             this.sheet = xlPackage.Workbook.Worksheets.First();
+            if (this.sheet.Dimension == null)
+            {
+                result.Add(string.Format("{0}", 9100015));
+                return result;
+            }
             // The column span is taken from the used range, so every filled column counts when
             // deciding if a row is blank.
             var column = this.sheet.Dimension.End.Column;
