@@ -69,6 +69,11 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             var errors = new List<string>();
             // Only the first worksheet is read. Any other sheets in the workbook are ignored.
             sheet = excelPackage.Workbook.Worksheets.First();
+            if (sheet.Dimension == null)
+            {
+                errors.Add($"{9100015}");
+                return errors;
+            }
             var iMaxColumnsCount = sheet.Dimension.End.Column;
             var iMaxRowsCount = sheet.Dimension.Rows;
             // Finds the last data row. The scan stops at the first row whose cells are all blank,
