@@ -63,6 +63,12 @@ namespace Utility.Tests
                 Assert.Equal(input, Inflate(new DeflateStream(new MemoryStream(deflated), CompressionMode.Decompress)));
                 Assert.Equal(input, Inflate(new GZipStream(new MemoryStream(gzipped), CompressionMode.Decompress)));
             }
+            using (var written = new MemoryStream())
+            {
+                // Left positioned at its end by the write.
+                written.Write(input, 0, input.Length);
+                Assert.Equal(input, Inflate(new DeflateStream(new MemoryStream(CompressionHelper.DeflateByte(written)), CompressionMode.Decompress)));
+            }
             Assert.Null(CompressionHelper.DeflateByte(null));
         }
 
