@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -93,6 +94,31 @@ namespace Utility.Tests
             var back = CommonExcelHelper.GetValue(path);
             Assert.Equal(new[] { "a", "b", "c" }, back[0]);
             Assert.Equal(new[] { "d", "", "" }, back[1]);
+            var gap = CommonExcelHelper.GetValue(Write("cells-gap.xlsx", Row(), Row("x"), Row("y"), Row("z")));
+            Assert.Equal(new[] { "", "x", "y", "z" }, gap.Select(r => r[0]));
+        }
+
+        [Fact]
+        public void ExportingAgainReplacesTheEarlierFile()
+        {
+            var exports = new List<(Action<string> Export, string Sheets)>
+            {
+                (p => CommonExcelHelper.Generate(new List<List<string>> { new List<string> { "a" } }, p), "sheet1"),
+                (p => new EpPlusExcelHelper<EfficiencyAnalysisList>().GenerateExcel(Machines(2), p, false, EchartCategory.EfficiencyAnalysis), "sheet1,sheet2"),
+                (p => new EpPlusForMachineHelper().GenerateExcel(new List<string> { "车间", "产线" }, new List<string> { "W1,L1" }, p), "sheet1"),
+                (p => new EpPlusForQmsHelper<EfficiencyAnalysisList>().GenerateExcel(Machines(2), p), "sheet1"),
+                (p => new EpPlusForTpmHelper().GenerateExcel(new List<string> { "车间" }, p), "sheet1"),
+            };
+            foreach (var (export, sheets) in exports)
+            {
+                var path = NewPath("again.xlsx");
+                export(path);
+                export(path);
+                using (var package = new ExcelPackage(new FileInfo(path)))
+                {
+                    Assert.Equal(sheets, string.Join(",", package.Workbook.Worksheets.Select(s => s.Name)));
+                }
+            }
         }
 
         [Fact]
