@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Evnerix.Middlelayer.Utility.Helpers;
@@ -55,7 +56,8 @@ namespace Utility.Tests
         {
             var path = Write("beats.xlsx", Row("产线", "加工程序号", "产品名称", "产品图纸号", "工序名称", "标准节拍", "上下料节拍", "日标准产量", "换型时间", "产量系数", "工序顺序", "开始时间", "结束时间"),
                 Row("L1", "O100", "Shaft", "D-1", "Turning", "60", "5", "800", "30", null, "10", "2024-01-01", "2024-12-31"),
-                Row("L1", "O200", "Shaft", "D-1", "Milling", "90", "5", "500", "30", "1", "20", "2024-01-01", "someday"));
+                Row("L1", "O200", "Shaft", "D-1", "Milling", "90", "5", "500", "30", "1", "20", "2024-01-01", "someday"),
+                Row("L1", "O300", "Shaft", "D-1", "Grinding", "90", "5", "500", "30", "1", "30", new DateTime(2024, 1, 1), new DateTime(2024, 12, 31)));
             using (var helper = new EpPlusForBeatSetHelper())
             {
                 Assert.Equal(new[] { "3,9100012" }, helper.CheckExcel(path, 1));
@@ -79,6 +81,39 @@ namespace Utility.Tests
                 Assert.Equal(2, groups.Count);
                 Assert.Equal(("A001", "生产部", "甲班", "2024-03-01"), (groups[0].Code, groups[0].SectionName, groups[0].GroupName, groups[0].StartDate));
                 Assert.Equal(new List<string> { "早班", "中班", "休息" }, groups[0].DateList);
+            }
+        }
+
+        [Fact]
+        public void HeaderOnlySheetsGiveNoRowsAndEmptySheetsAreReported()
+        {
+            var headerOnly = Write("header-only.xlsx", Row("车间", "产线", "设备ID"));
+            var empty = Write("empty.xlsx");
+            using (var section = new EpPlusForSectionHelper())
+            using (var machine = new EpPlusForMachineHelper())
+            using (var beat = new EpPlusForBeatSetHelper())
+            using (var tpm = new EpPlusForTpmHelper())
+            using (var group = new EpPlusForWorkGroupHelper())
+            {
+                Assert.Equal(new[] { "9100015" }, section.CheckExcel(empty, 2));
+                Assert.Equal(new[] { "9100015" }, machine.CheckExcel(empty, 2));
+                Assert.Equal(new[] { "9100015" }, beat.CheckExcel(empty, 2));
+                Assert.Equal(new[] { "9100015" }, tpm.CheckExcel(empty, 2));
+                Assert.Equal(new[] { "9100015" }, group.CheckExcel(empty));
+
+                Assert.Empty(section.CheckExcel(headerOnly, 2));
+                Assert.Empty(section.ConvertSheetToList(2));
+                Assert.Empty(machine.CheckExcel(headerOnly, 2));
+                Assert.Empty(machine.ConvertSheetToList(2));
+                Assert.Empty(machine.ConvertSheetToListSkf(2));
+                Assert.Empty(beat.CheckExcel(headerOnly, 2));
+                Assert.Empty(beat.ConvertSheetToList(2));
+                Assert.Empty(tpm.CheckExcel(headerOnly, 2));
+                Assert.Empty(tpm.ConvertSheetToList(2));
+                Assert.Empty(tpm.ConvertSheetToList(2, 0));
+                Assert.Empty(tpm.ConvertSheetToListSkf());
+                Assert.Empty(group.CheckExcel(headerOnly));
+                Assert.Empty(group.ConvertSheetToList());
             }
         }
 
