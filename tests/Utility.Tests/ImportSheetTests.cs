@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Evnerix.Middlelayer.Utility.ExcelImport;
@@ -76,6 +77,32 @@ namespace Utility.Tests
             using (var helper = new EpPlusExcelHelper<UserList>(headerOnly))
             {
                 Assert.Equal(new[] { "9100015" }, helper.CheckExcel());
+                Assert.Empty(helper.ConvertSheetToList());
+            }
+        }
+
+        [Fact]
+        public void AFormattedBlankHeaderCellAndBlankNumberCellsAreRead()
+        {
+            var path = Write("users-styled.xlsx", new object[] { null }.Concat(UserHeaders).ToArray(),
+                Row(null, "张三", "男", "生产部", "操作工", "13800000001", "", "", "", "", "A001", ""));
+            using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(path)))
+            {
+                package.Workbook.Worksheets.First().Cells[1, 1].Style.Font.Bold = true;
+                package.Save();
+            }
+            using (var helper = new EpPlusExcelHelper<UserList>(path))
+            {
+                Assert.Empty(helper.CheckExcel());
+                Assert.Equal("A001", helper.ConvertSheetToList().Single().Work_code);
+            }
+
+            var spare = Write("spare-qms.xlsx", Row("备件编号", "备件名称", "规格型号", "备件类型", "生产厂商/品牌", "材质", "单价", "库存位置", "库存", "最低库存"),
+                Row("S1", "轴承", "6204", "轴承类", "", "", "", "", 5, null));
+            using (var helper = new EpPlusForQmsHelper<SparepartListForImport>(spare))
+            {
+                var row = helper.ConvertSheetToList(1).Single();
+                Assert.Equal(("S1", 5, 0), (row.Code, row.Sku, row.MinSku));
             }
         }
 
