@@ -59,9 +59,9 @@ namespace Evnerix.CommonArchitect.DapperExtense
             var separateParams = write.DbConnnectString.Split(';');
             foreach (var item in separateParams)
             {
-                // Takes the first segment containing "Database" and returns the text after its
-                // first "=", trimmed.
-                if (item.Contains("Database"))
+                // Takes the first segment containing "Database", in any case, and returns the text
+                // after its first "=", trimmed.
+                if (item.IndexOf("Database", System.StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     return item.Split('=')[1].Trim();
                 }
