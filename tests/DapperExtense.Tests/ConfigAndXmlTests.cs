@@ -43,9 +43,10 @@ namespace DapperExtense.Tests
         }
 
         [Fact]
-        public void RefreshDataBaseName_ReplacesALowerCaseDatabaseKey()
+        public void LowerCaseDatabaseKey_IsReadAndReplaced()
         {
             var config = new CqrsDbConfig { WriteElements = new List<DbDataElement> { new DbDataElement { DbConnnectString = "server=127.0.0.1;database=old_db;uid=u" } } };
+            Assert.Equal("old_db", config.GetDbName());
             config.RefreshDataBaseName("new_db");
             Assert.Equal("server=127.0.0.1;Database = new_db;uid=u", config.WriteElements[0].DbConnnectString);
         }
