@@ -103,10 +103,10 @@ namespace DapperExtense.Tests
             AssertTotals(daily[2], 0, Secs(5), 0, 0, 0);
             Assert.Equal(LastSliceId().ToString(), _fx.Redis.HGet("SliceSateDate", DateTime.Now.ToShortDateString()));
             // The previous hour is not totalled again; the hour before it counts the crossing slice's
-            // part (at 00:xx that is yesterday's 23:00; at 01:xx nothing totals it).
+            // part, at most a whole hour (at 00:xx that is yesterday's 23:00; at 01:xx nothing totals it).
             Assert.Equivalent(hourly, rows.Where(r => r.Hour == _base).ToList(), strict: true);
             if (DateTime.Now.Hour != 1)
-                AssertTotals(rows.Single(r => r.Hour == _base.AddHours(-1)), Secs(_hourly ? 60 : 70), 0, 0, 0, 0);
+                AssertTotals(rows.Single(r => r.Hour == _base.AddHours(-1)), Math.Min(Secs(70), 3600), 0, 0, 0, 0);
 
             // Nothing new: nothing changes.
             Run();
