@@ -26,8 +26,8 @@ SQL
 cd "$(dirname "$0")/.."
 db() { mariadb -h127.0.0.1 -uevnerix -pevnerix "$@"; }
 db -e "CREATE DATABASE IF NOT EXISTS evnerix_dw CHARACTER SET utf8mb4"
-for f in 013_EvnerixMiddlelayerRepository/CreateSql/ApiConfig.sql 014_EvnerixMiddlelayerTpmRepository/CreateSql/ApiTpm.sql \
-         010_EvnerixMiddlelayerDapper/CreateSql/Mid.sql 007_EvnerixDWDemo/CreateSql/evnerix_mid_dashboard.sql; do
+for f in Evnerix.Middlelayer.Repository/CreateSql/ApiConfig.sql Evnerix.Middlelayer.TpmRepository/CreateSql/ApiTpm.sql \
+         Evnerix.Middlelayer.Dapper/CreateSql/Mid.sql Evnerix.DW.Demo/CreateSql/evnerix_mid_dashboard.sql; do
   db evnerix_mid < "$f"
 done
-db evnerix_dw < 007_EvnerixDWDemo/CreateSql/CNC_SliceSate.sql
+db evnerix_dw < Evnerix.DW.Demo/CreateSql/CNC_SliceSate.sql
