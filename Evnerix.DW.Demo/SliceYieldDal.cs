@@ -291,8 +291,8 @@ namespace Evnerix.DW.Demo
                 spec2.Add(timeSearch2);
                 // Reads today's hourly rows before the previous hour, which is totalled below; at
                 // 14:xx that is 00:00 through 12:00.
-                SearchItem<SliceSateTotal> timeSearch8 = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Hour, SearchCondition.LessThan, hourStart, "HourEnd");
-                spec2.Add(timeSearch8);
+                SearchItem<SliceSateTotal> timeSearchEnd = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Hour, SearchCondition.LessThan, hourStart, "HourEnd");
+                spec2.Add(timeSearchEnd);
                 List<SliceSateTotal> resultSliceSate = sliceSateSqlHelper.FindByConditions(spec2);
 
                 var hourGroups = resultSliceSate.GroupBy(s => s.Hour);
@@ -309,9 +309,9 @@ namespace Evnerix.DW.Demo
                     }
                     // Hours with no row for any machine are rebuilt; an hour where only some
                     // machines have rows is not filled in for the rest.
-                    List<int> lackMinuts = hourList.Where(s => !hourToday.Contains(s)).ToList();
+                    List<int> lackHours = hourList.Where(s => !hourToday.Contains(s)).ToList();
 
-                    foreach (var item2 in lackMinuts)
+                    foreach (var item2 in lackHours)
                     {
                         ISpecification<SliceSateEnti> spec3 = SpecificationContext<SliceSateEnti>.GetInstance();
 
@@ -382,10 +382,10 @@ namespace Evnerix.DW.Demo
                 {
                     // Slices overlapping the previous hour are cut to it, the same boundary rule
                     // as for filled-in hours.
-                    SearchItem<SliceSateEnti> searchEnd137 = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.StartTime, SearchCondition.LessThan, hourEnd);
-                    spec.Add(searchEnd137);
-                    SearchItem<SliceSateEnti> searchEnd13 = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.GreaterThan, hourStart);
-                    spec.Add(searchEnd13);
+                    SearchItem<SliceSateEnti> searchStart = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.StartTime, SearchCondition.LessThan, hourEnd);
+                    spec.Add(searchStart);
+                    SearchItem<SliceSateEnti> searchEnd = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.GreaterThan, hourStart);
+                    spec.Add(searchEnd);
                     List<SliceSateEnti> sliceResult = sliceSqlHelper.FindByConditions(spec);
                     sliceResult.ForEach(s => { s.StartTime = s.StartTime < hourStart ? hourStart : s.StartTime; s.EndTime = s.EndTime > hourEnd ? hourEnd : s.EndTime; });
 
