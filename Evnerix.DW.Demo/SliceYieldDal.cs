@@ -42,8 +42,7 @@ namespace Evnerix.DW.Demo
             spec.Add(searchEnd);
             SortItem sortStart = SearchItemHelper.CreateSortItem<SliceSateEnti>(i => i.StartTime, SortType.Asc);
             spec.Sort(sortStart);
-            List<SliceSateEnti> lstResult = sliceSqlHelper.FindByConditions(spec);
-            return lstResult;
+            return sliceSqlHelper.FindByConditions(spec);
         }
 
         /// <summary>
