@@ -291,7 +291,7 @@ namespace Evnerix.CommonUtil.UniformConfigExtend
                 UniformMapInfo um = new UniformMapInfo();
                 um.PropertyName = p.Name;
                 um.PropInfo = p;
-                bool TempIncr = false;
+                bool isChildProject = false;
                 //处理属性标注
                 if (attr_arr != null && attr_arr.Count() > 0)
                 {
@@ -335,12 +335,12 @@ namespace Evnerix.CommonUtil.UniformConfigExtend
                             ucMap.ProjectInfos.Add(DoMap(actType,proObj, p, isListProp));
                             // Properties that carry a project attribute become child maps and are
                             // left out of the plain item list.
-                            TempIncr = true;
+                            isChildProject = true;
                             continue;
                         }
                     }
                 }
-                if (TempIncr) { continue; }
+                if (isChildProject) { continue; }
                 ucMap.MapInfos.Add(um);
             }
             return ucMap;
