@@ -18,8 +18,7 @@ public class XmlHelper
         {
             // The serializer is built for typeof(T), so the root element must match T.
             XmlSerializer xsl = new XmlSerializer(typeof(T));
-            object obj = xsl.Deserialize(fs);
-            return (T)obj;
+            return (T)xsl.Deserialize(fs);
         }
     }
 
@@ -31,7 +30,6 @@ public class XmlHelper
     /// <returns></returns>
     public static string EntiToXml<T>(T enti)
     {
-        string strXml = default(string);
         // StringWriter reports UTF-16, so the XML declaration says utf-16 whatever encoding the
         // text is later saved in.
         using (StringWriter sw = new StringWriter())
@@ -39,8 +37,7 @@ public class XmlHelper
             XmlSerializer xsl = new XmlSerializer(typeof(T));
             // A null enti is written as an empty nil root element, not an empty string.
             xsl.Serialize(sw, enti);
-            strXml = sw.ToString();
-            return strXml;
+            return sw.ToString();
         }
     }
 
