@@ -38,8 +38,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
 
                         // This cast throws InvalidCastException if the member is a field rather
                         // than a property.
-                        PropertyInfo pi = (PropertyInfo)mi;
-                        return pi;
+                        return (PropertyInfo)mi;
                     default:
                         // Any other shape, such as a method call or constant, returns null, which
                         // will fail in the column lookups that follow.

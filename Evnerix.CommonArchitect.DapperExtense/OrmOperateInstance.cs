@@ -172,8 +172,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
                 DynamicParameters param = Dict2Params(whereDicts);
                 ZuseDbContext.RunStrOutSqlInfo(sql, param, _isWriteSqlAsync);
                 //只取第一个值，如果有多个，只取第一个值
-               T t= QueryFirstExt<T>(dbConnect, sql, param);
-                return t;
+                return QueryFirstExt<T>(dbConnect, sql, param);
             }
 
         }
@@ -187,8 +186,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
                 DynamicParameters param = new DynamicParameters();
                 param.Add(sqlDataEnti.KeyIdName(), id);
                 ZuseDbContext.RunStrOutSqlInfo(sql, param, _isWriteSqlAsync);
-                T t = QueryFirstExt<T>(dbConnect, sql, param);
-                return t;
+                return QueryFirstExt<T>(dbConnect, sql, param);
             }
         }
 
@@ -199,8 +197,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
                 SqlDataEnti sqlDataEnti = SqlDataContext.GetSqlDataEnti<T>(CreateInstance.cqrsConfig, CreateInstance.connFunc);
                 string sql = sqlDataEnti.FindByIds();
                 ZuseDbContext.RunStrOutSqlInfo(sql, enti, _isWriteSqlAsync);
-                T t = QueryFirstExt<T>(dbConnect, sql, enti);
-                return t;
+                return QueryFirstExt<T>(dbConnect, sql, enti);
             }
         }
 
@@ -475,8 +472,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
                 // inserting, typed as int here.
                 string sql = sqlDataEnti.InsertSqlWhitMaxId();
                 ZuseDbContext.RunStrOutSqlInfo(sql, entity, _isWriteSqlAsync);
-                int result = dbConnect.ExecuteScalar<int>(sql, entity);
-                return result;
+                return dbConnect.ExecuteScalar<int>(sql, entity);
             }
         }
 
@@ -489,8 +485,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
                 ZuseDbContext.RunStrOutSqlInfo(sql, entity, _isWriteSqlAsync);
                 // Same statement as the int overload; U must be convertible from whatever the
                 // statement returns.
-                U result = dbConnect.ExecuteScalar<U>(sql, entity);
-                return result;
+                return dbConnect.ExecuteScalar<U>(sql, entity);
             }
         }
         public void Dispose()

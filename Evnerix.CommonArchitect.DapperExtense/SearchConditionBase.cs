@@ -76,16 +76,14 @@ namespace Evnerix.CommonArchitect.DapperExtense
 
         public override string SearchFormat()
         {
-            string conditionFormat = _searchItem.ItemName + " " + FinalSqlConditionFormat() + " @" + _searchItem.PropName;
-            return conditionFormat;
+            return _searchItem.ItemName + " " + FinalSqlConditionFormat() + " @" + _searchItem.PropName;
         }
 
         public override object GetSqlParam(object enti)
         {
             // A non-T entity becomes null here, and that null is what GetItemVal receives.
             T entityT = enti as T;
-            object val = _searchItem.GetItemVal(entityT);
-            return val;
+            return _searchItem.GetItemVal(entityT);
         }
 
     }
@@ -130,8 +128,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
 
         public override string SearchFormat()
         {
-            string conditionFormat = _searchItem.ItemName + " " + FinalSqlConditionFormat() + " @" + _searchItem.PropName;
-            return conditionFormat;
+            return _searchItem.ItemName + " " + FinalSqlConditionFormat() + " @" + _searchItem.PropName;
         }
 
         public override object GetSqlParam(object enti)
@@ -140,8 +137,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
             object val = _searchItem.GetItemVal(entityT);
             // With ValueFmt "%*%" and value "ab", the bound parameter is "%ab%". A null value
             // throws here.
-            string strNew = string.Format(this.SearchConditionCategroy(), val.ToString());
-            return strNew;
+            return string.Format(this.SearchConditionCategroy(), val.ToString());
         }
     }
 }

@@ -128,8 +128,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
             UnaryExpression ue = Expression.Convert(me, typeof(object));
             Expression<Func<T, object>> mye = Expression.Lambda<Func<T, object>>(ue, new ParameterExpression[] { pe });
 
-            Func<T, object> myf = mye.Compile();
-            return myf;
+            return mye.Compile();
         }
 
         /// <summary>
@@ -146,8 +145,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
             {
                 if (!(pi.PropertyType.IsGenericType && pi.PropertyType.GetGenericTypeDefinition() == typeof(Nullable<>)))
                 {
-                    Func<T, bool> myf1 = (T obj) => { return true; };
-                    return myf1;
+                    return (T obj) => { return true; };
                 }
             }
 
@@ -169,8 +167,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
 
             Expression<Func<T, bool>> mye = Expression.Lambda<Func<T, bool>>(ue, new ParameterExpression[] { pe });
 
-            Func<T, bool> myf = mye.Compile();
-            return myf;
+            return mye.Compile();
         }
 
         /// <summary>
@@ -231,8 +228,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
                 maxIndex++;
             }
 
-            List<SearchItem<T>> temSearchItems = searchActItems.OrderBy(p => p.SearchIndex).ToList();
-            return temSearchItems;
+            return searchActItems.OrderBy(p => p.SearchIndex).ToList();
         }
 
         /// <summary>

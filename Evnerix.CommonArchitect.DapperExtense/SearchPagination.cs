@@ -44,8 +44,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <returns></returns>
         public static SearchPagination CreatePagingEnti(int pageSize = 20, int pageIndex = 1)
         {
-            SearchPagination pagingEnti = new SearchPagination() { PageSize = pageSize, PageIndex = pageIndex };
-            return pagingEnti;
+            return new SearchPagination() { PageSize = pageSize, PageIndex = pageIndex };
         }
         #endregion
     }

@@ -698,10 +698,8 @@ namespace Evnerix.CommonArchitect.DapperExtense
                                           .Replace(SqlFormatInfoInstance.Columns, GetAllFmtColumns());
 
             }
-            string strSql = findByConditions
+            return findByConditions
                                 .Replace(SqlFormatInfoInstance.WhereConditions, whereSql);
-
-            return strSql;
         }
 
         /// <summary>
@@ -716,10 +714,8 @@ namespace Evnerix.CommonArchitect.DapperExtense
                                           .Replace(SqlFormatInfoInstance.TableName, GetTableName())
                                           .Replace(SqlFormatInfoInstance.Columns, "Count(1)");
             }
-            string strSql = findCountByConditions
+            return findCountByConditions
                                 .Replace(SqlFormatInfoInstance.WhereConditions, whereSql);
-
-            return strSql;
         }
 
         public override string UpdateByEntity()
@@ -798,8 +794,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
                 var m = Expression.Property(p, pro);
                 var bin = Expression.Assign(m, c);
                 var lambal = Expression.Lambda<Action<T>>(bin, p);
-                Action<T> action = lambal.Compile();
-                _setLogicalAct = action;
+                _setLogicalAct = lambal.Compile();
             }
             _setLogicalAct(enti);
         }

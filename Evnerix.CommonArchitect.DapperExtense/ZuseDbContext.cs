@@ -113,8 +113,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         public static bool AddCustomWhereParam(string key, ICustomParam value)
         {
             // Returns false and keeps the existing entry when the key is already present.
-            bool b = DictWhereParam.TryAdd(key, value);
-            return b;
+            return DictWhereParam.TryAdd(key, value);
         }
         /// <summary>
         /// 移除自定义的sqlwhere参数
@@ -123,8 +122,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <returns></returns>
         public static bool RemoveCustomWhereParam(string key)
         {
-            bool b = DictWhereParam.TryRemove(key, out var value);
-            return b;
+            return DictWhereParam.TryRemove(key, out var value);
         }
         /// <summary>
         /// 添加自定义的逻辑where参数
@@ -134,8 +132,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <returns></returns>
         public static bool AddLogicalDelParam(string key, ICustomParam value)
         {
-            bool b = DictLogicalDelParam.TryAdd(key, value);
-            return b;
+            return DictLogicalDelParam.TryAdd(key, value);
         }
 
         /// <summary>
@@ -146,8 +143,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <returns></returns>
         public static bool AddLogicalCustomDelParam(string key, ICustomParam value)
         {
-            bool b = DictLogicalCustomDelParam.TryAdd(key, value);
-            return b;
+            return DictLogicalCustomDelParam.TryAdd(key, value);
         }
 
         /// <summary>
@@ -157,8 +153,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         /// <returns></returns>
         public static bool RemoveLogicalCustomDelParam(string key)
         {
-            bool b = DictLogicalCustomDelParam.TryRemove(key, out var value);
-            return b;
+            return DictLogicalCustomDelParam.TryRemove(key, out var value);
         }
     }
 
