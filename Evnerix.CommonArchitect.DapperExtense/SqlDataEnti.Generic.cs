@@ -450,7 +450,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         {
             // isVal skips quoting, so a column named "select" becomes `select` in SQL but stays
             // @select as a parameter.
-            if (strSqlDefault.Contains(columName.ToLower().ToString()) && !isVal)
+            if (strSqlDefault.Contains(columName.ToLower()) && !isVal)
             {
                 return "`" + columName + "`";
             }
