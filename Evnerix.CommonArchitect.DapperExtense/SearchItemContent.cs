@@ -126,9 +126,9 @@ namespace Evnerix.CommonArchitect.DapperExtense
             ParameterExpression pe = Expression.Parameter(curType);
             MemberExpression me = Expression.Property(pe, pi.Name);
             UnaryExpression ue = Expression.Convert(me, typeof(object));
-            Expression<Func<T, object>> mye = Expression.Lambda<Func<T, object>>(ue, new ParameterExpression[] { pe });
+            Expression<Func<T, object>> lambda = Expression.Lambda<Func<T, object>>(ue, new ParameterExpression[] { pe });
 
-            return mye.Compile();
+            return lambda.Compile();
         }
 
         /// <summary>
@@ -165,9 +165,9 @@ namespace Evnerix.CommonArchitect.DapperExtense
                 ue = Expression.And(ue, be1);
             }
 
-            Expression<Func<T, bool>> mye = Expression.Lambda<Func<T, bool>>(ue, new ParameterExpression[] { pe });
+            Expression<Func<T, bool>> lambda = Expression.Lambda<Func<T, bool>>(ue, new ParameterExpression[] { pe });
 
-            return mye.Compile();
+            return lambda.Compile();
         }
 
         /// <summary>
