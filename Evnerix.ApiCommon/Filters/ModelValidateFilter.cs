@@ -31,12 +31,12 @@ namespace Evnerix.ApiCommon.Filters
                 {
                     // The error message is used as the enum name to look up; a message that is not
                     // a RequestEnum name, compared without case, becomes ExceptionNormal.
-                    Enum myEnum = Enum.TryParse(result, true, out RequestEnum requestEnum) ? requestEnum : (Enum)CommonEnum.ExceptionNormal;
+                    Enum errorEnum = Enum.TryParse(result, true, out RequestEnum requestEnum) ? requestEnum : (Enum)CommonEnum.ExceptionNormal;
                     Logger.WriteLineError("OnActionExecuting:" + result);
                     var requestResult = new ObjectResult(new
                     {
                         @ret = 0,
-                        @msg = (int)Convert.ChangeType(myEnum, typeof(int)),
+                        @msg = (int)Convert.ChangeType(errorEnum, typeof(int)),
                         @data = (object)null
                     });
                     context.Result = requestResult;
