@@ -230,15 +230,15 @@ namespace Evnerix.Middlelayer.Common.Helpers
             {
                 string iv = str.Substring(0, 16);
                 string text = str.Substring(16);
-                string cipherText = null;
+                string plainText = null;
                 try
                 {
-                    cipherText = AESDecrypt(text, JavaKeyGenCode, iv, encryptLength);
+                    plainText = AESDecrypt(text, JavaKeyGenCode, iv, encryptLength);
                 }
                 catch (Exception)
                 {
                 }
-                return cipherText;
+                return plainText;
             }
             return null;
         }

@@ -86,9 +86,9 @@ namespace Evnerix.Middlelayer.Common.Helpers
         {
             if (arry.Length > count)
             {
-                string[] b = new string[count];
-                Array.ConstrainedCopy(arry, arry.Length - count, b, 0, count);
-                return b;
+                string[] lastItems = new string[count];
+                Array.ConstrainedCopy(arry, arry.Length - count, lastItems, 0, count);
+                return lastItems;
             }
             return arry;
 

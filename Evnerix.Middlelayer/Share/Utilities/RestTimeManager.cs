@@ -303,8 +303,8 @@ namespace Evnerix.Middlelayer.Share.Utilities
             if (producetime >= needTimes)
             {
                 double sum = 0;//累计可用时间
-                double prew = 0;
-                double innext = 0;
+                double workedBefore = 0;
+                double restPassed = 0;
                 if (!currentTimes.Any())
                 {
                     // No rest periods left: the whole span to midnight counts. For example, 22:00
@@ -320,7 +320,7 @@ namespace Evnerix.Middlelayer.Share.Utilities
                 {
                     for (int i = 0; i < currentTimes.Count; i++)
                     {
-                        if (prew > needTimes)
+                        if (workedBefore > needTimes)
                             break;
                         RestTimeInfo currenrtime = currentTimes[i];
                         double interval = 0;
@@ -335,16 +335,16 @@ namespace Evnerix.Middlelayer.Share.Utilities
                         }
 
                         sum = sum + interval;
-                        // sum is the working time counted so far and prew is the same total before
-                        // this gap. innext is rest time already passed. The end is startTime +
-                        // innext + prew + (need − prew).
+                        // sum is the working time counted so far and workedBefore is the same total
+                        // before this gap. restPassed is rest time already passed. The end is
+                        // startTime + restPassed + workedBefore + (need − workedBefore).
                         if (sum - needTimes >= 0)
                         {
-                            var remaind = needTimes - prew;
-                            resultTime = startTime.AddSeconds(innext).AddSeconds(prew).AddSeconds(remaind);
+                            var remaind = needTimes - workedBefore;
+                            resultTime = startTime.AddSeconds(restPassed).AddSeconds(workedBefore).AddSeconds(remaind);
                         }
-                        prew = prew + interval;
-                        innext = innext + currenrtime.EndTime.Subtract(currenrtime.StartTime).TotalSeconds;
+                        workedBefore = workedBefore + interval;
+                        restPassed = restPassed + currenrtime.EndTime.Subtract(currenrtime.StartTime).TotalSeconds;
                     }
 
                 }
@@ -520,26 +520,26 @@ namespace Evnerix.Middlelayer.Share.Utilities
                     {
                         if (item.TimeType == GetWeekofDay(dt))
                         {
-                            int sto = UnixTimeHelper.GetUnixAllTime(item.BingTime);
-                            int eto = UnixTimeHelper.GetUnixAllTime(item.EndTime);
-                            int vto = UnixTimeHelper.GetUnixAllTime(dt.ToString("HH:mm:ss"));
-                            int yto = dt.Date == dtEnd.Date ? UnixTimeHelper.GetUnixAllTime(dtEnd.ToString("HH:mm:ss")) : 86400;
+                            int restStart = UnixTimeHelper.GetUnixAllTime(item.BingTime);
+                            int restEnd = UnixTimeHelper.GetUnixAllTime(item.EndTime);
+                            int spanStart = UnixTimeHelper.GetUnixAllTime(dt.ToString("HH:mm:ss"));
+                            int spanEnd = dt.Date == dtEnd.Date ? UnixTimeHelper.GetUnixAllTime(dtEnd.ToString("HH:mm:ss")) : 86400;
 
-                            if (eto > vto && vto > sto && eto < yto)
+                            if (restEnd > spanStart && spanStart > restStart && restEnd < spanEnd)
                             {
-                                restSeconds -= eto - vto;
+                                restSeconds -= restEnd - spanStart;
                             }
-                            if (yto > sto && yto < eto && sto > vto)
+                            if (spanEnd > restStart && spanEnd < restEnd && restStart > spanStart)
                             {
-                                restSeconds -= yto - sto;
+                                restSeconds -= spanEnd - restStart;
                             }
-                            if (vto <= sto && yto >= eto)
+                            if (spanStart <= restStart && spanEnd >= restEnd)
                             {
-                                restSeconds -= eto - sto;
+                                restSeconds -= restEnd - restStart;
                             }
-                            if (sto <= vto && eto >= yto)
+                            if (restStart <= spanStart && restEnd >= spanEnd)
                             {
-                                restSeconds -= yto - vto;
+                                restSeconds -= spanEnd - spanStart;
                             }
                         }
                     }
