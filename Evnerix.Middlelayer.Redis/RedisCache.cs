@@ -338,12 +338,12 @@ namespace Evnerix.Middlelayer.Redis
         /// <summary>
         /// 单例
         /// </summary>
-        private static RedisCache _cacheString;
+        private static RedisCache _instance;
         /// <summary>
         /// This is a static field initializer, so the instance is created once when the type is
         /// first used.
         /// </summary>
-        public static RedisCache Instance = _cacheString ?? (_cacheString = new RedisCache());
+        public static RedisCache Instance = _instance ?? (_instance = new RedisCache());
         public const string DbNameConfigHash = "DBNameConfig";
 
         /// <summary>
