@@ -91,11 +91,11 @@ namespace Evnerix.Middlelayer.Dapper
                 {
                     // QueryFirst throws when there are no rows, so an empty table lands in the
                     // catch and yields an empty list, not the null branch.
-                    var lasttime = conn.QueryFirst<LocationYield>(sqlString);
+                    var firstYield = conn.QueryFirst<LocationYield>(sqlString);
                     //获取最新的日期
-                    if (lasttime != null)
+                    if (firstYield != null)
                     {
-                        where += " AND dataTime >= '" + lasttime.dataTime.Date.ToString("yyyy-MM-dd") + "' AND dataTime < '" + lasttime.dataTime.AddDays(1).Date.ToString("yyyy-MM-dd") + "'";
+                        where += " AND dataTime >= '" + firstYield.dataTime.Date.ToString("yyyy-MM-dd") + "' AND dataTime < '" + firstYield.dataTime.AddDays(1).Date.ToString("yyyy-MM-dd") + "'";
                         // Returns at most 500 rows from that one calendar day.
                         sqlString = @"SELECT * FROM evnerix_location_yield " + where + "  ORDER BY id limit 0,500";
                         return conn.Query<LocationYield>(sql: sqlString, buffered: true);

@@ -19,13 +19,13 @@ namespace Evnerix.Middlelayer.Dapper
         /// </summary>
         public IEnumerable<CncProduction> GetTimeRangeYileds(string startTime, string endTime, IEnumerable<int> machineIds)
         {
-            string medhineStatus = string.Join(",", machineIds);
+            string machineIdList = string.Join(",", machineIds);
             string condition = " WHERE status = 1 ";
             // Machine ids are spliced in as literal text; an empty id list adds no filter, so
             // every machine is returned.
-            if (machineIds.Any() && !string.IsNullOrEmpty(medhineStatus))
+            if (machineIds.Any() && !string.IsNullOrEmpty(machineIdList))
             {
-                condition += $"AND MachineId in ({medhineStatus})";
+                condition += $"AND MachineId in ({machineIdList})";
             }
             condition += " AND dataTime>=@startTime AND dataTime <=@endTime";
 
@@ -44,11 +44,11 @@ namespace Evnerix.Middlelayer.Dapper
         /// </summary>
         public IEnumerable<CncProduction> GetYileds(string startTime, string endTime, IEnumerable<int> machineIds)
         {
-            string medhineStatus = string.Join(",", machineIds);
+            string machineIdList = string.Join(",", machineIds);
             string condition = " WHERE status = 1 ";
-            if (machineIds.Any() && !string.IsNullOrEmpty(medhineStatus))
+            if (machineIds.Any() && !string.IsNullOrEmpty(machineIdList))
             {
-                condition += $"AND MachineId in ({medhineStatus})";
+                condition += $"AND MachineId in ({machineIdList})";
             }
             condition += " AND dataTime>=@startTime AND dataTime <=@endTime";
 

@@ -233,14 +233,14 @@ namespace Evnerix.Middlelayer.Dapper
                         return 0;
                     }
 
-                    var sql2 =
+                    var updateSql =
                         $@"UPDATE {CncSliceSate}
                               SET WordingModeId={modeId},
                               UserName = @userName, Remark = @remark
                               WHERE MachineID = {model.MachineID} {search} ;";
                     // Null user names and remarks are stored as empty strings; the return value is
                     // the number of rows changed.
-                    return await conn.ExecuteAsync(sql2, new
+                    return await conn.ExecuteAsync(updateSql, new
                     {
                         userName = userName ?? string.Empty,
                         remark = remark ?? string.Empty,

@@ -164,21 +164,21 @@ namespace Evnerix.Middlelayer.Dapper
         /// </summary>
         private string MergerCondition(List<int> data)
         {
-            var d = string.Empty;
+            var inList = string.Empty;
             for (int i = 0; i < data.Count; i++)
             {
                 if (i != data.Count - 1)
                 {
-                    d += "'" + data[i] + "'" + ",";
+                    inList += "'" + data[i] + "'" + ",";
                 }
                 else
                 {
-                    d += "'" + data[i] + "'";
+                    inList += "'" + data[i] + "'";
                 }
             }
 
             // An empty list gives "NULL", so "in (NULL)" matches no machine instead of failing.
-            return d == string.Empty ? "NULL" : d;
+            return inList == string.Empty ? "NULL" : inList;
         }
 
         public override void Dispose()

@@ -90,16 +90,16 @@ namespace Evnerix.Middlelayer.Dapper.LannoNia
             return pid.ToInt();
         }
         /// <summary>
-        /// The variable named pid holds the Excel path; an empty setting throws.
+        /// Read from the LannoNiaSqlConnection section; an empty setting throws.
         /// </summary>
         public string ExcelPath()
         {
-            string pid = ConfigManager.GetValue("LannoNiaSqlConnection", "ExcelPath", string.Empty);
-            if (string.IsNullOrEmpty(pid))
+            string excelPath = ConfigManager.GetValue("LannoNiaSqlConnection", "ExcelPath", string.Empty);
+            if (string.IsNullOrEmpty(excelPath))
             {
                 throw new Exception("DbSetting about [ExcelPath] not found.");
             }
-            return pid;
+            return excelPath;
         }
     }
 }

@@ -23,15 +23,15 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
         public static IList<ProgramYield> GetProgramNosSync(IEnumerable<CncProduction> yields, string start, int machineId,int maxEndTime)
         {
             List<CncProduction> cncYields = new List<CncProduction>();
-            List<CncProduction> yieldsA = yields.ToList();
+            List<CncProduction> yieldList = yields.ToList();
             int groupId = 0;
             // Each record gets the current run id before the id is bumped, so a change of program
             // between i and i+1 starts a new run at i+1. The final record is handled after the
             // loop.
-            for (int i = 0; i < yieldsA.Count-1; i++)
+            for (int i = 0; i < yieldList.Count-1; i++)
             {
-                var prev = yieldsA[i];
-                var next = yieldsA[i+1];
+                var prev = yieldList[i];
+                var next = yieldList[i+1];
                 prev.GroupedId = groupId;
                 if (prev.programCode != next.programCode)
                 {
@@ -39,7 +39,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
                 }
                 cncYields.Add(prev);
             }
-            var last = yieldsA.Last();
+            var last = yieldList.Last();
             // With a single input record cncYields is empty here, so the record keeps whatever
             // GroupedId it arrived with.
             if (cncYields.Any())
@@ -111,19 +111,19 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
         public static IList<ProgramYield> GetProgramNosSyncTwo(IEnumerable<CncProduction> yields, string start, int machineId, int maxEndTime)
         {
             List<CncProduction> cncYields = new List<CncProduction>();
-            List<CncProduction> yieldsA = yields.ToList();
+            List<CncProduction> yieldList = yields.ToList();
 
             int groupId = 0;
 
-            List<string> yieldPrograms = yieldsA.Select(f => f.programCode).Distinct().ToList();
+            List<string> yieldPrograms = yieldList.Select(f => f.programCode).Distinct().ToList();
 
             // Each distinct program rescans the whole list, so the cost is programs × records.
             for (int i=0;i< yieldPrograms.Count();i++)
             {
-                for (int j = 0; j < yieldsA.Count; j++)
+                for (int j = 0; j < yieldList.Count; j++)
                 {
-                    var next = yieldsA[j];
-                    if (yieldsA[j].programCode == yieldPrograms[i])
+                    var next = yieldList[j];
+                    if (yieldList[j].programCode == yieldPrograms[i])
                     {
                         next.GroupedId = groupId;
                         cncYields.Add(next);
@@ -202,10 +202,10 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
             List<ProgramYield> programNos = new List<ProgramYield>();
             foreach (var machineId in machineIds)
             {
-                var yieldsM = yields.Where(q => q.machineID == machineId).ToList();
-                if (yieldsM.Any())
+                var machineYieldRecords = yields.Where(q => q.machineID == machineId).ToList();
+                if (machineYieldRecords.Any())
                 {
-                    IList<ProgramYield> result =  GetProgramNos(yieldsM, start, machineId,maxEndTime).Result;
+                    IList<ProgramYield> result =  GetProgramNos(machineYieldRecords, start, machineId,maxEndTime).Result;
                     programNos.AddRange(result);
                 }
             }
@@ -256,14 +256,14 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
                 //按照程序号分组
                 foreach (var programNo in programs.Where(q => q.machineId == machinId).Select(m => m.programNo).Distinct())
                 {
-                    MachineYield mY = new MachineYield
+                    MachineYield machineYield = new MachineYield
                     {
                         machine_id = machinId,
                         program_code = programNo,
                         product_name = "",
                         route_name = "",
                     };
-                    double yielda = 0;
+                    double scaledYield = 0;
                     double averagetime = 0;
                     double totaltime = 0;
                     double rawYield = 0;
@@ -284,23 +284,23 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
                             if (str.Length == 2)
                             {
                                 var beatInfoPro = beats.FirstOrDefault(q => q.route_number == str[1].ToStr() && q.drawing_number == str[0].ToStr() && q.start_time <= end && q.end_time >= end && q.status == 1&& q.projectID ==projectId);
-                                mY.product_name = beatInfoPro?.product_name_text??"";
-                                mY.route_name = beatInfoPro?.route_name??"";
+                                machineYield.product_name = beatInfoPro?.product_name_text??"";
+                                machineYield.route_name = beatInfoPro?.route_name??"";
                             }
                         }
                         // With no matching beat setting the factor is 1. Example: yield 40 with
                         // yieldrate 2 adds 80.
                         int yield = program.yield*(beatInfo?.yieldrate??1);
-                        yielda += yield;
+                        scaledYield += yield;
                         //计算时间
                         totaltime += program.totaltime;
                         rawYield += program.yield;
                     }
-                    mY.yield = (int)yielda;
+                    machineYield.yield = (int)scaledYield;
                     averagetime = rawYield != 0 ? Math.Round(totaltime / rawYield, 2) : 0;
-                    mY.averagetime = averagetime;
-                    mY.totaltime = totaltime;
-                    machineYields.Add(mY);
+                    machineYield.averagetime = averagetime;
+                    machineYield.totaltime = totaltime;
+                    machineYields.Add(machineYield);
                 }
             }
             return machineYields;

@@ -76,12 +76,12 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Oee
                     var endTime = UnixTimeHelper.ConvertStringDateTime(report.EndTime.ToString());
                     double awaitFor = 0;
 
-                    IList<MachineStatusTime> machineStatuss1 = SliceManager.GetMachineStatusHold(machineIds, startTime, endTime, sliceSates);
-                    if (machineStatuss1 != null)
+                    IList<MachineStatusTime> reportStatuses = SliceManager.GetMachineStatusHold(machineIds, startTime, endTime, sliceSates);
+                    if (reportStatuses != null)
                     {
                         // Only the first cutting entry for the report window is taken, not a sum
                         // over all of them.
-                        awaitFor = machineStatuss1.Where(q => q.Status == MachineRunningStatus.In_the_cutting).Select(q => q.TimeSpan).FirstOrDefault();
+                        awaitFor = reportStatuses.Where(q => q.Status == MachineRunningStatus.In_the_cutting).Select(q => q.TimeSpan).FirstOrDefault();
                     }
                     // Falls back to the report's own start-to-end span when no cutting time was
                     // found for it.

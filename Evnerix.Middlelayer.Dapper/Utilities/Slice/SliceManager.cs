@@ -153,9 +153,9 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
             {
                 // Uses the same four overlap cases as GetMachineStatusHold, but only for slices in
                 // the given status and against one program time range.
-                var temp_css = sliceSates.Where(q => q.Status == status && ((q.StartTime >= timeRange.StartTime && q.EndTime <= timeRange.EndTime) || (q.StartTime < timeRange.StartTime && q.EndTime > timeRange.StartTime && q.EndTime <= timeRange.EndTime) || q.StartTime >= timeRange.StartTime && q.StartTime < timeRange.EndTime && q.EndTime > timeRange.EndTime || q.StartTime < timeRange.StartTime && q.EndTime > timeRange.EndTime)).ToList();
+                var statusSlices = sliceSates.Where(q => q.Status == status && ((q.StartTime >= timeRange.StartTime && q.EndTime <= timeRange.EndTime) || (q.StartTime < timeRange.StartTime && q.EndTime > timeRange.StartTime && q.EndTime <= timeRange.EndTime) || q.StartTime >= timeRange.StartTime && q.StartTime < timeRange.EndTime && q.EndTime > timeRange.EndTime || q.StartTime < timeRange.StartTime && q.EndTime > timeRange.EndTime)).ToList();
 
-                foreach (var item in temp_css)
+                foreach (var item in statusSlices)
                 {
                     var mStart = item.StartTime;
                     var mEnd = item.EndTime;
