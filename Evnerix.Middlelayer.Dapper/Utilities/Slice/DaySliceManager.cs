@@ -52,12 +52,12 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
                 ret.data = new MachineSateCount
                 {
                     datetime = dateTime,
-                    num1 = sumtime <= 0 ? 100 : Math.Round((double)num1 / (double)sumtime * 100, 2),
-                    num2 = sumtime <= 0 ? 0 : Math.Round((double)num2 / (double)sumtime * 100, 2),
-                    num3 = sumtime <= 0 ? 0 : Math.Round((double)num3 / (double)sumtime * 100, 2),
-                    num4 = sumtime <= 0 ? 0 : Math.Round((double)num4 / (double)sumtime * 100, 2),
-                    num5 = sumtime <= 0 ? 0 : Math.Round((double)num5 / (double)sumtime * 100, 2),
-                    num6 = sumtime <= 0 ? 0 : Math.Round((double)num6 / (double)sumtime * 100, 2),
+                    num1 = sumtime <= 0 ? 100 : Math.Round(num1 / sumtime * 100, 2),
+                    num2 = sumtime <= 0 ? 0 : Math.Round(num2 / sumtime * 100, 2),
+                    num3 = sumtime <= 0 ? 0 : Math.Round(num3 / sumtime * 100, 2),
+                    num4 = sumtime <= 0 ? 0 : Math.Round(num4 / sumtime * 100, 2),
+                    num5 = sumtime <= 0 ? 0 : Math.Round(num5 / sumtime * 100, 2),
+                    num6 = sumtime <= 0 ? 0 : Math.Round(num6 / sumtime * 100, 2),
                 };
             }
             else if (returnCategory == 2)
@@ -65,18 +65,18 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
                 ret.data = new MachineSateCount
                 {
                     datetime = dateTime,
-                    num1 = sumtime <= 0 ? 100 : Math.Round((double)num1 / (double)sumtime * 100, 2),
-                    num2 = sumtime <= 0 ? 0 : Math.Round((double)num2 / (double)sumtime * 100, 2),
-                    num3 = sumtime <= 0 ? 0 : Math.Round((double)num3 / (double)sumtime * 100, 2),
-                    num4 = sumtime <= 0 ? 0 : Math.Round((double)num4 / (double)sumtime * 100, 2),
-                    num5 = sumtime <= 0 ? 0 : Math.Round((double)num5 / (double)sumtime * 100, 2),
-                    num6 = sumtime <= 0 ? 0 : Math.Round((double)num6 / (double)sumtime * 100, 2),
-                    hour1 = sumtime <= 0 ? 0 : Math.Round((double)num1 / (60 * 60), 2),
-                    hour2 = sumtime <= 0 ? 0 : Math.Round((double)num2 / (60 * 60), 2),
-                    hour3 = sumtime <= 0 ? 0 : Math.Round((double)num3 / (60 * 60), 2),
-                    hour4 = sumtime <= 0 ? 0 : Math.Round((double)num4 / (60 * 60), 2),
-                    hour5 = sumtime <= 0 ? 0 : Math.Round((double)num5 / (60 * 60), 2),
-                    hour6 = sumtime <= 0 ? 0 : Math.Round((double)num6 / (60 * 60), 2),
+                    num1 = sumtime <= 0 ? 100 : Math.Round(num1 / sumtime * 100, 2),
+                    num2 = sumtime <= 0 ? 0 : Math.Round(num2 / sumtime * 100, 2),
+                    num3 = sumtime <= 0 ? 0 : Math.Round(num3 / sumtime * 100, 2),
+                    num4 = sumtime <= 0 ? 0 : Math.Round(num4 / sumtime * 100, 2),
+                    num5 = sumtime <= 0 ? 0 : Math.Round(num5 / sumtime * 100, 2),
+                    num6 = sumtime <= 0 ? 0 : Math.Round(num6 / sumtime * 100, 2),
+                    hour1 = sumtime <= 0 ? 0 : Math.Round(num1 / (60 * 60), 2),
+                    hour2 = sumtime <= 0 ? 0 : Math.Round(num2 / (60 * 60), 2),
+                    hour3 = sumtime <= 0 ? 0 : Math.Round(num3 / (60 * 60), 2),
+                    hour4 = sumtime <= 0 ? 0 : Math.Round(num4 / (60 * 60), 2),
+                    hour5 = sumtime <= 0 ? 0 : Math.Round(num5 / (60 * 60), 2),
+                    hour6 = sumtime <= 0 ? 0 : Math.Round(num6 / (60 * 60), 2),
                 };
             }
             ret.datetime = dateTime;
