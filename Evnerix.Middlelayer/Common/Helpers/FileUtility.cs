@@ -20,8 +20,7 @@ namespace Evnerix.Middlelayer.Common.Helpers
             // Paths are resolved from the entry assembly's folder, not from the current working
             // directory.
             string binPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            string truePath = Path.Combine(binPath, dnc);
-            return truePath;
+            return Path.Combine(binPath, dnc);
         }
 
         public static string GetTruePathFL(string path)
@@ -41,8 +40,7 @@ namespace Evnerix.Middlelayer.Common.Helpers
 
             string dnc = Path.Combine("TemporaryFiles/image/", time, name);
             string binPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            string truePath = Path.Combine(binPath, dnc);
-            return truePath;
+            return Path.Combine(binPath, dnc);
         }
 
         public static string GetTruePathDffl(string path)
@@ -52,8 +50,7 @@ namespace Evnerix.Middlelayer.Common.Helpers
             string name = String.Format("AdjustmentCertificate-{0:yyyyMMddHHmmss}.xlsx", DateTime.Now);
             string dnc = Path.Combine("TemporaryFiles/image/", name);
             string binPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            string truePath = Path.Combine(binPath, dnc);
-            return truePath;
+            return Path.Combine(binPath, dnc);
         }
 
         public static string GetEsopTruePath(string path)
@@ -61,8 +58,7 @@ namespace Evnerix.Middlelayer.Common.Helpers
             string name = Path.GetFileName(path);
             string dnc = Path.Combine("image", name);
             string binPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            string truePath = Path.Combine(binPath, dnc);
-            return truePath;
+            return Path.Combine(binPath, dnc);
         }
 
         public static string GetAccTruePath(string path)
@@ -70,15 +66,13 @@ namespace Evnerix.Middlelayer.Common.Helpers
             string name = Path.GetFileName(path);
             string dnc = Path.Combine("upload/acc/LabelFile/", name);
             string binPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            string truePath = Path.Combine(binPath, dnc);
-            return truePath;
+            return Path.Combine(binPath, dnc);
         }
 
         public static string GetDisplayPath(string path)
         {
             string name = Path.GetFileName(path);
-            string displayPath = Path.Combine("/dnc/programs/", name);
-            return displayPath;
+            return Path.Combine("/dnc/programs/", name);
         }
 
         /// <summary>

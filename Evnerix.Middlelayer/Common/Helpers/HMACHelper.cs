@@ -54,8 +54,7 @@ namespace Evnerix.Middlelayer.Common.Helpers
                 // Hex digits are plain ASCII, so these bytes are the same in any ASCII-compatible
                 // default encoding.
                 var buff = Encoding.Default.GetBytes(Signature.ToString());
-                var enString = Convert.ToBase64String(buff);
-                return enString;
+                return Convert.ToBase64String(buff);
             }
         }
 
