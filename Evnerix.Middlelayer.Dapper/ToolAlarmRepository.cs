@@ -36,8 +36,7 @@ namespace Evnerix.Middlelayer.Dapper
                                         {whereSql} ORDER BY machine_id";
                 // Dapper buffers results by default, so the rows are already read when the
                 // connection is disposed on return.
-                var result = conn.Query<ToolAlarmStatis>(sql);
-                return result;
+                return conn.Query<ToolAlarmStatis>(sql);
             }
         }
         /// <summary>

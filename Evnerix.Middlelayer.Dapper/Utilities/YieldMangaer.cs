@@ -264,7 +264,6 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
                         route_name = "",
                     };
                     double scaledYield = 0;
-                    double averagetime = 0;
                     double totaltime = 0;
                     double rawYield = 0;
 
@@ -297,8 +296,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities
                         rawYield += program.yield;
                     }
                     machineYield.yield = (int)scaledYield;
-                    averagetime = rawYield != 0 ? Math.Round(totaltime / rawYield, 2) : 0;
-                    machineYield.averagetime = averagetime;
+                    machineYield.averagetime = rawYield != 0 ? Math.Round(totaltime / rawYield, 2) : 0;
                     machineYield.totaltime = totaltime;
                     machineYields.Add(machineYield);
                 }

@@ -53,7 +53,7 @@ namespace Evnerix.Middlelayer.Dapper.CheckTrace.Repostriories
             {
                 // One worker per sub-table, each opening its own connection. The lock is needed
                 // because List<T> is not thread-safe.
-                var r = Parallel.ForEach(subTables, new ParallelOptions { MaxDegreeOfParallelism = subTables.Count }, t =>
+                Parallel.ForEach(subTables, new ParallelOptions { MaxDegreeOfParallelism = subTables.Count }, t =>
                 {
                     var details = GetSingleTraceDetails(t, traceId, projectid);
                     lock (snTraces)
