@@ -142,8 +142,8 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Oee
                 // Recomputed from the clipped ends, replacing the unclipped span set above.
                 machineStatus.time_span = machineStatus.end_time - machineStatus.start_time;
 
-                // Status 1 is the running state, matching the run field of the daily slice record.
-                if (sliceSate.Status == 1) run += machineStatus.time_span;
+                // Running matches the run field of the daily slice record.
+                if (sliceSate.Status == (int)MachineRunningStatus.Running) run += machineStatus.time_span;
             }
             foreach (var machineId in machineIds)
             {
