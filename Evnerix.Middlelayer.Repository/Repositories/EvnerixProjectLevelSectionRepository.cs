@@ -123,8 +123,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 levels = levels.Where(t => t.parentid == parentId).ToList();
             }
-            IEnumerable<ResponseIdName> results = levels.Select(q => new ResponseIdName() { id = q.id, name = q.title });
-            return results;
+            return levels.Select(q => new ResponseIdName() { id = q.id, name = q.title });
         }
 
         /// <summary>

@@ -67,8 +67,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 item.node_operator_name = _context.evnerix_project_user.FirstOrDefault(f => f.mid.Equals(item.node_operator) && f.projectid.Equals(pid) && f.status == 1)?.name ?? "";
                 item.machine_name = _context.evnerix_project_machine.FirstOrDefault(f => f.id.Equals(item.machine) && f.projectid.Equals(pid) && f.status == 1)?.title ?? "";
             }
-            IPagedCollectionResult<ResponseMachineNode> response = new PagedCollectionResult<ResponseMachineNode>(result,t);
-            return response;
+            return new PagedCollectionResult<ResponseMachineNode>(result,t);
         }
     }
 }

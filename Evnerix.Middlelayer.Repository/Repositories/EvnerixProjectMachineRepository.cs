@@ -795,14 +795,12 @@ internal class EvnerixProjectMachineRepository : ApiConfigRepositoryBase<evnerix
         var select = query.Select(h => new MachinLocation { machineId = h.ma.id, machine_name = h.ma.title, x = h.pc.x, y = h.pc.y});
         // The machine id filter is applied as part of the same query before ToList, so only the
         // requested machines are loaded.
-        var localt = select.Where(f => machineids.Contains(f.machineId)).ToList();
-        return localt;
+        return select.Where(f => machineids.Contains(f.machineId)).ToList();
     }
 
     public List<evnerix_project> GetProjectList()
     {
-        var lst = _context.evnerix_project.Where(q => q.status == 1).ToList();
-        return lst;
+        return _context.evnerix_project.Where(q => q.status == 1).ToList();
     }
 }
 }

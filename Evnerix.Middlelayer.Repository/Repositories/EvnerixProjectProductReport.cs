@@ -53,8 +53,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 // The order of the section ids is not fixed, and a section used by several steps
                 // appears more than once.
-                var ids = query.Select(m => m.sectionId).ToList();
-                return ids;
+                return query.Select(m => m.sectionId).ToList();
             }
             else
                 return new List<int>();

@@ -133,8 +133,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             // Code or name matches; if both are blank the combined condition is still match-all.
             var conditionNameOrCodeLike = conditionCodeLike.Or(conditionNameLike);          
             // No ordering is applied, so which rows Take keeps is up to the database.
-            var query = products.Where(conditionNameOrCodeLike).Take(count).ToList();         
-            return query;
+            return products.Where(conditionNameOrCodeLike).Take(count).ToList();         
         }
 
         public evnerix_project_product InsertEvnerixProjectProductModel(evnerix_project_product model)

@@ -167,8 +167,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             };
             _context.evnerix_app_project_user.Add(evnerix_App_Project_User);
             // Returns the rows written by the final save only, normally 1.
-            int result = _context.SaveChanges();
-            return result;
+            return _context.SaveChanges();
         }
 
         public string GetUserAppKey(int mid, int projectId)

@@ -54,10 +54,9 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 conditionWhere = f => f.usergroup_id == condition.usergroup_id;//作业工人
             }
-            var conditionWhere2 = conditionWhere;
             // The count uses the same filter but ignores paging, so it gives the total for the
             // page navigator.
-            int count = query.Count(conditionWhere2);
+            int count = query.Count(conditionWhere);
             List<ResponseSearchWorkingCost> list;
 
             // Page 0 returns every row; pages are 1-based, e.g. page 3 with pagesize 20 skips 40
@@ -65,12 +64,12 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             if (condition.page == 0)//返回全部
             {
                 list = query
-                  .Where(conditionWhere2).AsNoTracking().ToList();
+                  .Where(conditionWhere).AsNoTracking().ToList();
             }
             else
             {
                 list = query
-                  .Where(conditionWhere2).Skip((condition.page - 1) * condition.pagesize).Take(condition.pagesize).AsNoTracking().ToList();
+                  .Where(conditionWhere).Skip((condition.page - 1) * condition.pagesize).Take(condition.pagesize).AsNoTracking().ToList();
             }
             // Group names are loaded once for the whole page instead of one query per row.
             var usergroup = this._context.evnerix_project_usergroup.Where(f => f.status != 0 && f.projectid == pid).ToList();
@@ -84,8 +83,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             }
 
             //返回结果集
-            PagedCollectionResult<ResponseSearchWorkingCost> response = new PagedCollectionResult<ResponseSearchWorkingCost>(list, count);
-            return response;
+            return new PagedCollectionResult<ResponseSearchWorkingCost>(list, count);
         }
 
         /// <summary>

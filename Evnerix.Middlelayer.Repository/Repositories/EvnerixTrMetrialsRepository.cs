@@ -328,8 +328,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             // Returns 0 for an empty table, since Max on an empty set would throw.
             if (materialsContext.evnerix_tr_materials.Count() > 0)
             {
-                int x = materialsContext.evnerix_tr_materials.Max(t => t.id);
-                return x;
+                return materialsContext.evnerix_tr_materials.Max(t => t.id);
             }
             else
                 return 0;

@@ -114,8 +114,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
 
                 if (strErr.Any())
                 {
-                    var ret = new CommonImportResult(0,string.Join(";", strErr));
-                    return ret;
+                    return new CommonImportResult(0,string.Join(";", strErr));
                 }
             }
 

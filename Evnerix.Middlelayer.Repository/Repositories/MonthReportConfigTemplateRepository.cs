@@ -23,8 +23,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         public IEnumerable<ResponseMachineGroup> GetDashboardMachineGroup(int projectId)
         {
             var parents = _context.evnerix_project_dashboard_machine_group.Where(f => f.projectid == projectId && f.status == 1).ToList();
-            List<ResponseMachineGroup> list = new List<ResponseMachineGroup>();
-            return list;
+            return new List<ResponseMachineGroup>();
         }
         /// <summary>
         /// Returns only active groups that belong to the project and whose id is in ids; unknown or
