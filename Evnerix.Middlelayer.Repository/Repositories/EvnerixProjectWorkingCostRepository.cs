@@ -99,7 +99,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             // Starts at 1 and is incremented before use, so the first data row is reported as row
             // 2, matching the spreadsheet row under a header.
             int rowIndex = 1;
-            DateTime cr = DateTime.Now;
+            DateTime createTime = DateTime.Now;
 
             foreach (ImportWorkingCost item in data)
             {
@@ -123,8 +123,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                     }
                     // A group name appearing more than once in the same file is rejected on each
                     // of its rows, not only the repeats.
-                    int finishchk = data.Count(f => f.usergroup_name == item.usergroup_name);
-                    if (finishchk > 1)//本次导入的excel里面存在工人
+                    int sameNameCount = data.Count(f => f.usergroup_name == item.usergroup_name);
+                    if (sameNameCount > 1)//本次导入的excel里面存在工人
                     {
                         errors.Add(string.Format("{0},{1}", rowIndex, Convert.ToString(1000018)));
                     }
@@ -140,7 +140,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 {
                     adds.Add(new evnerix_project_working_cost()
                     {
-                        create_time = cr,//创建时间
+                        create_time = createTime,//创建时间
                         creator = userId,//创建人id
                         editor = userId,//修改人id
                         projectid = projectId,//项目id

@@ -28,13 +28,13 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         {
 
 
-            List<ProductStructure> lfirtst = models.FindAll(t => t.pid == parentid);
-            if (lfirtst != null && lfirtst.Any())
+            List<ProductStructure> sons = models.FindAll(t => t.pid == parentid);
+            if (sons != null && sons.Any())
             {
                 // Siblings are ordered by the last part of their serial, compared as a number, so
                 // that "10" sorts after "9".
-                lfirtst = lfirtst.OrderBy(t => t.serial_number.Split('.').Last() != null ? t.serial_number.Split('.').Last().ToInt() : 0).ToList();
-                foreach (var item in lfirtst)
+                sons = sons.OrderBy(t => t.serial_number.Split('.').Last() != null ? t.serial_number.Split('.').Last().ToInt() : 0).ToList();
+                foreach (var item in sons)
                 {
 
                     parentid = item.id;
@@ -54,8 +54,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         public IList<int> GetStructureTypeIds(int id,int projectid)
         {
             List<int> ids = new List<int>();
-            var lfirtst = GetSonStructureTypes(id, projectid);
-            foreach (var item in lfirtst.ToList())
+            var descendants = GetSonStructureTypes(id, projectid);
+            foreach (var item in descendants.ToList())
             {
                 ids.Add(item.id);
             }
@@ -89,7 +89,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 var nowModel = accDbContext.evnerix_tr_product_structure.Where(t => t.pn == item.pn && t.projectId == projectid && t.status == 1).FirstOrDefault();
                 var parentModel = accDbContext.evnerix_tr_materials.Where(t => t.pn == item.parent_pn && t.projectId == projectid && t.status == 1).FirstOrDefault();
                 
-                var parentModel2 = accDbContext.evnerix_tr_product_structure.Where(t => t.pn == item.parent_pn && t.projectId == projectid && t.status == 1).FirstOrDefault();
+                var parentStructure = accDbContext.evnerix_tr_product_structure.Where(t => t.pn == item.parent_pn && t.projectId == projectid && t.status == 1).FirstOrDefault();
                 // handelend holds only the rows before this one, so a parent given in the same
                 // file must appear above its child.
                 var pmodel = handelend.FirstOrDefault(t => t.pn == item.parent_pn);
@@ -106,7 +106,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 {
                     ErrorLists.Add($"{rownumber},9000312");
                 }
-                if (parentModel2==null&&pmodel==null)
+                if (parentStructure==null&&pmodel==null)
                 {
                     ErrorLists.Add($"{rownumber},9000313");
                 }
@@ -135,15 +135,15 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             }
             else
             {
-                int max = accDbContext.evnerix_tr_product_structure.Count();
-                int total = max > 0 ? accDbContext.evnerix_tr_product_structure.Max(t => t.id) : 0;
+                int rowCount = accDbContext.evnerix_tr_product_structure.Count();
+                int maxId = rowCount > 0 ? accDbContext.evnerix_tr_product_structure.Max(t => t.id) : 0;
                 int index = 1;
                 handelend=new List<ProductStructureTemplate>();
                 foreach (var item in struclist)
                 {
                     handelend.Add(item);
                     var serial_number = "";
-                    var pp = accDbContext.evnerix_tr_product_structure.Where(t => t.pn == item.parent_pn && t.projectId == projectid && t.status == 1).FirstOrDefault();
+                    var parentStructure = accDbContext.evnerix_tr_product_structure.Where(t => t.pn == item.parent_pn && t.projectId == projectid && t.status == 1).FirstOrDefault();
                     
                  
                     var model = accDbContext.evnerix_tr_materials.Where(t => t.pn == item.pn && t.status == 1 && t.projectId == projectid).FirstOrDefault();
@@ -151,11 +151,11 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                     // so the next row's id stays tied to its row position.
                     if (model != null)
                     {
-                        var hhr = new ProductStructureTemplate();
-                        if (pp == null)
+                        var parentRow = new ProductStructureTemplate();
+                        if (parentStructure == null)
                         {
-                            hhr = handelend.FirstOrDefault(t => t.pn == item.parent_pn);
-                            if (hhr==null)
+                            parentRow = handelend.FirstOrDefault(t => t.pn == item.parent_pn);
+                            if (parentRow==null)
                             {
                                 // In this pass the error uses the 1-based row index, which differs
                                 // from the numbering used in the first pass.
@@ -164,9 +164,9 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                         }
                         var entitys = new EvnerixTrProductStructure
                         {
-                            id = total + index,
+                            id = maxId + index,
                             projectId = projectid,
-                            parentid = pp != null ? pp.id : (total + handelend.FindIndex(t => t.pn == item.parent_pn)+1),
+                            parentid = parentStructure != null ? parentStructure.id : (maxId + handelend.FindIndex(t => t.pn == item.parent_pn)+1),
                             
                             material_id = model.id,
                             serial_number = serial_number ?? "",
@@ -247,10 +247,10 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 }
                 else if (pmodel!=null&&pmodel.parentid==0)
                 {
-                    var son2 = alldata.Where(t => t.parentid == pid && t.status == 1 && t.projectId == projectid);
-                    if (son2 != null && son2.Any())
+                    var son = alldata.Where(t => t.parentid == pid && t.status == 1 && t.projectId == projectid);
+                    if (son != null && son.Any())
                     {
-                        str = (son2.Count() + 1).ToString();
+                        str = (son.Count() + 1).ToString();
                     }
                     else
                     {

@@ -135,19 +135,19 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 };
                 _context.evnerix_user.Add(userAdd);
                 _context.SaveChanges();
-                int dt = 0;
+                int createTime = 0;
                 if (!string.IsNullOrWhiteSpace(user.Create_time))
                 {
-                    DateTime Dt;
-                    var flag1 = DateTime.TryParse(user.Create_time, out Dt);
-                    if (flag1)
+                    DateTime parsedTime;
+                    var parsed = DateTime.TryParse(user.Create_time, out parsedTime);
+                    if (parsed)
                     {
-                        dt = (int)UnixTimeHelper.ConvertDataTimeLong(Dt);
+                        createTime = (int)UnixTimeHelper.ConvertDataTimeLong(parsedTime);
                     }
                 }
                 else
                 {
-                    dt = (int)UnixTimeHelper.ConvertDataTimeLong(DateTime.Now);
+                    createTime = (int)UnixTimeHelper.ConvertDataTimeLong(DateTime.Now);
                 }
 
                 evnerix_project_user projectUser = new evnerix_project_user()
@@ -161,7 +161,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                     fixed_line = user.Fixed_line,
                     work_email = user.Email,
                     work_code = user.Work_code,
-                    create_time = dt,
+                    create_time = createTime,
                     projectid = projectid,
                     rank = user.Rank
                 };
@@ -191,15 +191,15 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         public bool CheckShiftTimes(List<TimeCompare> times,int sectionid,int departid)
         {
             int now = UnixTimeHelper.GetNow();
-            var times2 = new List<long>();
+            var timestamps = new List<long>();
             foreach (var time in times)
             {
                 var stime = UnixTimeHelper.ConvertDataTimeLong(time.StartTime);
                 var etime = UnixTimeHelper.ConvertDataTimeLong(time.EndTime);
-                times2.Add(stime);
-                times2.Add(etime);
+                timestamps.Add(stime);
+                timestamps.Add(etime);
             }
-            foreach (var compareTime in times2)
+            foreach (var compareTime in timestamps)
             {
                 var any = _context.evnerix_project_station.Where(q => q.sectionid == sectionid && q.departid == departid
                 && q.starttime <= compareTime && q.endtime >= compareTime && q.endtime <= now).Any();
@@ -356,8 +356,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             var powers = _context.evnerix_user_role_power.Where(q => q.roleid == user.roleid && q.status == (int)Common.Enums.Status.Normal).Select(m => m.powerid).ToList();
 
             List<evnerix_user_power> powerList = new List<evnerix_user_power>();
-            var powersf = _context.evnerix_user_power.Where(q => powers.Contains(q.id) && q.status == (int)Common.Enums.Status.Normal && q.parent == "0").OrderBy(q => q.id);
-            foreach (var power in powersf.ToList())
+            var topPowers = _context.evnerix_user_power.Where(q => powers.Contains(q.id) && q.status == (int)Common.Enums.Status.Normal && q.parent == "0").OrderBy(q => q.id);
+            foreach (var power in topPowers.ToList())
             {
                 powerList.Add(power);
                 powerList.AddRange(_context.evnerix_user_power.Where(q => q.parent == power.id.ToString() && q.type == 3 && q.status == (int)Common.Enums.Status.Normal).OrderBy(q => q.sorting).ToList());

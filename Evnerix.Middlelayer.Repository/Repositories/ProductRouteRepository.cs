@@ -111,17 +111,17 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         /// </summary>
         public double GetLastProductRouteByName(int pid, string name)
         {
-          double lest = 0;
+          double workingHours = 0;
             var product = _context.evnerix_project_product.FirstOrDefault(f => f.name == name && f.projectid == pid && f.status != 0);
             int productId = product?.id ?? 0;
 
               if (productId!=0)
               {
                   var productRoute=  _context.evnerix_project_product_route.Where(f => f.productId == productId && f.status != 0 && f.projectId == pid).OrderByDescending(o=>o.serialNumber).FirstOrDefault();
-                  lest = productRoute?.working_hours ?? 0;
+                  workingHours = productRoute?.working_hours ?? 0;
               }
 
-              return lest;
+              return workingHours;
         }
         /// <summary>
         /// 保存加工线路

@@ -122,13 +122,13 @@ namespace Evnerix.Middlelayer.Repository.Repositories
 
             foreach (var name in names)
             {
-                var sentityData = entitys.Where(q => q.name == name);
-                if (!sentityData.Any())
+                var sameNameRows = entitys.Where(q => q.name == name);
+                if (!sameNameRows.Any())
                 {
                     continue;
                 }
-                var entityData = sentityData.First();
-                var data2 = new evnerix_project_working_group()
+                var entityData = sameNameRows.First();
+                var workingGroup = new evnerix_project_working_group()
                 {
                     project_id = projectId,
                     create_time = DateTime.Now,
@@ -137,10 +137,10 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                     name = name,
                     section_id = entityData.section_id,
                     shift_ids = entityData.shift_ids,
-                    user_mids = String.Join(",", sentityData.Select(m => m.user_mids).ToList()),
+                    user_mids = String.Join(",", sameNameRows.Select(m => m.user_mids).ToList()),
                     start_date=entityData.start_date
                 } ;
-                _context.evnerix_project_working_group.Add(data2);
+                _context.evnerix_project_working_group.Add(workingGroup);
                 
             }
 

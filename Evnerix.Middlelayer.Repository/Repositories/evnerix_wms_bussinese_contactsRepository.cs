@@ -39,15 +39,15 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             {
                 // Each pass queries all children of the current level at once, so the number of
                 // queries equals the tree depth plus one.
-                List<int> temp = dbContext.evnerix_wms_area.Where(f => ids.Contains(f.pid)).Select(f => f.id).ToList();
-                if (temp.Count() == 0)
+                List<int> childIds = dbContext.evnerix_wms_area.Where(f => ids.Contains(f.pid)).Select(f => f.id).ToList();
+                if (childIds.Count() == 0)
                 {
                     result.AddRange(ids);
                     break;
                 }
                 result.AddRange(ids);
                 ids.Clear();
-                ids.AddRange(temp.AsEnumerable());
+                ids.AddRange(childIds.AsEnumerable());
             }
 
             return result;
@@ -197,29 +197,29 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         {
             List<string> errorDataUniqueIdx = new List<string>();
             List<evnerix_wms_bussinese_contacts> businesses = new List<evnerix_wms_bussinese_contacts>();
-            // k is incremented before use, so the first data row is reported as 2.
-            int k = 1;
-            foreach (wmsbusinessinfo temp in data)
+            // rowNumber is incremented before use, so the first data row is reported as 2.
+            int rowNumber = 1;
+            foreach (wmsbusinessinfo business in data)
             {
-                k += 1;
+                rowNumber += 1;
                 // A duplicate is an active contact with the same name, type and project already in
                 // the database. Duplicates within the imported data itself are not checked.
-                var supplier = dbContext.evnerix_wms_bussinese_contacts.FirstOrDefault(f => f.name == temp.name && f.supply_type == (int)type && f.status == 1 && f.projectid==projectid);
+                var supplier = dbContext.evnerix_wms_bussinese_contacts.FirstOrDefault(f => f.name == business.name && f.supply_type == (int)type && f.status == 1 && f.projectid==projectid);
                 if(supplier!=null)
-                    errorDataUniqueIdx.Add($"{k},{Convert.ToString((int)ExceptionEnum.DataDuplicateIsLmportted)}");
+                    errorDataUniqueIdx.Add($"{rowNumber},{Convert.ToString((int)ExceptionEnum.DataDuplicateIsLmportted)}");
 
                 //获取区域id
                 evnerix_wms_area cityEntity = new evnerix_wms_area();
                 cityEntity = null;
                 // Area names can repeat across the tree. The first match that has no child areas
                 // is used as the city.
-                List<evnerix_wms_area> cityEntityList = dbContext.evnerix_wms_area.Where(f => f.name == temp.city).ToList();
+                List<evnerix_wms_area> cityEntityList = dbContext.evnerix_wms_area.Where(f => f.name == business.city).ToList();
                 if (cityEntityList.Any())
                 {
                     foreach (evnerix_wms_area city in cityEntityList)
                     {
-                        var temp2 = dbContext.evnerix_wms_area.FirstOrDefault(f => f.pid == city.id);
-                        if (temp2 == null)
+                        var childArea = dbContext.evnerix_wms_area.FirstOrDefault(f => f.pid == city.id);
+                        if (childArea == null)
                         {
                             cityEntity = city;
                             break;
@@ -229,12 +229,12 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                     // city.
                     if (cityEntity == null)
                     {
-                        errorDataUniqueIdx.Add($"{k},{Convert.ToString((int)ExceptionEnum.AreaNotExist)}");
+                        errorDataUniqueIdx.Add($"{rowNumber},{Convert.ToString((int)ExceptionEnum.AreaNotExist)}");
                     }
                 }
                 else
                 {
-                    errorDataUniqueIdx.Add($"{k},{Convert.ToString((int)ExceptionEnum.AreaNotExist)}");
+                    errorDataUniqueIdx.Add($"{rowNumber},{Convert.ToString((int)ExceptionEnum.AreaNotExist)}");
                 }
                 // Any error so far aborts the whole import, because the list is never cleared
                 // between rows.
@@ -247,18 +247,18 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 // returned above.
                 supplier = new evnerix_wms_bussinese_contacts()
                 {
-                    serial_number = temp.serial_number,
+                    serial_number = business.serial_number,
                     cityid = cityEntity.id,
-                    name = temp.name,
-                    enterprise_name = temp.enterprise_name,
-                    address = temp.address,
-                    linkman = temp.linkman,
-                    phone = temp.phone,
-                    mobile = temp.mobile,
-                    fax = temp.fax,
-                    email = temp.email,
-                    homepage = temp.homepage,
-                    description = temp.description,
+                    name = business.name,
+                    enterprise_name = business.enterprise_name,
+                    address = business.address,
+                    linkman = business.linkman,
+                    phone = business.phone,
+                    mobile = business.mobile,
+                    fax = business.fax,
+                    email = business.email,
+                    homepage = business.homepage,
+                    description = business.description,
                     supply_type = (int)type,
                     projectid = projectid,
                     create_time = DateTime.Now,
@@ -266,7 +266,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                     update_time = DateTime.Now,
                     updator = userId,
                     status = (int)StatusEnum.Normal,
-                    duns = temp.duns
+                    duns = business.duns
 
                 };
                 businesses.Add(supplier);
