@@ -176,7 +176,7 @@ namespace Evnerix.Middlelayer.Repository
         /// </summary>
         public DbSet<evnerix_project_machine_extend> evnerix_project_machine_extend { get; set; }
 
-        //2020073001 趋势图
+        //趋势图
         public DbSet<evnerix_project_machine_node> evnerix_project_machine_node { get; set; }
 
         /// <summary>
