@@ -178,14 +178,14 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         {
             // Only active supplier-type contacts (supply_type 1) are returned. The id is the
             // numeric key as text.
-            var list = dbContext.evnerix_wms_bussinese_contacts.Where(q => q.status == 1 && q.projectid == projectId && q.supply_type==1).Select(q => new ResponseIdText() { id = q.id.ToString(), Text = q.name });
+            var list = dbContext.evnerix_wms_bussinese_contacts.Where(q => q.status == (int)StatusEnum.Normal && q.projectid == projectId && q.supply_type==1).Select(q => new ResponseIdText() { id = q.id.ToString(), Text = q.name });
             return list.ToList();
         }
         public IEnumerable<ResponseIdText> GetSupplierData(int projectId)
         {
             // This is the same set as GetSupplierList, but it is keyed by serial_number instead of
             // id.
-            var list = dbContext.evnerix_wms_bussinese_contacts.Where(q => q.status == 1 && q.projectid == projectId && q.supply_type == 1).Select(q => new ResponseIdText() { id = q.serial_number, Text = q.name });
+            var list = dbContext.evnerix_wms_bussinese_contacts.Where(q => q.status == (int)StatusEnum.Normal && q.projectid == projectId && q.supply_type == 1).Select(q => new ResponseIdText() { id = q.serial_number, Text = q.name });
             return list.ToList();
         }
 
@@ -204,7 +204,7 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 rowNumber += 1;
                 // A duplicate is an active contact with the same name, type and project already in
                 // the database. Duplicates within the imported data itself are not checked.
-                var supplier = dbContext.evnerix_wms_bussinese_contacts.FirstOrDefault(f => f.name == business.name && f.supply_type == (int)type && f.status == 1 && f.projectid==projectid);
+                var supplier = dbContext.evnerix_wms_bussinese_contacts.FirstOrDefault(f => f.name == business.name && f.supply_type == (int)type && f.status == (int)StatusEnum.Normal && f.projectid==projectid);
                 if(supplier!=null)
                     errorDataUniqueIdx.Add($"{rowNumber},{Convert.ToString((int)ExceptionEnum.DataDuplicateIsLmportted)}");
 
