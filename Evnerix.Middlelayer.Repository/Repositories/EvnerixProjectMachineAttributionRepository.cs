@@ -63,10 +63,10 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                         data.attrubution = 1;
                     }
                 }
-                var daaa = GetSectionChildren(pid, item.id, sections, lastLevel, attrs, attribution);
-                if (daaa.Any())
+                var children = GetSectionChildren(pid, item.id, sections, lastLevel, attrs, attribution);
+                if (children.Any())
                 {
-                    data.children = daaa;
+                    data.children = children;
                 }
                 result.Add(data);
             }

@@ -492,13 +492,13 @@ internal class EvnerixProjectMachineRepository : ApiConfigRepositoryBase<evnerix
             // be read from the saved entity.
             _context.SaveChanges();
             // 插入层级对设备关联关系
-            var lm = new evnerix_project_level_section_machine
+            var sectionMachine = new evnerix_project_level_section_machine
             {
                 section_id = sectionIds[i],
                 machine_id = machine.id,
                 status = 1
             };
-            _context.evnerix_project_level_section_machine.Add(lm);
+            _context.evnerix_project_level_section_machine.Add(sectionMachine);
             _context.SaveChanges();
             i++;
         }
