@@ -13,7 +13,7 @@ using static Utility.Tests.SheetFiles;
 
 namespace Utility.Tests
 {
-    /// <summary>Job 3: exports (charts, templates, .xls, plain cell lists).</summary>
+    /// <summary>Exports (charts, templates, .xls, plain cell lists).</summary>
     public class ExportTests
     {
         private static List<EfficiencyAnalysisList> Machines(int count) =>

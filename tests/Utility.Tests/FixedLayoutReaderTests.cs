@@ -8,7 +8,7 @@ using static Utility.Tests.SheetFiles;
 
 namespace Utility.Tests
 {
-    /// <summary>Job 2: the fixed-layout readers (CheckExcel(path, levelCount), then ConvertSheetToList).</summary>
+    /// <summary>The fixed-layout readers (CheckExcel(path, levelCount), then ConvertSheetToList).</summary>
     public class FixedLayoutReaderTests
     {
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Utility.Tests
 {
-    /// <summary>Job 4: date ranges, pinyin, compression.</summary>
+    /// <summary>Date ranges, pinyin, compression.</summary>
     public class HelperTests
     {
         [Fact]

@@ -10,7 +10,7 @@ using static Utility.Tests.SheetFiles;
 
 namespace Utility.Tests
 {
-    /// <summary>Job 1: EpPlusExcelHelper&lt;T&gt; reads a sheet into rows and CheckExcel reports each row's faults.</summary>
+    /// <summary>EpPlusExcelHelper&lt;T&gt; reads a sheet into rows and CheckExcel reports each row's faults.</summary>
     public class ImportSheetTests
     {
         private static readonly object[] UserHeaders = { "姓名", "性别", "部门", "岗位", "手机", "固话", "邮箱", "入职日期", "密码", "工号", "职级" };
