@@ -169,7 +169,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                     }
                     else
                     {
-                        tempData.andon_cost_time = UnixTimeHelper.GetTimeBySecond((int)(now - item.create_time));
+                        tempData.andon_cost_time = UnixTimeHelper.GetTimeBySecond(now - item.create_time);
                     }
                 }
                 // With complete_time or handle_time still 0 the difference may be non-positive and

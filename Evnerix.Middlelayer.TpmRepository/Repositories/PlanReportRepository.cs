@@ -56,7 +56,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                     type = "int",
                     description = "计划维护消息重复推送时间间隔"
                 };
-                this._context.evnerix_system_config.Add((evnerix_system_config)addInfo);
+                this._context.evnerix_system_config.Add(addInfo);
 
             }
             else
@@ -66,7 +66,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 if (id.value != time)
                 {
                     id.value = time;
-                    this._context.evnerix_system_config.Update((evnerix_system_config)id);
+                    this._context.evnerix_system_config.Update(id);
                 }
             }
             // Returns the number of rows written: 1 on insert or change, 0 when unchanged.
@@ -85,7 +85,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             // but "07" does not; groups with id 0 or below are skipped.
             IQueryable<evnerix_project_user> userlist = from l in (IQueryable
                 <evnerix_project_plan_report_level>) this._context.evnerix_project_plan_report_level
-                join u in (IQueryable<evnerix_project_user>) this._context.evnerix_project_user on l.usergroup_id.ToString()
+                join u in this._context.evnerix_project_user on l.usergroup_id.ToString()
                     equals u.usergroupid
                     where l.project_id == projectId && l.level == level && l.status == 1 &&
                           l.usergroup_id > 0 && l.mode == mode
