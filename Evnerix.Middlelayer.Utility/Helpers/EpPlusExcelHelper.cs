@@ -450,11 +450,11 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                             }
                             else if (col.Property.PropertyType == typeof(Nullable<DateTime>))
                             {
-                                col.Property.SetValue(testnews, (Nullable<DateTime>)column.GetValue<Nullable<DateTime>>());
+                                col.Property.SetValue(testnews, column.GetValue<Nullable<DateTime>>());
                             }
                             else if (col.Property.PropertyType == typeof(DateTime))
                             {
-                                col.Property.SetValue(testnews, (DateTime)column.GetValue<DateTime>());
+                                col.Property.SetValue(testnews, column.GetValue<DateTime>());
                             }
                             else if (col.Property.PropertyType == typeof(System.Boolean))
                             {
