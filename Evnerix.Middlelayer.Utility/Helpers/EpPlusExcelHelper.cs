@@ -404,7 +404,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             return rowData
                 .Select(row =>
                 {
-                    T testnews = new T();
+                    T entry = new T();
                     columns.ForEach(col =>
                     {
                         var column = Sheet.Cells[row, GetColumnByName(col.Column)];
@@ -415,60 +415,60 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                         {
                             if (col.Property.PropertyType == typeof(int))
                             {
-                                col.Property.SetValue(testnews, 0);
+                                col.Property.SetValue(entry, 0);
                             }
                             if (col.Property.PropertyType == typeof(double))
                             {
-                                col.Property.SetValue(testnews, 0.0);
+                                col.Property.SetValue(entry, 0.0);
                             }
                             if (col.Property.PropertyType == typeof(decimal))
                             {
-                                col.Property.SetValue(testnews, 0m);
+                                col.Property.SetValue(entry, 0m);
                             }
                             if (col.Property.PropertyType == typeof(System.DateTime))
                             {
-                                col.Property.SetValue(testnews, DateTime.Now);
+                                col.Property.SetValue(entry, DateTime.Now);
                             }
                             if (col.Property.PropertyType == typeof(System.String))
                             {
-                                col.Property.SetValue(testnews, string.Empty);
+                                col.Property.SetValue(entry, string.Empty);
                             }
                         }
                         else
                         {
                             if (col.Property.PropertyType == typeof(int))
                             {
-                                col.Property.SetValue(testnews, column.GetValue<int>());
+                                col.Property.SetValue(entry, column.GetValue<int>());
                             }
                             else if (col.Property.PropertyType == typeof(decimal))
                             {
-                                col.Property.SetValue(testnews, column.GetValue<decimal>());
+                                col.Property.SetValue(entry, column.GetValue<decimal>());
                             }
                             else if (col.Property.PropertyType == typeof(double))
                             {
-                                col.Property.SetValue(testnews, column.GetValue<double>());
+                                col.Property.SetValue(entry, column.GetValue<double>());
                             }
                             else if (col.Property.PropertyType == typeof(Nullable<DateTime>))
                             {
-                                col.Property.SetValue(testnews, column.GetValue<Nullable<DateTime>>());
+                                col.Property.SetValue(entry, column.GetValue<Nullable<DateTime>>());
                             }
                             else if (col.Property.PropertyType == typeof(DateTime))
                             {
-                                col.Property.SetValue(testnews, column.GetValue<DateTime>());
+                                col.Property.SetValue(entry, column.GetValue<DateTime>());
                             }
                             else if (col.Property.PropertyType == typeof(System.Boolean))
                             {
-                                col.Property.SetValue(testnews, column.GetValue<Boolean>());
+                                col.Property.SetValue(entry, column.GetValue<Boolean>());
                             }
                             else
                             {
                                 // Any other property type receives the cell as a string, with
                                 // whitespace-only text stored as "".
-                                col.Property.SetValue(testnews, string.IsNullOrWhiteSpace(column.GetValue<string>()) ? "" : column.GetValue<string>());
+                                col.Property.SetValue(entry, string.IsNullOrWhiteSpace(column.GetValue<string>()) ? "" : column.GetValue<string>());
                             }
                         }
                     });
-                    return testnews;
+                    return entry;
                 });
         }
 

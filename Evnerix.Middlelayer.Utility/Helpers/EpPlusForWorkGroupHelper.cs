@@ -55,10 +55,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 var eachRowList = new List<string>();
                 for (int j = 1; j <= iMaxColumnsCount; j++)
                 {
-                    var sheett = sheet.Cells[i, j];
-                    if (sheett != null)
+                    var cell = sheet.Cells[i, j];
+                    if (cell != null)
                     {
-                        eachRowList.Add(sheett.Text);
+                        eachRowList.Add(cell.Text);
                     }
                 }
 
