@@ -577,8 +577,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             GregorianCalendar gc = new GregorianCalendar();
             // With CalendarWeekRule.FirstDay, 1 January is always in week 1 here, unlike the
             // Sunday-based GetWeekOfDay.
-            int weekOfYear = gc.GetWeekOfYear(dt, CalendarWeekRule.FirstDay, DayOfWeek.Monday);
-            return weekOfYear;
+            return gc.GetWeekOfYear(dt, CalendarWeekRule.FirstDay, DayOfWeek.Monday);
         }
 
         /// <summary>

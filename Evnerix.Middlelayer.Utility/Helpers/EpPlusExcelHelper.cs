@@ -113,7 +113,6 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 // template content.
                 if (excelPackage.Workbook != null && excelPackage.Workbook.Worksheets.Count > 1)
                 {
-                    var heetTemplate = excelPackage.Workbook.Worksheets.First();
                     if (!excelPackage.Workbook.Worksheets.AsQueryable().Select(s => s.Name).Contains("data"))
                     {
                         throw new Exception("read template failed: no data sheet.");
