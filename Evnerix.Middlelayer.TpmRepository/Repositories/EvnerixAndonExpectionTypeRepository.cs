@@ -27,8 +27,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             // tree; rows past that are left out.
             var Data = GetData(name, ProjectId, 1, 9999).Data.ToList();
             // Parent id 0 marks a root, so the tree is built from the rows whose parent is 0.
-            var dt = GetTree(0, Data);
-            return dt;
+            return GetTree(0, Data);
         }
 
         /// <summary>

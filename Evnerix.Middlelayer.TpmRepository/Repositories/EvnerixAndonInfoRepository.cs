@@ -251,8 +251,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 tempData.completer_name = infodetail.FirstOrDefault(f => f.status == (int)AndonState.Backtrack)?.user ?? tempData.handler_name;
                 result.Add(tempData);
             }
-            IPagedCollectionResult<ResponseAndon> Paged = new PagedCollectionResult<ResponseAndon>(result, totalCount);
-            return Paged;
+            return new PagedCollectionResult<ResponseAndon>(result, totalCount);
         }
 
         public ResponseAndonInfoByMachine GetCostTimeByMachineid(RequestAndon condition, int projectid)
@@ -293,7 +292,6 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
         /// </summary>
         public string WorkOrderGenerator(int projectid)
         {
-            var result = string.Empty;
             var time = "A" + DateTime.Now.ToString("yyyyMMdd");
             var data = _context.evnerix_andon_info.Where(f => f.projectid.Equals(projectid) && f.work_order.StartsWith(time));
             int no = 1;
@@ -309,8 +307,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                     no = tempworkorder[1].ToInt() + 1;
                 }
             }
-            result = string.Format("{0}_{1}", time, no);
-            return result;
+            return string.Format("{0}_{1}", time, no);
         }
 
         public bool HandleAndon(RequestHandleAndon req, int pid, int cid, int uid)

@@ -143,8 +143,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                     item.approve_node += evnerix_project_sparepart_order_approval.approval_time.ToString("yyyy-MM-dd");
                 }
             }
-            var pagedlistresult = new PagedCollectionResult<ResponseSparepartOrderInfo>(plist, count);
-            return pagedlistresult;
+            return new PagedCollectionResult<ResponseSparepartOrderInfo>(plist, count);
         }
     }
 }

@@ -208,8 +208,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             // Records are grouped by the time-slot id, and the first record in each group is kept.
             // Records that have no matching time row all get ptimeid 0, so they fold into a single
             // entry.
-            var resultList = tempList.GroupBy(t => t.ptimeid).Select(t => t.FirstOrDefault()).ToList();
-            return resultList;
+            return tempList.GroupBy(t => t.ptimeid).Select(t => t.FirstOrDefault()).ToList();
         }
     }
 }

@@ -124,8 +124,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                     string.Join("-", GetAllParentLevelSections(model.Section, sections).OrderBy(o => o.id).Select(s => s.title));
                 returnModel.Add(model);
             }
-            var returnPagedata = new PagedCollectionResult<ResponseProjectOutsourcedMaintenance>(returnModel, count);
-            return returnPagedata;
+            return new PagedCollectionResult<ResponseProjectOutsourcedMaintenance>(returnModel, count);
         }
 
     }

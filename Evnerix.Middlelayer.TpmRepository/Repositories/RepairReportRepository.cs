@@ -93,9 +93,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
 
             // The count includes only the inserts. The deletes were already saved above, so zero
             // can mean that groups were removed and none were added.
-            var result = _context.SaveChanges();
-
-            return result;
+            return _context.SaveChanges();
         }
 
         public IEnumerable<int> ListLevelUser(int projectId, int level,int machinelevel)

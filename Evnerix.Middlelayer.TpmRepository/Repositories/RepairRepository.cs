@@ -40,8 +40,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 // Real name is preferred here, with nickname as the fallback when it is blank.
                 name.Add(string.IsNullOrWhiteSpace(item.realname) ? item.nickname : item.realname);
             }
-            var nameReal = string.Join(",", name);
-            return nameReal;
+            return string.Join(",", name);
         }
         private string GetUserNames(IEnumerable<evnerix_user> allUsers, string ids)
         {
@@ -56,8 +55,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 // This overload prefers the nickname and falls back to the real name.
                 name.Add(string.IsNullOrWhiteSpace(item.nickname) ? item.realname : item.nickname);
             }
-            var nameReal = string.Join(",", name);
-            return nameReal;
+            return string.Join(",", name);
         }
 
         public IEnumerable<FaultTypeModel> GetFaultTypeList(int typeid, int projectId)

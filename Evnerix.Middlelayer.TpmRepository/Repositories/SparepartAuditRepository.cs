@@ -167,8 +167,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                     }
                 }
             }
-            var result = _context.SaveChanges();
-            return result;
+            return _context.SaveChanges();
         }
 
 
@@ -211,8 +210,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 }
             }
 
-            var result = _context.SaveChanges();
-            return result;
+            return _context.SaveChanges();
 
         }
 

@@ -149,8 +149,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 }
 
                 _context.SaveChanges();
-                var commonImportResult = new CommonImportResult(1, "1");
-                return commonImportResult;
+                return new CommonImportResult(1, "1");
             }
             catch
             {
@@ -270,8 +269,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             // Paging runs in memory after the usage is filled in. The page number is 1-based, so
             // page 1 skips 0 rows.
             pageModelTemp = pageModelTemp.Skip((condition.page - 1) * condition.pagesize).Take(condition.pagesize).ToList();
-            IPagedCollectionResult<ResponseSparepartInfo> ret = new PagedCollectionResult<ResponseSparepartInfo>(pageModelTemp, cnt);
-            return ret;
+            return new PagedCollectionResult<ResponseSparepartInfo>(pageModelTemp, cnt);
         }
 
         /// <summary>
@@ -286,9 +284,8 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
         {
             // The start time is inclusive and the end time exclusive, so two windows that meet do
             // not count the same record twice.
-            var result = _context.evnerix_project_sparepart_record.Where(
+            return _context.evnerix_project_sparepart_record.Where(
                   q => q.sparepartid == sparepartId && q.type == type && q.create_time >= startTime && q.create_time < endTime && q.projectid == pid && q.status == 1).Sum(q => q.number);
-            return result;
         }
 
         public bool InsertList(List<evnerix_project_sparepart> list)

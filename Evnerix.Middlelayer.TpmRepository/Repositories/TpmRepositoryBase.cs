@@ -56,8 +56,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             // This is an unexecuted query. Callers that pass it to GetAllSonLevelSections or
             // GetAllParentLevelSections will re-run it on every recursive step unless they
             // materialise it first.
-            var list= _context.evnerix_project_level_section.Where(q=> q.projectid == projectid && q.status == 1);
-            return list;
+            return _context.evnerix_project_level_section.Where(q=> q.projectid == projectid && q.status == 1);
         }
         //下级
         public IEnumerable<evnerix_project_level_section> GetAllSonLevelSections(int parentId, IEnumerable<evnerix_project_level_section> list)
