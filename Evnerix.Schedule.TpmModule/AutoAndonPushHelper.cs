@@ -866,7 +866,6 @@ namespace Evnerix.Schedule.TpmModule
         /// <returns></returns>
         public string WorkOrderGenerator(int projectid)
         {
-            var order = string.Empty;
             // The format is A plus the local date plus _sequence. Example: the third order on
             // 2024-05-01 is A20240501_3. The next number comes from the row with the highest id,
             // not from the highest suffix.
@@ -885,9 +884,7 @@ namespace Evnerix.Schedule.TpmModule
                     incSql = m[1].ToInt() + 1;
                 }
             }
-            order = $"{wo}_{incSql}";
-
-            return order;
+            return $"{wo}_{incSql}";
         }
 
 

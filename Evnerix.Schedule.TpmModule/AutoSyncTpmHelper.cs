@@ -552,8 +552,7 @@ namespace Evnerix.Schedule.TpmModule
 		/// <returns></returns>
 		private List<evnerix_project_repair_report> GetRepairSpaceTime(int projectId, int machinelevel)
 		{
-			var spacetimeList = _context.evnerix_project_repair_report.Where(t => t.projectid == projectId && t.status == 1 && t.machinelevel == machinelevel).ToList();
-			return spacetimeList;
+			return _context.evnerix_project_repair_report.Where(t => t.projectid == projectId && t.status == 1 && t.machinelevel == machinelevel).ToList();
 		}
 
 		private int GetProjectLanguage(int projectId)

@@ -429,9 +429,8 @@ namespace Evnerix.Schedule.TpmModule
         /// </summary>
         public IEnumerable<evnerix_project_check> GetProjectChecksByTime(int time, int projectId)
         {
-            var projectChecks = _context.evnerix_project_check
+            return _context.evnerix_project_check
                 .Where(t => t.create_time < time && t.end_time < time && t.status == 1 && t.projectid == projectId);
-            return projectChecks;
         }
 
         #region 推送
@@ -658,13 +657,11 @@ namespace Evnerix.Schedule.TpmModule
         /// </summary>
         private Dictionary<int, List<int>> GetMidList(int machineid, int time, int level, int mode, int _projectId)
         {
-            Dictionary<int, List<int>> dic = new Dictionary<int, List<int>>
+            return new Dictionary<int, List<int>>
             {
                 {1, GetReportMidList(level, mode, _projectId).Where(t => t > 0).Distinct().ToList() },//通知keymid,组长监督员
                 {2, GetSectionMidList(machineid, time, _projectId).Where(t =>t > 0).Distinct().ToList()}//通知指令人和维修工
             };
-
-            return dic;
 
         }
 
@@ -686,9 +683,7 @@ namespace Evnerix.Schedule.TpmModule
 
         private List<int> GetReportMidList(int level, int mode, int _projectId)
         {
-            var midList = ListLevelUser(_projectId, level, mode).ToList();
-
-            return midList;
+            return ListLevelUser(_projectId, level, mode).ToList();
         }
 
         /// <summary>

@@ -195,12 +195,10 @@ namespace Evnerix.Schedule.TpmModule
         /// </summary>
         private int GetSparepartCount(int sparepartId, int startTime, int endTime, int type,int pid)
         {
-            var sparepartCount = _context.evnerix_project_sparepart_record
+            return _context.evnerix_project_sparepart_record
                 .Where(q => q.sparepartid == sparepartId && q.type == type && q.create_time >= startTime &&
                             q.create_time < endTime && q.projectid == pid &&q.status==1)
                 .Sum(q => q.number);
-
-            return sparepartCount;
         }
 
         public void Dispose()
