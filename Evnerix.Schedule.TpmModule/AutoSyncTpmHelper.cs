@@ -181,22 +181,22 @@ namespace Evnerix.Schedule.TpmModule
 						    var pushmidlist = allMidList.Where(t => reportMidList.Contains(t)).ToList();
 							var userGruopTitleList = GetUserGroupTitleByMid(pushmidlist).ToList();
 							userGruopTitleList = userGruopTitleList.Distinct().ToList();
-							var testdic = new Dictionary<string, string>();
+							var paras = new Dictionary<string, string>();
 							if (userGruopTitleList.Any())
 							{
 								repairLog.content =
 								    "【" + GetPositionByMachineId(repairInfo.machineid, _projectId, levelSections) + "】 " + repairTemp.spacetime +
 								    translate.GetTranslateText(TranslateEnEnum.MoreThanMinutes) + string.Join(",", userGruopTitleList) + " "+translate.GetTranslateText(TranslateEnEnum.IncomeTask);
-							    testdic.Add("time", repairTemp.spacetime.ToString() ?? "");
-							    testdic.Add("userGroupTitle", string.Join(",", userGruopTitleList));
-							    testdic.Add("enter", string.Join(",", new[] {translate.GetTranslateText(TranslateEnEnum.IncomeTask)}));
+							    paras.Add("time", repairTemp.spacetime.ToString() ?? "");
+							    paras.Add("userGroupTitle", string.Join(",", userGruopTitleList));
+							    paras.Add("enter", string.Join(",", new[] {translate.GetTranslateText(TranslateEnEnum.IncomeTask)}));
 							}
 							else
 							{
 								repairLog.content = "【" + GetPositionByMachineId(repairInfo.machineid, _projectId, levelSections) + "】 " + repairTemp.spacetime +  translate.GetTranslateText(TranslateEnEnum.MoreThanMinutes);
-							    testdic.Add("time", repairTemp.spacetime.ToString() ?? "");
-							    testdic.Add("userGroupTitle", string.Join(",", userGruopTitleList));
-							    testdic.Add("enter", "");
+							    paras.Add("time", repairTemp.spacetime.ToString() ?? "");
+							    paras.Add("userGroupTitle", string.Join(",", userGruopTitleList));
+							    paras.Add("enter", "");
 							}
 
 							repairLog.creattime = time;
@@ -251,7 +251,7 @@ namespace Evnerix.Schedule.TpmModule
 													//短信
 													if (templateId > 0)
 													{
-														help.PushMessage(pm, isLogin, appKey, phone, templateId, testdic);
+														help.PushMessage(pm, isLogin, appKey, phone, templateId, paras);
 
 														//微信
 														SendWeXinMessage(pm.title, pm.content, time, pm.tomid, _projectId,TemplateHelper.GetWxTempleteId(isEn));
@@ -298,18 +298,18 @@ namespace Evnerix.Schedule.TpmModule
 
 										if (templateId > 0)
 										{
-											var testloaction = GetPositionByMachineId(repairInfo.machineid, _projectId, levelSections);
-											var testfault = _context.evnerix_project_machine_fault.FirstOrDefault(t => t.id == repairInfo.faultid);
-											var testdic = new Dictionary<string, string>
+											var location = GetPositionByMachineId(repairInfo.machineid, _projectId, levelSections);
+											var fault = _context.evnerix_project_machine_fault.FirstOrDefault(t => t.id == repairInfo.faultid);
+											var paras = new Dictionary<string, string>
 											{
-												{"location", testloaction},
-												{"fault", testfault?.title ?? ("-"+ translate.GetTranslateText(TranslateEnEnum.MiscellaneousFaults)+"-")}
+												{"location", location},
+												{"fault", fault?.title ?? ("-"+ translate.GetTranslateText(TranslateEnEnum.MiscellaneousFaults)+"-")}
 											};
 
 											try
 											{
 												//短信
-												help.PushMessage(message, isLogin, appKey, phone, templateId, testdic);
+												help.PushMessage(message, isLogin, appKey, phone, templateId, paras);
 
 												//微信
 												SendWeXinMessage(message.title, message.content, time, message.tomid, _projectId,TemplateHelper.GetWxTempleteId(isEn));
@@ -361,7 +361,7 @@ namespace Evnerix.Schedule.TpmModule
 						new List<evnerix_project_repair_report>();
 					if (spaceTimeArr.Any())
 					{
-						var forearrLevel = new RepairTemp()
+						var repairTemp = new RepairTemp()
 						{
 							repairid = repair.id,
 							machineid = repair.machineid,
@@ -377,38 +377,38 @@ namespace Evnerix.Schedule.TpmModule
 						{
 							case 1:
 								difference = time - repair.createtime;
-								forearrLevel = GetCompareRepairTempList(forearrLevel, difference, configRepeatTime, 1,
+								repairTemp = GetCompareRepairTempList(repairTemp, difference, configRepeatTime, 1,
 									spaceTimeArr);
-								if (forearrLevel.level > 0)
+								if (repairTemp.level > 0)
 								{
-									listtime.Add(forearrLevel);
+									listtime.Add(repairTemp);
 								}
 								break;
 							case 2:
 								difference = time - repair.taketime;
-								forearrLevel = GetCompareRepairTempList(forearrLevel, difference, configRepeatTime, 2,
+								repairTemp = GetCompareRepairTempList(repairTemp, difference, configRepeatTime, 2,
 									spaceTimeArr);
-								if (forearrLevel.level > 0)
+								if (repairTemp.level > 0)
 								{
-									listtime.Add(forearrLevel);
+									listtime.Add(repairTemp);
 								}
 								break;
 							case 3:
 								difference = time - repair.signtime;
-								forearrLevel = GetCompareRepairTempList(forearrLevel, difference, configRepeatTime, 3,
+								repairTemp = GetCompareRepairTempList(repairTemp, difference, configRepeatTime, 3,
 									spaceTimeArr);
-								if (forearrLevel.level > 0)
+								if (repairTemp.level > 0)
 								{
-									listtime.Add(forearrLevel);
+									listtime.Add(repairTemp);
 								}
 								break;
 							case 4:
 								difference = time - repair.completetime;
-								forearrLevel = GetCompareRepairTempList(forearrLevel, difference, configRepeatTime, 4,
+								repairTemp = GetCompareRepairTempList(repairTemp, difference, configRepeatTime, 4,
 									spaceTimeArr);
-								if (forearrLevel.level > 0)
+								if (repairTemp.level > 0)
 								{
-									listtime.Add(forearrLevel);
+									listtime.Add(repairTemp);
 								}
 								break;
 						}
