@@ -603,8 +603,6 @@ namespace Evnerix.Schedule.TpmModule
                 var mc = _context.evnerix_project_machine_attribution.FirstOrDefault(f => f.machine == plan.machine && f.status != (int)StateEnums.MachineState.Void);
                 if (mc == null)
                     continue;
-                // The status here is set from a bare number rather than from AndonState.
-                var status = 6;
                 var andon = new evnerix_andon_info
                 {
                     approve_time = endTime,
@@ -620,7 +618,7 @@ namespace Evnerix.Schedule.TpmModule
                     work_order = WorkOrderGenerator(projectid),
                     remark = param,
                     projectid = projectid,
-                    status = status
+                    status = (int)AndonState.Backtrack
                 };
 
                 _context.evnerix_andon_info.Add(andon);
