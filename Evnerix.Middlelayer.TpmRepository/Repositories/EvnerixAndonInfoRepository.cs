@@ -184,11 +184,11 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 {
                     // Response time runs from creation until handling, or until now while still
                     // unhandled.
-                    var un = item.handle_time == 0 ? now : item.handle_time;
-                    var un_ = Convert.ToInt32(un - item.create_time);
-                    if (un_ > 0)
+                    var response_end = item.handle_time == 0 ? now : item.handle_time;
+                    var unresponse_time = Convert.ToInt32(response_end - item.create_time);
+                    if (unresponse_time > 0)
                     {
-                        tempData.unresponse_time = UnixTimeHelper.GetTimeBySecond(un_);
+                        tempData.unresponse_time = UnixTimeHelper.GetTimeBySecond(unresponse_time);
                     }
                 }
                 if (item.handle_time != 0)

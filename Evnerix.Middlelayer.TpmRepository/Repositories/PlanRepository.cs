@@ -44,7 +44,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             var plans = new List<evnerix_project_plan>();
             // Loaded once so that each row's section and machine lookups run in memory instead of
             // querying per row.
-            var sells = _context.evnerix_project_level_section.Where(t => t.projectid == projectId && t.status == (int)CommonEnum.enable_status.enable).ToList();
+            var levelSections = _context.evnerix_project_level_section.Where(t => t.projectid == projectId && t.status == (int)CommonEnum.enable_status.enable).ToList();
             var machines = (from q in _context.evnerix_project_machine
                             join s in _context.evnerix_project_machine_attribution on q.id equals s.machine
                             where q.projectid == projectId && q.status == (int)CommonEnum.project_machine_status.enable
@@ -64,7 +64,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
                 foreach (var section in p.sections)
                 {
                     // 工段非空判断
-                    var list = sells.Where(t => t.title == section && pids.Contains(t.parentid)).ToList();
+                    var list = levelSections.Where(t => t.title == section && pids.Contains(t.parentid)).ToList();
                     if (!list.Any())
                     {
                         errorLines.Add(string.Format("{0},{1}", (sortindex + 1), ((int)CommonEnum.ENUM_SUPPLIER_IMPORT_ERROR_CODE.enum_level_plan_machine_import_error_require_section).ToString()));

@@ -30,18 +30,18 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
         {          
 
             // Rows with status 0 are left out of both the count and the page.
-            var con1 = _context.evnerix_project_check.Where(q => q.projectid == projectId && q.status != 0);
+            var checks = _context.evnerix_project_check.Where(q => q.projectid == projectId && q.status != 0);
 
-            var q1 = con1.Select(q => new ResponseMachineCheck { check_code = q.check_code, projectid = q.projectid, sectionid = q.sectionid, machineid = q.machineid, duty_mid = q.duty_mid, create_time = q.create_time, end_time = q.end_time, check_time = q.check_time, last_machine_status = q.last_machine_status, this_machine_status = q.this_machine_status, create_mid = q.create_mid, description = q.description, pic = q.pic, remark = q.remark, update_mid = q.update_mid });
+            var rows = checks.Select(q => new ResponseMachineCheck { check_code = q.check_code, projectid = q.projectid, sectionid = q.sectionid, machineid = q.machineid, duty_mid = q.duty_mid, create_time = q.create_time, end_time = q.end_time, check_time = q.check_time, last_machine_status = q.last_machine_status, this_machine_status = q.this_machine_status, create_mid = q.create_mid, description = q.description, pic = q.pic, remark = q.remark, update_mid = q.update_mid });
 
             Expression<Func<ResponseMachineCheck, bool>> expression1 = q => true;
             // total is counted before Skip and Take, so it covers every page, not just the one
             // returned.
-            var total = q1.Count(expression1);
+            var total = rows.Count(expression1);
 
-            IEnumerable<ResponseMachineCheck> products1 = q1.Where(expression1).OrderByDescending(q => q.create_time).Skip((page - 1) * pagesize).Take(pagesize).AsNoTracking().ToList();
+            IEnumerable<ResponseMachineCheck> pageRows = rows.Where(expression1).OrderByDescending(q => q.create_time).Skip((page - 1) * pagesize).Take(pagesize).AsNoTracking().ToList();
 
-            return new PagedCollectionResult<ResponseMachineCheck>(products1, total);
+            return new PagedCollectionResult<ResponseMachineCheck>(pageRows, total);
 
         }
 
