@@ -1,7 +1,7 @@
 namespace Evnerix.Middlelayer.Repository.Entities
 {
     /// <summary>
-    /// The columns of evnerix_project_plan_item (014's table) that this part reads.
+    /// The columns of evnerix_project_plan_item (a TpmRepository table) that this part reads.
     /// </summary>
     public class evnerix_project_plan_item_ex : ConfigEntityBase
     {

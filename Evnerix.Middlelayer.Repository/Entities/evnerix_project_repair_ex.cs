@@ -1,7 +1,7 @@
 namespace Evnerix.Middlelayer.Repository.Entities
 {
     /// <summary>
-    /// The columns of evnerix_project_repair (014's table) that this part reads.
+    /// The columns of evnerix_project_repair (a TpmRepository table) that this part reads.
     /// </summary>
     public class evnerix_project_repair_ex : ConfigEntityBase
     {

@@ -1,7 +1,7 @@
 namespace Evnerix.Middlelayer.Repository.Enums
 {
     /// <summary>
-    /// Placeholder so the namespace that 014's plan repository imports exists.
+    /// Placeholder so the namespace that the TpmRepository plan repository imports exists.
     /// </summary>
     public static class RepositoryEnums
     {
@@ -10,7 +10,7 @@ namespace Evnerix.Middlelayer.Repository.Enums
 namespace Evnerix.Middlelayer.Repository.Model
 {
     /// <summary>
-    /// Placeholder so the namespace that 014's plan repository imports exists.
+    /// Placeholder so the namespace that the TpmRepository plan repository imports exists.
     /// </summary>
     public static class RepositoryModel
     {

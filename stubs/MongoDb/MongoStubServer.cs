@@ -1,6 +1,6 @@
 // Stand-in for a MongoDB server: no MongoDB server can be had on these machines. It speaks the
 // MongoDB wire protocol (OP_MSG, and OP_QUERY/OP_REPLY for the legacy handshake) for what
-// MongoDB.Driver 2.30 sends from 011 (Evnerix.Middlelayer.Log): hello/isMaster, buildInfo, ping,
+// MongoDB.Driver 2.30 sends from Evnerix.Middlelayer.Log: hello/isMaster, buildInfo, ping,
 // insert, find (filter with $and/$or/$eq/$ne/$gt/$gte/$lt/$lte/$in and plain equality; sort, skip,
 // limit, batchSize), getMore, killCursors, endSessions. Storage is in memory, per "db.collection".
 // Start: `dotnet run --project stubs/MongoDb -- <port>` or `new MongoStubServer(port).Start()`.

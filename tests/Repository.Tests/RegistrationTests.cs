@@ -32,7 +32,7 @@ namespace Repository.Tests
             Assert.NotNull(scope.ServiceProvider.GetService<IUnitOfWork>());
         }
 
-        /// <summary>The host's Startup joins them through 014's factory, which registers 013's too.</summary>
+        /// <summary>The host's Startup joins them through the TpmRepository factory, which registers the Repository ones too.</summary>
         [Fact]
         public void Host_factory_registers_the_config_repositories()
         {

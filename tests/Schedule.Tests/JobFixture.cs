@@ -17,8 +17,8 @@ using Xunit;
 namespace Schedule.Tests
 {
     /// <summary>
-    /// Recreates this project's databases from the shipped schema files (013 and 014 on the mid database,
-    /// 010's project schema on the project database), lists the test projects in Redis hash DBNameConfig
+    /// Recreates this project's databases from the shipped schema files (Repository and TpmRepository on the mid database,
+    /// the Dapper part's project schema on the project database), lists the test projects in Redis hash DBNameConfig
     /// and starts the push, SMTP and config centre stand-ins in-process.
     /// </summary>
     public sealed class JobFixture : IDisposable

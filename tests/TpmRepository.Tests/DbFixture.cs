@@ -11,7 +11,7 @@ using Xunit;
 namespace TpmRepository.Tests
 {
     /// <summary>
-    /// Recreates the test database from the shipped schema files of 013 and 014 once per run, then
+    /// Recreates the test database from the shipped schema files of the Repository and TpmRepository parts once per run, then
     /// joins the repositories to a service collection as the host does.
     /// </summary>
     public sealed class DbFixture : IDisposable
