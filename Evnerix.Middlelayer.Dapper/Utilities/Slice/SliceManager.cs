@@ -49,7 +49,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
                 if (css.EndTime > dtEnd)
                     item.end_time = (int)UnixTimeHelper.ConvertDataTimeLong(dtEnd);
 
-                item.time_span = (double)(item.end_time - item.start_time);
+                item.time_span = item.end_time - item.start_time;
 
                 // This overload skips zero or negative spans, and it never counts ChangeDebugging.
                 Increase(css.Status, item.time_span, ref shutdown, ref running, ref debugging, ref free, ref fault);
@@ -268,7 +268,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
                             item_hold.start_time = (int)UnixTimeHelper.ConvertDataTimeLong(dtStart);
                         if (item.EndTime > dtEnd)
                             item_hold.end_time = (int)UnixTimeHelper.ConvertDataTimeLong(dtEnd);
-                        item_hold.time_span = (double)(item_hold.end_time - item_hold.start_time);
+                        item_hold.time_span = item_hold.end_time - item_hold.start_time;
 
                         // This overload adds negative spans too, and it also counts
                         // ChangeDebugging.
@@ -362,7 +362,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
                                 item_hold.start_time = (int)UnixTimeHelper.ConvertDataTimeLong(dtStart);
                             if (item.EndTime > dtEnd)
                                 item_hold.end_time = (int)UnixTimeHelper.ConvertDataTimeLong(dtEnd);
-                            item_hold.time_span = (double)(item_hold.end_time - item_hold.start_time);
+                            item_hold.time_span = item_hold.end_time - item_hold.start_time;
 
                             SliceManager.Increase(item.Status, item_hold.time_span, ref shutdown, ref running, ref debugging, ref free, ref fault, ref changeDebugging);
                             canvas.list_msh.Add(item_hold);
@@ -444,7 +444,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
                             item_hold.start_time = (int)UnixTimeHelper.ConvertDataTimeLong(dtStart);
                         if (item.EndTime > dtEnd)
                             item_hold.end_time = (int)UnixTimeHelper.ConvertDataTimeLong(dtEnd);
-                        item_hold.time_span = (double)(item_hold.end_time - item_hold.start_time);
+                        item_hold.time_span = item_hold.end_time - item_hold.start_time;
                         SliceManager.Increase(item.Status, item_hold.time_span, ref shutdown, ref running, ref debugging, ref free, ref fault, ref changeDebugging);
                     }
                 }
@@ -602,7 +602,7 @@ namespace Evnerix.Middlelayer.Dapper.Utilities.Slice
                             item_hold.start_time = (int)UnixTimeHelper.ConvertDataTimeLong(dtStart);
                         if (item.EndTime > dtEnd)
                             item_hold.end_time = (int)UnixTimeHelper.ConvertDataTimeLong(dtEnd);
-                        item_hold.time_span = (double)(item_hold.end_time - item_hold.start_time);
+                        item_hold.time_span = item_hold.end_time - item_hold.start_time;
 
                         // Slices in any other status are ignored here.
                         switch (item.Status)
