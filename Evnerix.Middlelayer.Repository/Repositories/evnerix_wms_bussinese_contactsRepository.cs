@@ -30,27 +30,8 @@ namespace Evnerix.Middlelayer.Repository.Repositories
         /// <returns>返回区域id数组</returns>
         List<int> GetAreaIDs(int pid = 0)
         {
-            // Walks the area tree one level at a time and returns the ids of every level reached,
-            // pid included. With no child areas it returns just pid.
-            List<int> ids = new List<int>() { pid };
-            List<int> result = new List<int>();
-            
-            while (true)
-            {
-                // Each pass queries all children of the current level at once, so the number of
-                // queries equals the tree depth plus one.
-                List<int> childIds = dbContext.evnerix_wms_area.Where(f => ids.Contains(f.pid)).Select(f => f.id).ToList();
-                if (childIds.Count() == 0)
-                {
-                    result.AddRange(ids);
-                    break;
-                }
-                result.AddRange(ids);
-                ids.Clear();
-                ids.AddRange(childIds.AsEnumerable());
-            }
-
-            return result;
+            // The area repository walks the tree and returns pid and the ids of every level below it.
+            return new Evnerix_wms_areaRepository(dbContext).GetAreaIDs(pid);
         }
         /// <summary>
         /// page is 1-based. count is the filtered total before paging, so callers can compute the
