@@ -152,6 +152,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
             // An empty or missing attribute name falls back to the property name, e.g. [Column] on
             // UserName maps to column UserName.
             column.ColumnName = string.IsNullOrEmpty(curAttr.ColumnName) ? pro.Name : curAttr.ColumnName;
+            column.PropertyName = pro.Name;
             column.ColumnType = pro.PropertyType;
             return column;
         }
@@ -160,6 +161,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
         {
             ColumnInfo column = new ColumnInfo();
             column.ColumnName = pro.Name;
+            column.PropertyName = pro.Name;
             column.ColumnType = pro.PropertyType;
             return column;
         }
@@ -414,16 +416,6 @@ namespace Evnerix.CommonArchitect.DapperExtense
         }
         #region 组合sql相关
 
-        private string GetParamName(string columnName)
-        {
-            var pro = TableTypeDefine.GetCacheAllPropertyInfos(type)?.Find(x =>
-            {
-                var attr = x.GetCustomAttributes().FirstOrDefault(a => a is ColumnAttribute) as ColumnAttribute;
-                return attr != null && attr.ColumnName == columnName;
-            });
-            return pro == null ? columnName : pro.Name;
-        }
-
         /// <summary>
         /// //_name,
         /// </summary>
@@ -434,7 +426,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
             // Produces "@Name," or "@Name" depending on isContainSymbol. Parameter names are never
             // backquoted, so they match the property names Dapper binds.
             string strData = "";
-            var columnNewName = GetColumnName(GetParamName(columnName), isValueItem);
+            var columnNewName = GetColumnName(columnName, isValueItem);
             if (isValue)
             {
                 strData = "@" + columnNewName + (isContainSymbol ? "," : "");
@@ -489,11 +481,11 @@ namespace Evnerix.CommonArchitect.DapperExtense
             {
                 if (col.ColumnType.IsValueType)
                 {
-                    strSql += this.GetColumnsValueItemCombineFmt(col.ColumnName, isValue: true);
+                    strSql += this.GetColumnsValueItemCombineFmt(col.PropertyName, isValue: true);
                 }
                 else
                 {
-                    strSql += this.GetColumnsValueItemCombineFmt(col.ColumnName, isValue: false);
+                    strSql += this.GetColumnsValueItemCombineFmt(col.PropertyName, isValue: false);
                 }
             }
             // Drops the trailing comma. An empty column list makes the length -1, which throws.
@@ -514,14 +506,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
             string strSql = "";
             foreach (var col in cols)
             {
-                if (col.ColumnType.IsValueType)
-                {
-                    strSql += GetColumnName(col.ColumnName) + " = @" + GetParamName(col.ColumnName) + ",";
-                }
-                else
-                {
-                    strSql += GetColumnName(col.ColumnName) + " = @" + GetParamName(col.ColumnName) + ",";
-                }
+                strSql += GetColumnName(col.ColumnName) + " = @" + col.PropertyName + ",";
             }
             strSql = strSql.Substring(0, strSql.Length - 1);
             UpdateConditions = strSql;
@@ -564,14 +549,7 @@ namespace Evnerix.CommonArchitect.DapperExtense
             string strSql = "";
             foreach (var col in cols)
             {
-                if (col.ColumnType.IsValueType)
-                {
-                    strSql += GetColumnName(col.ColumnName) + " = @" + GetParamName(col.ColumnName) + " AND ";
-                }
-                else
-                {
-                    strSql += GetColumnName(col.ColumnName) + " = @" + GetParamName(col.ColumnName) + " AND ";
-                }
+                strSql += GetColumnName(col.ColumnName) + " = @" + col.PropertyName + " AND ";
             }
             strSql = strSql.Substring(0, strSql.Length - 5);
             return strSql;
