@@ -52,13 +52,6 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             {
                 // A blank column 2 cell throws here because Value is null.
                 var title = _worksheet2.Cells[i, 2].Value.ToString();
-                var data = string.Empty;
-
-                for (var j = 3; j <= 6; j++)
-                {
-                    // Columns 3 to 6 are joined into a comma-separated text.
-                    data += _worksheet2.Cells[i, j].Value?.ToString() + ",";
-                }
 
                 excelChart1?.Series.Add(_worksheet2.Cells[i, 3, i, 6], _worksheet2.Cells[1, 3, 1, 6]).HeaderAddress = _worksheet2.Cells[i, 2];
             }
