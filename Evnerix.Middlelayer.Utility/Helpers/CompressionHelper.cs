@@ -66,12 +66,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             var b = new byte[stream.Length];
             // A single Read call may return fewer bytes than requested, so reading repeats until
             // the buffer is full or the stream ends.
-            var read = 0;
-            int n;
-            while (read < b.Length && (n = stream.Read(b, read, b.Length - read)) > 0)
-            {
-                read += n;
-            }
+            stream.ReadAtLeast(b, b.Length, throwOnEndOfStream: false);
             stream.Seek(0, SeekOrigin.Begin);
             return b;
         }
