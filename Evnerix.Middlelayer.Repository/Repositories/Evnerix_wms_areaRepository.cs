@@ -29,14 +29,13 @@ namespace Evnerix.Middlelayer.Repository.Repositories
             while (true)
             {
                 lst = dbContext.evnerix_wms_area.Where(f => ids.Contains(f.pid)).Select(f => f.id).ToList();
+                lstids.AddRange(ids);
                 if (lst.Count() == 0)
                 {
-                    lstids.AddRange(ids);
                     break;
                 }
                 else
                 {
-                    lstids.AddRange(ids);
                     ids.Clear();
                     ids.AddRange(lst.AsEnumerable());
                 }
