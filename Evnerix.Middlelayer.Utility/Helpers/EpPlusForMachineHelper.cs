@@ -64,7 +64,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             sheet = package.Workbook.Worksheets.First();
             if (sheet.Dimension == null)
             {
-                strs.Add(string.Format("{0}", 9100015));
+                strs.Add(string.Format("{0}", (int)ImportEnum.NoRecordForImport));
                 return strs;
             }
             int columnCount = sheet.Dimension.End.Column;

@@ -64,7 +64,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             this.sheet = xlPackage.Workbook.Worksheets.First();
             if (this.sheet.Dimension == null)
             {
-                result.Add(string.Format("{0}", 9100015));
+                result.Add(string.Format("{0}", (int)ImportEnum.NoRecordForImport));
                 return result;
             }
             // The column span is taken from the used range, so every filled column counts when

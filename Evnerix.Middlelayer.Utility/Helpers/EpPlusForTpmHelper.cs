@@ -71,7 +71,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             sheet = excelPackage.Workbook.Worksheets.First();
             if (sheet.Dimension == null)
             {
-                errors.Add($"{9100015}");
+                errors.Add($"{(int)ImportEnum.NoRecordForImport}");
                 return errors;
             }
             var iMaxColumnsCount = sheet.Dimension.End.Column;
