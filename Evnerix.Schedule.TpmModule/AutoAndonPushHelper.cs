@@ -199,9 +199,8 @@ namespace Evnerix.Schedule.TpmModule
                 // Repeat window: (time - statustime) modulo the repeat period in seconds; a
                 // message goes out only in the first 60 seconds of each period. Example:
                 // repeattime 5 and 610 s elapsed gives 610 % 300 = 10, which is under 60, so staff
-                // are notified. A repeattime of 0 makes the modulo divide by zero, and that
-                // exception aborts the whole pass for this project.
-                var stime = ((time - statustime) % (csetting.repeattime * 60));
+                // are notified. A repeattime of 0 does not repeat: only the first 60 seconds count.
+                var stime = csetting.repeattime == 0 ? time - statustime : ((time - statustime) % (csetting.repeattime * 60));
                 if (stime < interval)
                 {
                     // The recipients are the on-shift staff for the alarm's current level. The
@@ -327,9 +326,8 @@ namespace Evnerix.Schedule.TpmModule
                     continue;
                 }
 
-                // First throws when no shift matches, so the null check after it is never the path
-                // taken for a missing shift.
-                var shift = _context.evnerix_project_shift.First(f => f.id == cal.shift_id && f.projectid == pid && f.status == (int)StateEnums.AndonProcessState.Show);
+                // A calendar entry whose shift is missing or hidden is skipped.
+                var shift = _context.evnerix_project_shift.FirstOrDefault(f => f.id == cal.shift_id && f.projectid == pid && f.status == (int)StateEnums.AndonProcessState.Show);
                 if (shift == null) continue;
 
                 // Shift times are seconds after midnight. A shift with both bounds at zero is

@@ -124,8 +124,12 @@ namespace Schedule.Tests
                      "INSERT INTO evnerix_andon_info (id, projectid, machine, status, cruent_level, create_time, process_code, work_order) VALUES (9193, 919, 9191, 2, 1, @created, 'P919', 'A919_esc');" +
                      "INSERT INTO evnerix_andon_process (projectid, code, repeattime, status) VALUES (919, 'P919', 5, 1);" +
                      "INSERT INTO evnerix_project_plan_report (projectid, mode, type, start_level, space_time, process_code, status) VALUES (919, 2, 1, 1, 5, 'P919', 1);" +
-                     "INSERT INTO evnerix_project_plan_report_level (project_id, level, process_code, usergroup_id, status) VALUES (919, 1, 'P919', 9191, 1);",
-                new { created = now - 400 });
+                     "INSERT INTO evnerix_project_plan_report_level (project_id, level, process_code, usergroup_id, status) VALUES (919, 1, 'P919', 9191, 1);" +
+                     // an andon whose process does not repeat, and a calendar entry whose shift is gone, hold up no one
+                     "INSERT INTO evnerix_andon_info (id, projectid, machine, status, cruent_level, create_time, process_code, work_order) VALUES (9190, 919, 9194, 2, 1, @recent, 'Z919', 'A919_once');" +
+                     "INSERT INTO evnerix_andon_process (projectid, code, repeattime, status) VALUES (919, 'Z919', 0, 1);" +
+                     "INSERT INTO evnerix_project_working_calendar (working_group, user_mid, date, shift_id, project_id, status) VALUES (9191, 919001, CURDATE(), 919999, 919, 1);",
+                new { created = now - 400, recent = now - 30 });
             JobFixture.Exec(_db.ProjectConn, "INSERT INTO evnerix_location_alarm (machine, type, abnormal_time, `trigger`, start_time, end_time, workOrderId, pid) VALUES ('9191', 1, @now, 0, NOW(), NOW(), '', 919);", new { now });
 
             _db.RunJob("Evnerix.Schedule.TpmModule.AutoAndonPush");
