@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Timers;
+using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Evnerix.Middlelayer.Log;
@@ -142,13 +143,12 @@ namespace Evnerix.Schedule.TpmModule
 
                 StringBuilder sb = new StringBuilder();
                 sb.Append("{");
-                // Values are concatenated into the JSON text without escaping, so a quote or
-                // backslash in any value makes the request body invalid.
+                // The message texts are escaped for JSON; the ids and colours go in as they are.
                 sb.Append("\"touser\":\"" + openId + "\",");
                 sb.Append("\"template_id\":\"" + templeteId + "\",");
                 sb.Append("\"data\":{");
                 sb.Append("\"first\":{");
-                sb.Append("\"value\":\"" + msgPrm.firstPrm.value + "\"");
+                sb.Append("\"value\":\"" + HttpUtility.JavaScriptStringEncode(msgPrm.firstPrm.value) + "\"");
                 if (!string.IsNullOrEmpty(msgPrm.firstPrm.color))
                 {
                     sb.Append(",\"color\":\"" + msgPrm.firstPrm.color + "\"");
@@ -165,7 +165,7 @@ namespace Evnerix.Schedule.TpmModule
                         // Keywords are numbered from 1 in list order, so the list order must
                         // follow the template's keyword1, keyword2 and so on.
                         sb.Append("\"keyword" + (i + 1).ToString() + "\":{");
-                        sb.Append("\"value\":\"" + listKeywords[i].value + "\"");
+                        sb.Append("\"value\":\"" + HttpUtility.JavaScriptStringEncode(listKeywords[i].value) + "\"");
                         if (!string.IsNullOrEmpty(listKeywords[i].color))
                         {
                             sb.Append(",\"color\":\"" + listKeywords[i].color + "\"");
@@ -175,7 +175,7 @@ namespace Evnerix.Schedule.TpmModule
                 }
 
                 sb.Append("\"remark\":{");
-                sb.Append("\"value\":\"" + msgPrm.remarkPrm.value + "\"");
+                sb.Append("\"value\":\"" + HttpUtility.JavaScriptStringEncode(msgPrm.remarkPrm.value) + "\"");
                 if (!string.IsNullOrEmpty(msgPrm.remarkPrm.color))
                 {
                     sb.Append(",\"color\":\"" + msgPrm.remarkPrm.color + "\"");

@@ -176,6 +176,7 @@ namespace Schedule.Tests
             _db.SeedProject(920, 1, (920001, true), (920002, false));
             SeedOverduePlan(920, 920001);
             _db.SeedProject(921, 0, (921001, false));
+            _db.Exec("UPDATE evnerix_project_machine SET title = 'M\"1' WHERE id = 9211");
             SeedOverduePlan(921, 921001);
 
             _db.RunJob("Evnerix.Schedule.TpmModule.AutoSyncTpmPlan");
@@ -190,7 +191,9 @@ namespace Schedule.Tests
             var wechat = _db.Push.Sent.Where(r => r.Service == "wechat").Select(r => r.Body["touser"].ToString()).ToList();
             Assert.Contains("open920001", wechat);
             Assert.Contains("open920002", wechat);
-            Assert.Contains("open921001", wechat);
+            // a quote in the machine title reaches WeChat as text
+            var quoted = _db.Push.Sent.First(r => r.Service == "wechat" && r.Body["touser"].ToString() == "open921001");
+            Assert.Contains("S1-M\"1", quoted.Body["data"]["keyword2"]["value"].ToString());
         }
     }
 }
