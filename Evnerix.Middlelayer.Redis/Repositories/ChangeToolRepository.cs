@@ -42,8 +42,8 @@ namespace Evnerix.Middlelayer.Redis.Repositories
             try
             {
                 var score = GetToolChangeScore(record);
-                // Several records that share a score are all kept, but removing by score deletes
-                // all of them together.
+                // Several records that share a score are all kept; removing takes only those of
+                // the same machine, spindle, tool and change time.
                 Client.ZAdd(ZSetChangeToolsRecordName, ((decimal)score, JsonHelper.SerializerToJsonString(newRecord)));
             }
             catch
@@ -64,10 +64,9 @@ namespace Evnerix.Middlelayer.Redis.Repositories
         {
             try
             {
-                var score = GetToolChangeScore(originalRecord);
-                // The old record is removed by the score of the original record; Add then writes
-                // the new one, which may have a different score.
-                Client.ZRemRangeByScore(ZSetChangeToolsRecordName, score, score);
+                // The old record is removed by the original record; Add then writes the new one,
+                // which may have a different score.
+                RemoveChangeToolsRecords(originalRecord);
                 AddChangeToolsRecord(newRecord,actime);
             }
             catch
@@ -89,8 +88,7 @@ namespace Evnerix.Middlelayer.Redis.Repositories
         {
             try
             {
-                var score = GetToolChangeScore(record);
-                Client.ZRemRangeByScore(ZSetChangeToolsRecordName, score, score);
+                RemoveChangeToolsRecords(record);
             }
             catch
             {
@@ -108,11 +106,25 @@ namespace Evnerix.Middlelayer.Redis.Repositories
         /// <param name="record"></param>
         public void MergeChangeToolsRecord(RedisChangeRecordModel record)
         {
-            // Merging replaces every record with this score by a single record stamped with the
-            // current time.
-            var score = GetToolChangeScore(record);
-            Client.ZRemRangeByScore(ZSetChangeToolsRecordName, score, score);
+            // Merging replaces every record of this machine, spindle, tool and change time by a
+            // single record stamped with the current time.
+            RemoveChangeToolsRecords(record);
             AddChangeToolsRecord(record,DateTime.Now);
+        }
+
+        /// <summary>
+        /// Different records can join into the same score, so of the members with the record's
+        /// score only those with its machine, spindle, tool and change time are removed.
+        /// </summary>
+        private void RemoveChangeToolsRecords(RedisChangeRecordModel record)
+        {
+            var score = GetToolChangeScore(record);
+            foreach (var member in Client.ZRangeByScore(ZSetChangeToolsRecordName, score, score))
+            {
+                var stored = JsonHelper.DeserializerJsonResult<ChangeToolsRecord>(member);
+                if (stored.MachineId == record.machine_id && stored.SpindleName == record.mainaxis && stored.ToolName == record.tool_no && stored.ChangeTime == record.change_time)
+                    Client.ZRem(ZSetChangeToolsRecordName, member);
+            }
         }
 
         private long GetToolChangeScore(RedisChangeRecordModel record)
@@ -120,7 +132,7 @@ namespace Evnerix.Middlelayer.Redis.Repositories
             // The score is machine, spindle, tool and change time joined as digits, e.g. 12, "1",
             // "305" and "20240101" give 121305 followed by 20240101. Any non-digit or a result
             // longer than the long range makes this throw, and different parts can join into the
-            // same number.
+            // same number, which RemoveChangeToolsRecords tells apart.
             return long.Parse($"{record.machine_id}{record.mainaxis}{record.tool_no}{record.change_time}");
         }
     }

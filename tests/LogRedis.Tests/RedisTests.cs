@@ -200,16 +200,18 @@ namespace LogRedis.Tests
             new ChangeToolRepository(Cid, Pid).AddChangeToolsRecord(record, DateTime.Now);
             var stored = Db13.ZRangeByScore(RedisRepositoryBase.ZSetChangeToolsRecordName, 1213051700000, 1213051700000);
             Assert.Contains("\"CCCount\":50", Assert.Single(stored));
+            // machine 1 spindle 21 joins into the same score and is kept when machine 12's record goes
+            new ChangeToolRepository(Cid, Pid).AddChangeToolsRecord(new RedisChangeRecordModel { machine_id = 1, mainaxis = "21", tool_no = "305", change_time = 1700000 }, DateTime.Now);
 
             var moved = new RedisChangeRecordModel { machine_id = 12, mainaxis = "1", tool_no = "305", change_time = 1700001, rating_life = 60 };
             new ChangeToolRepository(Cid, Pid).UpdateChangeToolsRecord(record, moved, DateTime.Now);
-            Assert.Empty(Db13.ZRangeByScore(RedisRepositoryBase.ZSetChangeToolsRecordName, 1213051700000, 1213051700000));
+            Assert.Contains("\"spindle\":\"21\"", Assert.Single(Db13.ZRangeByScore(RedisRepositoryBase.ZSetChangeToolsRecordName, 1213051700000, 1213051700000)));
             new ChangeToolRepository(Cid, Pid, false).AddChangeToolsRecord(moved, DateTime.Now.AddHours(1));
             Assert.Equal(2, Db13.ZRangeByScore(RedisRepositoryBase.ZSetChangeToolsRecordName, 1213051700001, 1213051700001).Length);
             new ChangeToolRepository(Cid, Pid, false).MergeChangeToolsRecord(moved);
             Assert.Single(Db13.ZRangeByScore(RedisRepositoryBase.ZSetChangeToolsRecordName, 1213051700001, 1213051700001));
             new ChangeToolRepository(Cid, Pid).DeleteChangeToolsRecord(moved);
-            Assert.Equal(0L, Db13.ZCard(RedisRepositoryBase.ZSetChangeToolsRecordName));
+            Assert.Equal(1L, Db13.ZCard(RedisRepositoryBase.ZSetChangeToolsRecordName));
         }
 
         [Fact]
