@@ -102,8 +102,8 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 throw new System.Exception("请输入大于0的整数");
             }
 
-            // Example: 2024-01-01 is a Monday, so z is 1. Week 2 gives i = 7, a start of
-            // 2024-01-08 and an end of 2024-01-14.
+            // Example: 2024-01-01 is a Monday, so z is 1. Week 2 gives i = 7 and a start of
+            // 2024-01-08.
             int i = (d - 1) * 7;
             DateTime dt = new DateTime(y, 1, 1);
             int z = (int)dt.DayOfWeek;
@@ -111,11 +111,9 @@ namespace Evnerix.Middlelayer.Utility.Helpers
             z = z == 0 ? 7 : z;
             int startDay = i + (1 - z);
             var first = dt.AddDays(startDay);
-            int endDay = i + (7 - z);
-            var last = dt.AddDays(endDay);
-            // Rejects a week that starts in the next year or spills past 31 December. A week 1
-            // that starts in the previous year is allowed.
-            if (first.Year > y || (first.Year == y && last.Year > y))
+            // Rejects a week that starts in the next year. A week 1 that starts in the previous
+            // year and a last week that spills into the next are allowed.
+            if (first.Year > y)
             {
                 throw new System.Exception("今年没有第" + d.ToString() + "周。");
             }
@@ -172,10 +170,9 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 DateTime dt = dtStart;
                 while (dt <= dtEnd)
                 {
-                    // The week number comes from GetWeekOfDay, which treats Sunday as the first
-                    // day, but the year is always taken from dtStart. A range that crosses a year
-                    // boundary therefore resolves later weeks against the wrong year.
-                    string week = dtStart.Year + "-" + GetWeekOfDay(dt.AddSeconds(-1)).ToString("D2");
+                    // The Monday-based week of the loop date in its own year, as GetWeekRangeStart
+                    // counts weeks.
+                    string week = dt.Year + "-" + GetWeekOfYear(dt).ToString("D2");
 
                     //周开始时间 
                     var first = GetWeekRangeStart(week);
@@ -263,7 +260,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 DateTime dt = dtStart;
                 while (dt <= dtEnd)
                 {
-                    string week = dtStart.Year + "-" + GetWeekOfDay(dt.AddSeconds(-1)).ToString("D2");
+                    string week = dt.Year + "-" + GetWeekOfYear(dt).ToString("D2");
 
                     //周开始时间 
                     var first = GetWeekRangeStart(week);
@@ -281,7 +278,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                 DateTime dt = dtStart;
                 while (dt <= dtEnd)
                 {
-                    string week = dtStart.Year + "-" + GetWeekOfDay(dt.AddSeconds(-1)).ToString("D2");
+                    string week = dt.Year + "-" + GetWeekOfYear(dt).ToString("D2");
 
                     //周开始时间 
                     var first = GetWeekRangeStart(week);

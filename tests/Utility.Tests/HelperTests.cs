@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 using Evnerix.Middlelayer.Utility.Helpers;
 using Xunit;
@@ -24,6 +25,11 @@ namespace Utility.Tests
             Assert.Equal("Q3", DateTimeHelper.GetTimeStrByType(5, day));
             Assert.Equal(new DateTime(2024, 1, 8), DateTimeHelper.GetWeekRangeStart("2024-2"));
             Assert.Equal(new DateTime(2024, 1, 14), DateTimeHelper.GetWeekRangeEnd("2024-2"));
+            // weekly splits across New Year, and from 1 January, step through each week once
+            Assert.Equal(new[] { "12-15", "12-22", "12-29", "01-05", "01-12", "01-20" },
+                DateTimeHelper.GetDateTimes(new DateTime(2024, 12, 16), new DateTime(2025, 1, 20), 11).Select(d => d.ToString("MM-dd")));
+            Assert.Equal(new[] { "12-31", "01-05", "01-14" },
+                DateTimeHelper.GetDateTimesCJ(new DateTime(2025, 1, 1), new DateTime(2025, 1, 14), 1).Select(d => d.ToString("MM-dd")));
         }
 
         [Theory]
