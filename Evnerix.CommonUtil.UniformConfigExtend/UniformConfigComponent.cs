@@ -165,8 +165,8 @@ namespace Evnerix.CommonUtil.UniformConfigExtend
                     {
                         object kvObj = Activator.CreateInstance(map.PropInfo.PropertyType);//列表类型实例化
                         // A Kvs mapping reads only the first child's items, turning each into one
-                        // element with its key and value properties set.
-                        foreach (var item in projectInfo.Children[0].Items)
+                        // element with its key and value properties set; no child gives no element.
+                        foreach (var item in projectInfo.Children.Take(1).SelectMany(c => c.Items))
                         {
                             object kvVal = Activator.CreateInstance(map.ActualType);
                             kvVal = KvSerialize(kvVal, map.MapInfos, item);

@@ -2,6 +2,7 @@ using MySql.Data.MySqlClient;
 using Evnerix.CommonArchitect.DapperExtense;
 using System;
 using System.Data;
+using System.Text.Json;
 
 namespace Evnerix.DapperExtense.MysqlHelper
 {
@@ -48,9 +49,9 @@ namespace Evnerix.DapperExtense.MysqlHelper
             var dbConfig = DBConfig.Configs.GetConfig(configName);
             if (dbConfig == null)
                 throw new Exception($"配置文件中不存在连接客户端名为：{configName}");
-            // Changes the found config in place. The entry held in DBConfig.Configs keeps the new
-            // database name for later callers of either overload.
-            dbConfig.RefreshDataBaseName(dataBaseName);
+            // A copy takes the new database name, so the entry held in DBConfig.Configs keeps its
+            // own for later and concurrent callers.
+            dbConfig = JsonSerializer.Deserialize<CqrsDbConfig>(JsonSerializer.Serialize(dbConfig)).RefreshDataBaseName(dataBaseName);
 
             // CreaterConn is passed as a factory, so each MySqlConnection is built from whichever
             // read or write string the context chooses.

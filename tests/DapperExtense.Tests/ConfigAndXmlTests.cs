@@ -2,6 +2,7 @@ using Evnerix.CommonArchitect.DapperExtense;
 using Evnerix.CommonUtil;
 using Evnerix.DapperExtense.MysqlHelper;
 using Evnerix.DataSchedule.Infrastructure.Extend;
+using Evnerix.DW.Demo;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -33,6 +34,9 @@ namespace DapperExtense.Tests
             Assert.Equal(ScheduleType.Schedule, job.ScheduleItemType);
             Assert.Equal(4, rules.Configs[1].ScheduleList.Count);
             Assert.Null(config.GetSectionObj<ScheduleAllRuleConfig>("NoSuchSection"));
+            // A key/value list over a section with no child nodes maps to an empty list.
+            var kvs = config.GetSectionObj<KvsSection>("H002Test");
+            Assert.Equal((3306, 0), (kvs.Port, kvs.Pairs.Count));
 
             // The list root of the connections, as SqlFactory reads it.
             var dw = DBConfig.Configs.GetConfig("DataProcessDbConfig");
@@ -40,6 +44,24 @@ namespace DapperExtense.Tests
             Assert.Equal(DatabaseType.mysql, dw.DbType);
             Assert.Equal(ConfigFixture.DwDb, dw.GetDbName());
             Assert.Equal(ConfigFixture.MidDb, DBConfig.Configs.GetConfig("MidDataProcess").GetDbName());
+            // Another database for one helper leaves the shared entry as it was.
+            SqlFactory.CreateInstance<SliceSateEnti>("DataProcessDbConfig", ConfigFixture.MidDb);
+            Assert.Equal(ConfigFixture.DwDb, dw.GetDbName());
+        }
+
+        public class KvsSection
+        {
+            public int Port { get; set; }
+            [ConfigItems(ProjectName = "Pairs", ProjectDataType = ConfigProjectType.Kvs)]
+            public List<KvsPair> Pairs { get; set; }
+        }
+
+        public class KvsPair
+        {
+            [ConfigKey]
+            public string Key { get; set; }
+            [ConfigValue]
+            public string Value { get; set; }
         }
 
         [Fact]
