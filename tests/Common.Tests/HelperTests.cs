@@ -58,6 +58,13 @@ namespace Common.Tests
             var only = Assert.Single(rests);
             Assert.Equal(new DateTime(2024, 1, 1, 12, 0, 0), only.StartTime);
             Assert.Equal(new DateTime(2024, 1, 1, 13, 0, 0), only.EndTime);
+            // machines worked out on several threads at once keep their own rest periods
+            var other = new List<MachineRestInfo> { new MachineRestInfo { MachineId = 2, TimeType = TimeType.Monday, BingTime = "15:00:00", EndTime = "16:00:00" } };
+            System.Threading.Tasks.Parallel.For(0, 20000, i =>
+            {
+                var (times, hour) = i % 2 == 0 ? (Rest, 12) : (other, 15);
+                Assert.Equal(hour, Assert.Single(RestTimeManager.GetMachineRestSeconds(times, new DateTime(2024, 1, 1, 8, 0, 0), new DateTime(2024, 1, 1, 17, 0, 0))).StartTime.Hour);
+            });
         }
 
         [Fact]

@@ -10,8 +10,8 @@ namespace Evnerix.Middlelayer.Share.Utilities
 {
     /// <summary>
     /// Static helpers that turn weekly and holiday rest entries into merged rest periods, then use
-    /// them for start times, end times and run time. Merge results pass through a shared static
-    /// field, so overlapping calls on different threads can read each other's results.
+    /// them for start times, end times and run time. Merge results pass through a static field of
+    /// the calling thread.
     /// </summary>
     public class RestTimeManager
     {
@@ -98,6 +98,7 @@ namespace Evnerix.Middlelayer.Share.Utilities
             }
         }
         //静态变量只在一次调用方法中有用，
+        [ThreadStatic]
         static List<RestExtractInfo> _restExtractInfos = new List<RestExtractInfo>();
 
         /// <summary>
