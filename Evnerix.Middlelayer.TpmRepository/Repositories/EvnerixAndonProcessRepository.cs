@@ -127,7 +127,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
 
         /// <summary>
         /// Returns true only when the active group, an active started plan for its section, the
-        /// person in one of those plans and the machine assignment all exist.
+        /// person in one of those plans and the machine assigned in the person's plan all exist.
         /// </summary>
         public bool CheckInfo(int projectid, int mid, int groupid, int machine)
         {
@@ -160,7 +160,7 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             }
 
             //查看设备是否维护
-            var deviceData = _context.evnerix_project_working_relation_machine.FirstOrDefault(f => f.projectid == projectid  && f.machine == machine && f.status == 1);
+            var deviceData = _context.evnerix_project_working_relation_machine.FirstOrDefault(f => f.projectid == projectid && f.workgroup_id == manPower.workgroup_id && f.machine == machine && f.status == 1);
             if (deviceData == null)
             {
                 Logger.WriteLineInfo($"groupid:{groupData.parentid} machine {machine}没有分配！");

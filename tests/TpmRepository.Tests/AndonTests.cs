@@ -90,6 +90,10 @@ namespace TpmRepository.Tests
             var check = sp.GetRequiredService<IEvnerixAndonProcessRepository>();
             Assert.False(check.CheckInfo(o.Pid, 501, o.Group, o.Machine));
             db.evnerix_project_working_relation_user.Add(new evnerix_project_working_relation_user { projectid = o.Pid, workgroup_id = wg.id, employ = 501, status = 1 });
+            // The machine must be in the person's working group, not in another group of the project.
+            db.evnerix_project_working_relation_machine.Add(new evnerix_project_working_relation_machine { projectid = o.Pid, workgroup_id = wg.id + 1000, machine = o.Machine, status = 1 });
+            db.SaveChanges();
+            Assert.False(check.CheckInfo(o.Pid, 501, o.Group, o.Machine));
             db.evnerix_project_working_relation_machine.Add(new evnerix_project_working_relation_machine { projectid = o.Pid, workgroup_id = wg.id, machine = o.Machine, status = 1 });
             db.SaveChanges();
             Assert.True(check.CheckInfo(o.Pid, 501, o.Group, o.Machine));
