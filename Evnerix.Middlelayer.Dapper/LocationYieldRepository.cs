@@ -75,15 +75,18 @@ namespace Evnerix.Middlelayer.Dapper
         /// <returns></returns>  
         public IEnumerable<LocationYield> GetLocationYields(IEnumerable<int> machineIds, DateTime sdate, DateTime edate)
         {
+            // As in the overload above, both dates are reduced to short-date Unix seconds.
+            var range = new { sdate_unix = UnixTimeHelper.GetUnixByShortDate(sdate.ToString()), edate_unix = UnixTimeHelper.GetUnixByShortDate(edate.ToString()) };
             string where = "WHERE 1=1";
+            where += " AND unix_timestamp(dataTime) >= @sdate_unix AND unix_timestamp(dataTime) <= @edate_unix";
 
             if (machineIds != null && machineIds.Any())
             {
                 where += " AND machineID in (" + string.Join(",", machineIds) + ")";
             }
 
-            // ORDER BY id ascending with limit 1 picks the lowest id, which is taken as the
-            // reference day.
+            // ORDER BY id ascending with limit 1 picks the lowest id in the range, which is taken
+            // as the reference day.
             string sqlString = @"SELECT * FROM evnerix_location_yield " + where + " ORDER BY id limit 0,1";
             try
             {
@@ -91,14 +94,14 @@ namespace Evnerix.Middlelayer.Dapper
                 {
                     // QueryFirst throws when there are no rows, so an empty table lands in the
                     // catch and yields an empty list, not the null branch.
-                    var firstYield = conn.QueryFirst<LocationYield>(sqlString);
+                    var firstYield = conn.QueryFirst<LocationYield>(sqlString, range);
                     //获取最新的日期
                     if (firstYield != null)
                     {
                         where += " AND dataTime >= '" + firstYield.dataTime.Date.ToString("yyyy-MM-dd") + "' AND dataTime < '" + firstYield.dataTime.AddDays(1).Date.ToString("yyyy-MM-dd") + "'";
                         // Returns at most 500 rows from that one calendar day.
                         sqlString = @"SELECT * FROM evnerix_location_yield " + where + "  ORDER BY id limit 0,500";
-                        return conn.Query<LocationYield>(sql: sqlString, buffered: true);
+                        return conn.Query<LocationYield>(sql: sqlString, param: range, buffered: true);
                     }
                     else
                     {

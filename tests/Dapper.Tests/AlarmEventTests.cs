@@ -88,6 +88,8 @@ namespace DapperTests
             var yields = new LocationYieldRepository(Cid, Pid);
             var m1 = new[] { 9401 };
             Assert.Equal(3, yields.GetLocationYields("5", m1, Day, Day.AddDays(1)).Count());
+            Assert.Equal(3, yields.GetLocationYields(m1, Day, Day.AddDays(1)).Count());
+            Assert.Empty(yields.GetLocationYields(m1, Day.AddDays(1), Day.AddDays(2)));
             Assert.Equal(At(8, 30), yields.GetLocationYieldsBySectionIds(new[] { 6 }, Day, Day.AddDays(1)).Single().dataTime);
             Assert.Equal(new[] { At(10), At(9) }, yields.GetLastLocationYieldsData(m1, Day.AddDays(1)).Select(y => y.dataTime));
 
