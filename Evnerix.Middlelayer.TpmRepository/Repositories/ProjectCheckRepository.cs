@@ -29,8 +29,11 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             int machinestatus, int machinetypeid, int sectionid, int projectId, int page = 1, int pagesize = 10)
         {          
 
-            // Rows with status 0 are left out of both the count and the page.
-            var checks = _context.evnerix_project_check.Where(q => q.projectid == projectId && q.status != 0);
+            // Rows with status 0 are left out of both the count and the page. A machine status,
+            // machine type or section of 0 does not filter.
+            var checks = _context.evnerix_project_check.Where(q => q.projectid == projectId && q.status != 0
+                && (machinestatus == 0 || q.this_machine_status == machinestatus) && (sectionid == 0 || q.sectionid == sectionid)
+                && (machinetypeid == 0 || _context.evnerix_project_machine.Any(m => m.id == q.machineid && m.typeid == machinetypeid)));
 
             var rows = checks.Select(q => new ResponseMachineCheck { check_code = q.check_code, projectid = q.projectid, sectionid = q.sectionid, machineid = q.machineid, duty_mid = q.duty_mid, create_time = q.create_time, end_time = q.end_time, check_time = q.check_time, last_machine_status = q.last_machine_status, this_machine_status = q.this_machine_status, create_mid = q.create_mid, description = q.description, pic = q.pic, remark = q.remark, update_mid = q.update_mid });
 

@@ -67,11 +67,15 @@ namespace TpmRepository.Tests
 
             // Checks: newest first, fields carried to the page.
             db.evnerix_project_check.AddRange(new evnerix_project_check { projectid = o.Pid, check_code = "C1", duty_mid = 501, create_time = 100, machineid = o.Machine },
-                new evnerix_project_check { projectid = o.Pid, check_code = "C2", duty_mid = 501, create_time = 200, machineid = o.Machine });
+                new evnerix_project_check { projectid = o.Pid, check_code = "C2", duty_mid = 501, create_time = 200, machineid = o.Machine, sectionid = o.Station, this_machine_status = 2 });
             db.SaveChanges();
-            var checks = sp.GetRequiredService<IProjectCheckRepository>().GetPagedMachineChecks(0, 0, 0, o.Pid, 1, 1);
+            var checkRepo = sp.GetRequiredService<IProjectCheckRepository>();
+            var checks = checkRepo.GetPagedMachineChecks(0, 0, 0, o.Pid, 1, 1);
             Assert.Equal(2, checks.Total);
             Assert.Equal(("C2", o.Machine), (checks.Data.Single().check_code, checks.Data.Single().machineid));
+            // Machine status, machine type and section filter the page and its total.
+            Assert.Equal("C2", Assert.Single(checkRepo.GetPagedMachineChecks(2, 0, o.Station, o.Pid).Data).check_code);
+            Assert.Equal(0, checkRepo.GetPagedMachineChecks(0, 99, 0, o.Pid).Total);
         }
     }
 }
