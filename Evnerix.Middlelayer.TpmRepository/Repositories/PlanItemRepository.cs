@@ -134,8 +134,9 @@ namespace Evnerix.Middlelayer.TpmRepository.Repositories
             List<GetAppPlan> tempList = new List<GetAppPlan>();
             // Only the records are loaded into a list here. The plan, item and time sets stay as
             // queries, so every FirstOrDefault call below goes back to the database.
+            // An endTime of 0 sets no end to the records' creation times.
             var allRecord = _context.evnerix_project_plan_record
-                .Where(record => record.status != 0 && record.projectid == projectId).ToList();
+                .Where(record => record.status != 0 && record.projectid == projectId && (endTime == 0 || record.create_time <= endTime)).ToList();
             var allTime = _context.evnerix_project_plan_time
                 .Where(time => time.status != 0 && time.information == 1 && time.projectid == projectId);
             var allPlan = _context.evnerix_project_plan.Where(plan => plan.status != 0 && plan.projectid == projectId);

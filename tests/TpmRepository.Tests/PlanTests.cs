@@ -68,11 +68,12 @@ namespace TpmRepository.Tests
             var db0 = sp.GetRequiredService<ApiTpmDbContext>();
             var done = db0.evnerix_project_plan_time.First(t => t.planid == items[0].id);
             done.information = 1;
-            db0.evnerix_project_plan_record.Add(new Evnerix.Middlelayer.Repository.Entities.evnerix_project_plan_recordEx { projectid = o.Pid, planid = items[0].id, plan_time_id = done.id, itemid = items[0].itemid, actual_mid = 501, create_mid = 501, value = "ok" });
+            db0.evnerix_project_plan_record.Add(new Evnerix.Middlelayer.Repository.Entities.evnerix_project_plan_recordEx { projectid = o.Pid, planid = items[0].id, plan_time_id = done.id, itemid = items[0].itemid, actual_mid = 501, create_mid = 501, value = "ok", create_time = 100 });
             db0.SaveChanges();
             var history = Assert.Single(itemRepo.GetPlanHistoryListByMid(0, new List<int> { o.Machine }, o.Pid, 501));
             Assert.Equal(("Oil", done.id, done.instruction_time), (history.content, history.ptimeid, history.instruction_time));
             Assert.Empty(itemRepo.GetPlanHistoryListByMid(0, new List<int> { o.Machine }, o.Pid, 502));
+            Assert.Empty(itemRepo.GetPlanHistoryListByMid(99, new List<int> { o.Machine }, o.Pid, 501));
 
             Assert.True(plans.InsertPlanSign(new Evnerix.Middlelayer.Repository.Entities.evnerix_project_plan_sign_ex { create_mid = 501, machine_id = o.Machine, create_time = UnixTimeHelper.GetNow(), projectid = o.Pid }));
             Assert.Single(plans.GetTodayPlanSigns(o.Machine, 501, o.Pid));
