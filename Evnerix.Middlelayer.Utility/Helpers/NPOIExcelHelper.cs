@@ -188,10 +188,8 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                         case "System.Int32":
                         case "System.Int64":
                         case "System.Byte":
-                            // Int64 values are parsed as int, so any value outside the Int32 range
-                            // fails to parse and is written as 0.
-                            int intV = 0;
-                            int.TryParse(drValue, out intV);
+                            long intV = 0;
+                            long.TryParse(drValue, out intV);
                             newCell.SetCellValue(intV);
                             break;
                         case "System.Decimal": //浮点型
@@ -281,8 +279,8 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                         case "System.Int32":
                         case "System.Int64":
                         case "System.Byte":
-                            int intV = 0;
-                            int.TryParse(drValue, out intV);
+                            long intV = 0;
+                            long.TryParse(drValue, out intV);
                             newCell.SetCellValue(intV);
                             break;
                         case "System.Decimal": //浮点型

@@ -86,6 +86,34 @@ namespace Utility.Tests
             }
         }
 
+        public class CodedRow : ImportBase
+        {
+            [Evnerix.Middlelayer.Utility.ExcelImport.ExcelColumn("名称")]
+            public string Name { get; set; }
+            [Evnerix.Middlelayer.Utility.ExcelImport.ExcelColumn("编号")]
+            public long Code { get; set; }
+        }
+
+        [Fact]
+        public void XlsExportsKeepLongNumbers()
+        {
+            var rows = new[] { new CodedRow { Code = 5000000000 } };
+            var template = NewPath("codes-template.xls");
+            var workbook = new HSSFWorkbook();
+            workbook.CreateSheet("cover");
+            workbook.CreateSheet("data");
+            using (var file = File.Create(template)) workbook.Write(file);
+            var path = NewPath("codes.xls");
+            var filled = NewPath("codes-filled.xls");
+            using (var helper = new NPOIExcelHelper<CodedRow>())
+            {
+                helper.Export(rows, "编号", path);
+                helper.GenerateExcelByTemplate(rows, template, filled);
+            }
+            using (var file = File.OpenRead(path)) Assert.Equal(5000000000d, new HSSFWorkbook(file).GetSheetAt(0).GetRow(2).GetCell(1).NumericCellValue);
+            using (var file = File.OpenRead(filled)) Assert.Equal(5000000000d, new HSSFWorkbook(file).GetSheet("data").GetRow(1).GetCell(1).NumericCellValue);
+        }
+
         [Fact]
         public void CellListsRoundTripWithShortRowsPadded()
         {
