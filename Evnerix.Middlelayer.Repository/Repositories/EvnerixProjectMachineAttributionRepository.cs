@@ -219,18 +219,19 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 }
 
                 // The station is resolved in two steps, parent section first and then the child
-                // under it, so equal titles under different parents are told apart.
+                // under it, so equal titles under different parents are told apart. With a single
+                // level there is no parent and the station is a root section.
                 var levelSectionParent = _context.evnerix_project_level_section.FirstOrDefault(f =>
                      f.projectid == projectId && f.levelid == levelParent && f.title == levelSectionParentTxt);
 
-                if (levelSectionParent == null)
+                if (levelSectionParent == null && levelParent != 0)
                 {
                     errinfolist.Add($"{index},{levelSectionParentTxt}-{EnumHelper.GetEnumDesc(ConfigEnum.Tip_2010008)}");
                     continue;
                 }
 
                 var levelSection = _context.evnerix_project_level_section.FirstOrDefault(f =>
-                     f.projectid == projectId && f.parentid == levelSectionParent.id && f.levelid == levelId &&
+                     f.projectid == projectId && f.parentid == (levelSectionParent == null ? 0 : levelSectionParent.id) && f.levelid == levelId &&
                      f.title == levelTxt);
 
                 if (levelSection == null)

@@ -88,6 +88,15 @@ namespace Repository.Tests
             Assert.Equal(0, attributions.ImportData(new[] { Row("F", "L", "S", "M-10"), Row("F", "L", "S", "M-10") }, pid, 7).ret);
             var m2 = machines.Get(m => m.code == "M-2" && m.projectid == pid);
             Assert.Equal(("N M-2(M-2)", station.id), (attributions.GetMachineAttributionByMachineId(m2.id).name, machines.GetMachineInfo(m2.id).section_id));
+            // A project of one level takes its stations at the root.
+            var one = new evnerix_project { title = "One level" };
+            sp.GetRequiredService<IEvnerixProjectRepository>().Insert(one);
+            sp.GetRequiredService<IUnitOfWork>().Commit();
+            sp.GetRequiredService<IEvnerixProjectLevelRepository>().InsertAndGetId("Station", 0, 1, one.id);
+            sp.GetRequiredService<IEvnerixProjectLevelRepository>().ImportSections(new[] { Row("S1") }, one.id);
+            machines.Insert(new evnerix_project_machine { projectid = one.id, code = "M-1", title = "One", status = 1 });
+            sp.GetRequiredService<IUnitOfWork>().Commit();
+            Assert.Equal(1, attributions.ImportData(new[] { Row("S1", "M-1") }, one.id, 7).ret);
 
             var parameters = sp.GetRequiredService<IEvnerixProjectParameterRepository>();
             Assert.True(parameters.AddParameter("Speed", "cnc", "2", "rpm", "c", null,
