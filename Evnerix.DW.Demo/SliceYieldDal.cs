@@ -93,8 +93,8 @@ namespace Evnerix.DW.Demo
                             SearchItem<SliceSateTotal> timeSearch2 = SearchItemHelper.CreateSearchItem<SliceSateTotal>(i => i.Date, SearchCondition.Equal, lastTimeEnti.EndTime.Date);
                             spec2.Add(timeSearch2);
                             List<SliceSateTotal> ResultSliceYiledTotal = sliceSateSqlHelper.FindByConditions(spec2);
-                            // Totals for a machine with no row yet are not created here; only
-                            // existing rows are added to.
+                            // A machine with no row for that day yet gets a new row, inserted below.
+                            ResultSliceYiledTotal.AddRange(lastDateDataResult.Select(i => i.MachineID).Distinct().Except(ResultSliceYiledTotal.Select(i => i.MachineID)).Select(m => new SliceSateTotal() { Date = lastTimeEnti.EndTime.Date, MachineID = m }).ToList());
                             foreach (var item in ResultSliceYiledTotal)
                             {
                                 foreach (var item2 in lastDateDataResult)
@@ -126,7 +126,7 @@ namespace Evnerix.DW.Demo
                                 }
                                 // An update that reports failure stops the whole run; rows already
                                 // updated earlier in this loop stay changed.
-                                if (!sliceSateSqlHelper.UpdateItem(item))
+                                if (!(item.id == 0 ? sliceSateSqlHelper.AddItem(item) : sliceSateSqlHelper.UpdateItem(item)))
                                 {
                                     throw new Exception(MidEnums.DbDataInsertFail.ToString());
                                 }
@@ -140,9 +140,10 @@ namespace Evnerix.DW.Demo
                     DateTime startTimes = DateTime.Now.Date;
                     DateTime endTimes = DateTime.Now;
 
-                    // Only slices that both start and end between midnight and now are read; a
-                    // slice still running now, or one that started yesterday, is left out.
-                    SearchItem<SliceSateEnti> timeSearch1 = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.StartTime, SearchCondition.GreaterThanOrEqual, startTimes);
+                    // Slices that end between midnight and now are read whole, so one that started
+                    // yesterday counts today, by its end date as in the later runs; a slice still
+                    // running now is left out.
+                    SearchItem<SliceSateEnti> timeSearch1 = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.GreaterThanOrEqual, startTimes, "EndTimeStart");
                     todaySpec.Add(timeSearch1);
                     SearchItem<SliceSateEnti> timeSearch3 = SearchItemHelper.CreateSearchItem<SliceSateEnti>(i => i.EndTime, SearchCondition.LessThanOrEqual, endTimes);
                     todaySpec.Add(timeSearch3);

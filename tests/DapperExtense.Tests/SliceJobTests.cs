@@ -67,16 +67,20 @@ namespace DapperExtense.Tests
             _fx.Redis.HSet("SliceSateDate", y.ToShortDateString(), LastSliceId().ToString());
             Assert.True(SqlFactory.CreateInstance<SliceSateTotal>("MidDataProcess").AddItem(new SliceSateTotal { Date = y.Date, MachineID = 1, Run = 600 }));
             Assert.True(dw.AddItem(new SliceSateEnti { MachineID = 1, StartTime = y.AddMinutes(20), EndTime = y.AddMinutes(25), Status = 5 }));
+            Assert.True(dw.AddItem(new SliceSateEnti { MachineID = 2, StartTime = y.AddMinutes(30), EndTime = y.AddMinutes(31), Status = 4 }));
 
-            // No finished slice today yet: only yesterday's row changes.
+            // No finished slice today yet: only yesterday's rows change, machine 2 gets its first.
             Run();
-            AssertTotals(Assert.Single(Totals()), 0, 600, 0, 0, 300);
+            var yesterday = Totals();
+            Assert.Equal(2, yesterday.Count);
+            AssertTotals(yesterday.Single(r => r.MachineID == 1), 0, 600, 0, 0, 300);
+            AssertTotals(yesterday.Single(r => r.MachineID == 2), 0, 0, 0, 60, 0);
 
             Seed((1, 5, 15, 2), (1, 15, 20, 1), (2, 30, 40, 5), (2, 40, 41, 3));
             Run();
 
             var rows = Totals();
-            AssertTotals(rows.Single(r => r.Date == y.Date), 0, 600, 0, 0, 300);
+            Assert.Equivalent(yesterday, rows.Where(r => r.Date == y.Date).ToList(), strict: true);
             var daily = rows.Where(r => r.Date == _today).OrderBy(r => r.MachineID).ToList();
             Assert.Equal(2, daily.Count);
             AssertTotals(daily[0], Secs(5), Secs(10), 0, 0, 0);
@@ -112,6 +116,14 @@ namespace DapperExtense.Tests
             Run();
             Assert.Equivalent(rows, Totals(), strict: true);
             Assert.Equal(LastSliceId().ToString(), _fx.Redis.HGet("SliceSateDate", DateTime.Now.ToShortDateString()));
+        }
+
+        [Fact]
+        public void SliceAcrossMidnight_CountsInTodaysTotals()
+        {
+            Assert.True(SqlFactory.CreateInstance<SliceSateEnti>("DataProcessDbConfig").AddItem(new SliceSateEnti { MachineID = 5, StartTime = _today.AddMinutes(-10), EndTime = _today.AddSeconds(1), Status = 2 }));
+            new SliceYieldDal().GetSliceSateDataByTime(1);
+            AssertTotals(Assert.Single(Totals()), 0, 601, 0, 0, 0);
         }
 
         [Fact]
