@@ -165,10 +165,10 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                     newCell.CellStyle = dataStyle;
                     // The value is read as a string and then parsed back into its type, so
                     // unparseable or null values end up as 0, false, MinValue or an empty string.
-                    // Nullable properties fall to the default branch and are written as empty
-                    // cells.
+                    // A nullable property with a value is written as its underlying type; a null
+                    // one falls to the default branch and is written as an empty cell.
                     string drValue = t.GetType().InvokeMember(item.Property.Name, BindingFlags.GetProperty, null, t, null).ToStr();
-                    switch (item.Property.PropertyType.ToStr())
+                    switch ((drValue == "" ? null : Nullable.GetUnderlyingType(item.Property.PropertyType) ?? item.Property.PropertyType).ToStr())
                     {
                         case "System.String": //字符串类型
                             newCell.SetCellValue(drValue);
@@ -258,7 +258,7 @@ namespace Evnerix.Middlelayer.Utility.Helpers
                     var newCell = dataRow.GetCell(j) ?? dataRow.CreateCell(j);
                     newCell.CellStyle = dataStyle;
                     string drValue = t.GetType().InvokeMember(item.Property.Name, BindingFlags.GetProperty, null, t, null).ToStr();
-                    switch (item.Property.PropertyType.ToStr())
+                    switch ((drValue == "" ? null : Nullable.GetUnderlyingType(item.Property.PropertyType) ?? item.Property.PropertyType).ToStr())
                     {
                         case "System.String": //字符串类型
                             newCell.SetCellValue(drValue);

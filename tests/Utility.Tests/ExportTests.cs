@@ -92,12 +92,14 @@ namespace Utility.Tests
             public string Name { get; set; }
             [Evnerix.Middlelayer.Utility.ExcelImport.ExcelColumn("编号")]
             public long Code { get; set; }
+            [Evnerix.Middlelayer.Utility.ExcelImport.ExcelColumn("数量")]
+            public int? Count { get; set; }
         }
 
         [Fact]
-        public void XlsExportsKeepLongNumbers()
+        public void XlsExportsKeepLongAndNullableNumbers()
         {
-            var rows = new[] { new CodedRow { Code = 5000000000 } };
+            var rows = new[] { new CodedRow { Code = 5000000000, Count = 3 } };
             var template = NewPath("codes-template.xls");
             var workbook = new HSSFWorkbook();
             workbook.CreateSheet("cover");
@@ -110,8 +112,13 @@ namespace Utility.Tests
                 helper.Export(rows, "编号", path);
                 helper.GenerateExcelByTemplate(rows, template, filled);
             }
-            using (var file = File.OpenRead(path)) Assert.Equal(5000000000d, new HSSFWorkbook(file).GetSheetAt(0).GetRow(2).GetCell(1).NumericCellValue);
-            using (var file = File.OpenRead(filled)) Assert.Equal(5000000000d, new HSSFWorkbook(file).GetSheet("data").GetRow(1).GetCell(1).NumericCellValue);
+            foreach (var (file, row) in new[] { (path, 2), (filled, 1) })
+            {
+                using var stream = File.OpenRead(file);
+                var book = new HSSFWorkbook(stream);
+                var cells = (file == path ? book.GetSheetAt(0) : book.GetSheet("data")).GetRow(row);
+                Assert.Equal((5000000000d, 3d), (cells.GetCell(1).NumericCellValue, cells.GetCell(2).NumericCellValue));
+            }
         }
 
         [Fact]
