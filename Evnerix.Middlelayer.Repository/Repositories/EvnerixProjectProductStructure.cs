@@ -54,15 +54,17 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                 if (item.ParentType == 1)
                 {
                     evnerix_project_product product = _context.evnerix_project_product.FirstOrDefault(q => q.projectid == projectId && q.code == item.ProductName && q.status == 1);
-                    if (product == null) errors.Add(string.Format("{0},{1}", rownnumber, Convert.ToString(1000000)));
+                    // The product, the material and the product's root node must all exist, or the
+                    // write pass below would have nothing to add the row to.
+                    if (product == null || !_context.evnerix_tr_materials.Any(q => q.projectId == projectId && q.pn == item.MaterialPn && q.status == 1)) errors.Add(string.Format("{0},{1}", rownnumber, Convert.ToString(1000000)));
+                    else if (!_context.evnerix_project_product_structure.Any(q => q.projectid == projectId && q.itemid == product.id && q.itemtype == ModuleEnum.ComboxItem.Product)) errors.Add(string.Format("{0},{1}", rownnumber, Convert.ToString(2010018)));
                 }
                 else
                 {
-                    // The material branch is checked by MaterialPn, but the write pass looks the
-                    // parent up by ProductName, so a row can pass here and still find no parent
-                    // below.
+                    // The material branch is checked by MaterialPn; the parent material that the
+                    // write pass looks up by ProductName must exist as well.
                     evnerix_tr_materials materialParent = _context.evnerix_tr_materials.FirstOrDefault(q => q.pn == item.MaterialPn && q.projectId == projectId && q.status == 1);
-                    if (materialParent==null)
+                    if (materialParent==null || !_context.evnerix_tr_materials.Any(q => q.pn == item.ProductName && q.projectId == projectId && q.status == 1))
                     {
                         errors.Add(string.Format("{0},{1}", rownnumber, Convert.ToString(1000000)));
                     }
@@ -92,11 +94,9 @@ namespace Evnerix.Middlelayer.Repository.Repositories
                         {
                             evnerix_project_product product = _context.evnerix_project_product.FirstOrDefault(q => q.projectid == projectId && q.code == item.ProductName && q.status == 1);
                             evnerix_tr_materials bz = _context.evnerix_tr_materials.FirstOrDefault(q => q.projectId == projectId && q.pn == item.MaterialPn && q.status == 1);
-                            // product.id is read before the null check below, so a missing product
-                            // throws here rather than being skipped.
                             evnerix_project_product_structure productParent = _context.evnerix_project_product_structure.FirstOrDefault(q => q.projectid == projectId && q.itemid == product.id && q.itemtype == ModuleEnum.ComboxItem.Product);
-                            // Rows whose product, material or product root node cannot be found
-                            // are skipped silently.
+                            // The check pass above has already rejected rows whose product, material
+                            // or product root node cannot be found.
                             if (product == null || bz == null || productParent == null) continue;
                             _context.evnerix_project_product_structure.Add(new evnerix_project_product_structure
                             {

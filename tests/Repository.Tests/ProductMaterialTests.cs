@@ -75,6 +75,9 @@ namespace Repository.Tests
             // BOM: materials under the product, then a material under a material.
             var bom = sp.GetRequiredService<IEvnerixProjectProductStructure>();
             Assert.Equal(1, bom.ImportData(new[] { new ProductStructureBom { ProductName = "PU-1", ParentType = 1, MaterialPn = "P-1", MaterialCount = 2 }, new ProductStructureBom { ProductName = "PU-1", ParentType = 1, MaterialPn = "P-2", MaterialCount = 1 } }, pid, admin.id).ret);
+            // A row whose material or parent material is unknown is refused, not dropped.
+            Assert.Equal("2,1000000", bom.ImportData(new[] { new ProductStructureBom { ProductName = "PU-1", ParentType = 1, MaterialPn = "P-9", MaterialCount = 1 } }, pid, admin.id).msg);
+            Assert.Equal("2,1000000", bom.ImportData(new[] { new ProductStructureBom { ProductName = "P-9", ParentType = 2, MaterialPn = "P-2", MaterialCount = 1 } }, pid, admin.id).msg);
             var root = bom.Get(s => s.projectid == pid && s.parent_id == 0 && s.itemid == pump.id && s.itemtype == ComboxItem.Product);
             var p1 = materials.Get(m => m.pn == "P-1" && m.projectId == pid);
             var p2 = materials.Get(m => m.pn == "P-2" && m.projectId == pid);
