@@ -203,9 +203,8 @@ namespace Evnerix.Schedule.TpmModule
                 var stime = csetting.repeattime == 0 ? time - statustime : ((time - statustime) % (csetting.repeattime * 60));
                 if (stime < interval)
                 {
-                    // The recipients are the on-shift staff for the alarm's current level. The
-                    // same users can receive a second copy below when the alarm also escalates in
-                    // this pass.
+                    // The recipients are the on-shift staff for the alarm's current level. When
+                    // the alarm also escalates in this pass, the next level's staff are told below.
                     var uids = GetWorkingStaff(item.process_code, item.cruent_level, item.machine, projectid);
                     foreach (var id in uids)
                     {
@@ -235,7 +234,7 @@ namespace Evnerix.Schedule.TpmModule
                     statustime = statustime + csection.space_time * 60;
                     if (time >= statustime) //如果超过层级起算时间
                     {
-                        var uids = GetWorkingStaff(item.process_code, item.cruent_level, item.machine, projectid);
+                        var uids = GetWorkingStaff(item.process_code, item.cruent_level + 1, item.machine, projectid);
                         foreach (var uid in uids)
                         {
                             messageList.Add(new evnerix_app_project_message
@@ -563,8 +562,7 @@ namespace Evnerix.Schedule.TpmModule
         {
             var plans = _context.evnerix_andon_plan.Where(f => f.projectid == projectid && f.status != (int)StateEnums.AndonProcessState.Void).ToList();
             var adminuser = _context.evnerix_user.Where(f => f.type == (int)GlobalEnums.UserType.Admin).Select(s => s.id).ToList();
-            // When no admin user belongs to the project, user is null and the creator and handler
-            // assignments below throw.
+            // When no admin user belongs to the project, user is null and creator and handler are 0.
             var user = _context.evnerix_project_user.FirstOrDefault(f => adminuser.Contains(f.mid) && f.projectid == projectid);
             var time = UnixTimeHelper.GetNow();
             var locationAlarmRepository = new LocationAlarmRepository(companyid, projectid);
@@ -611,8 +609,8 @@ namespace Evnerix.Schedule.TpmModule
                     machine = mc.machine,
                     process_code = error.process_code ?? "",
                     station = mc.station,
-                    creator = user.mid,
-                    handler = user.mid,
+                    creator = user?.mid ?? 0,
+                    handler = user?.mid ?? 0,
                     work_order = WorkOrderGenerator(projectid),
                     remark = param,
                     projectid = projectid,
@@ -629,7 +627,7 @@ namespace Evnerix.Schedule.TpmModule
                     projectid = projectid,
                     remark = param,
                     status = (int)StateEnums.AbnormalDataRecordState.Handle,
-                    user = user.name
+                    user = user?.name
                 });
                 var locationAlarm = new LocationAlarm
                 {
@@ -692,10 +690,9 @@ namespace Evnerix.Schedule.TpmModule
                 var abnormalTime = botton.selfdeal_time * 60D + andondata.abnormal_time;
 
                 var locationAlarm = locationAlarmRepository.GetAbnormalDataByOrder(projectid, andondata.work_order).FirstOrDefault();
-                // This check is project-wide and not filtered by machine. While any alarm in the
-                // project is between Pending and Overruled, every pending signal alarm is voided
-                // and its location alarm deleted.
-                if (_context.evnerix_andon_info.Any(f => f.projectid == projectid && f.status > (int)AndonState.Pending && f.status < (int)AndonState.Overruled))
+                // While the same machine has an alarm between Pending and Overruled, its pending
+                // signal alarm is voided and its location alarm deleted.
+                if (_context.evnerix_andon_info.Any(f => f.projectid == projectid && f.machine == andondata.machine && f.status > (int)AndonState.Pending && f.status < (int)AndonState.Overruled))
                 {
                     andondata.status = (int)AndonState.Void;
                     _context.evnerix_andon_info.Update(andondata);
@@ -714,11 +711,11 @@ namespace Evnerix.Schedule.TpmModule
                             andondata.expection_type = buttonType.id;
                             andondata.create_time = time;
                             // creator is set to 0 and then overwritten by the admin user's mid two
-                            // lines below.
+                            // lines below, when the project has one.
                             andondata.creator = 0;
                             andondata.status = (int)AndonState.Created;
                             andondata.process_code = buttonType.process_code ?? "";
-                            andondata.creator = user.mid;//系统用户
+                            andondata.creator = user?.mid ?? 0;//系统用户
                             _context.Update(andondata);
                             _context.evnerix_andon_info_detail.Add(new evnerix_andon_info_detail
                             {
@@ -727,7 +724,7 @@ namespace Evnerix.Schedule.TpmModule
                                 projectid = projectid,
                                 remark = "系统自动触发",
                                 status = (int)StateEnums.AbnormalDataRecordState.Handle,
-                                user = user.name
+                                user = user?.name
                             });
 
                         }
@@ -815,7 +812,7 @@ namespace Evnerix.Schedule.TpmModule
                         createtime = andonInfo.abnormal_time,
                         projectid = pid,
                         remark = andonInfo.remark,
-                        user = user.name
+                        user = user?.name
                     });
 
                     _context.SaveChanges();

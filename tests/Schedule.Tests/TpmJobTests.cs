@@ -124,13 +124,20 @@ namespace Schedule.Tests
                      "INSERT INTO evnerix_andon_info (id, projectid, machine, status, cruent_level, create_time, process_code, work_order) VALUES (9193, 919, 9191, 2, 1, @created, 'P919', 'A919_esc');" +
                      "INSERT INTO evnerix_andon_process (projectid, code, repeattime, status) VALUES (919, 'P919', 5, 1);" +
                      "INSERT INTO evnerix_project_plan_report (projectid, mode, type, start_level, space_time, process_code, status) VALUES (919, 2, 1, 1, 5, 'P919', 1);" +
-                     "INSERT INTO evnerix_project_plan_report_level (project_id, level, process_code, usergroup_id, status) VALUES (919, 1, 'P919', 9191, 1);" +
+                     "INSERT INTO evnerix_project_plan_report_level (project_id, level, process_code, usergroup_id, status) VALUES (919, 2, 'P919', 9191, 1);" +
                      // an andon whose process does not repeat, and a calendar entry whose shift is gone, hold up no one
                      "INSERT INTO evnerix_andon_info (id, projectid, machine, status, cruent_level, create_time, process_code, work_order) VALUES (9190, 919, 9194, 2, 1, @recent, 'Z919', 'A919_once');" +
                      "INSERT INTO evnerix_andon_process (projectid, code, repeattime, status) VALUES (919, 'Z919', 0, 1);" +
                      "INSERT INTO evnerix_project_working_calendar (working_group, user_mid, date, shift_id, project_id, status) VALUES (9191, 919001, CURDATE(), 919999, 919, 1);",
                 new { created = now - 400, recent = now - 30 });
-            JobFixture.Exec(_db.ProjectConn, "INSERT INTO evnerix_location_alarm (machine, type, abnormal_time, `trigger`, start_time, end_time, workOrderId, pid) VALUES ('9191', 1, @now, 0, NOW(), NOW(), '', 919);", new { now });
+            // project 917 has no admin user: its signal, pending and planned alarms are still handled
+            _db.Exec("INSERT INTO evnerix_andon_expection_type (id, projectid, name, process_code, level, parent, status) VALUES (9171, 917, 'Tooling', 'P917', 1, 0, 1);" +
+                     "INSERT INTO evnerix_andon_plan (projectid, machine, expectionid, start, end, content, status) VALUES (917, 9172, 9171, 0, 86399, 'PM', 1);" +
+                     "INSERT INTO evnerix_project_machine_attribution (projectid, machine, station, attribution, status) VALUES (917, 9172, 9170, 1, 1);" +
+                     "INSERT INTO evnerix_andon_station_config (project_id, machine_id, station_type, default_error_id, selfdeal_time, status) VALUES (917, 9173, 1, 9171, 1, 1);" +
+                     "INSERT INTO evnerix_andon_info (id, projectid, machine, status, abnormal_time, work_order) VALUES (9173, 917, 9173, 1, @abnormal, 'A917_1');",
+                new { abnormal = now - 120 });
+            JobFixture.Exec(_db.ProjectConn, "INSERT INTO evnerix_location_alarm (machine, type, abnormal_time, `trigger`, start_time, end_time, workOrderId, pid) VALUES ('9191', 1, @now, 0, NOW(), NOW(), '', 919), ('9171', 1, @now, 0, NOW(), NOW(), '', 917);", new { now });
 
             _db.RunJob("Evnerix.Schedule.TpmModule.AutoAndonPush");
 
@@ -142,11 +149,16 @@ namespace Schedule.Tests
             var planned = Assert.Single(_db.Query("SELECT id, work_order FROM evnerix_andon_info WHERE projectid = 919 AND machine = 9192 AND status = 6"));
             Assert.Single(_db.Query($"SELECT id FROM evnerix_andon_info_detail WHERE andon_id = {planned["id"]} AND user = 'admin919'"));
             Assert.Single(JobFixture.Query(_db.ProjectConn, $"SELECT id FROM evnerix_location_alarm WHERE machine = '9192' AND workOrderId = '{planned["work_order"]}' AND `trigger` = 1"));
-            // past the level's time the level rises, a push record is kept and the level's staff on shift get the alarm
+            // past the level's time the level rises, a push record is kept and the next level's staff on shift get the alarm
             Assert.Equal(2, Convert.ToInt32(_db.Query("SELECT cruent_level FROM evnerix_andon_info WHERE id = 9193")[0]["cruent_level"]));
             Assert.Single(_db.Query("SELECT id FROM evnerix_andon_info_detail WHERE andon_id = 9193 AND level = 2 AND user = 'u919001'"));
             Assert.Single(_db.Query("SELECT id FROM evnerix_app_project_message WHERE projectid = 919 AND tomid = 919001 AND repairid = 9191"));
             Assert.Equal("reg919001", Assert.Single(_db.Sent("jpush", 919)).Body["audience"]["registration_id"][0].ToString());
+            var synced = Assert.Single(_db.Query("SELECT id, work_order FROM evnerix_andon_info WHERE projectid = 917 AND machine = 9171 AND status = 1"));
+            Assert.Single(_db.Query($"SELECT id FROM evnerix_andon_info_detail WHERE andon_id = {synced["id"]}"));
+            Assert.Single(JobFixture.Query(_db.ProjectConn, $"SELECT id FROM evnerix_location_alarm WHERE pid = 917 AND workOrderId = '{synced["work_order"]}'"));
+            Assert.Equal(2, Convert.ToInt32(_db.Query("SELECT status FROM evnerix_andon_info WHERE id = 9173")[0]["status"]));
+            Assert.Single(_db.Query("SELECT id FROM evnerix_andon_info WHERE projectid = 917 AND machine = 9172 AND status = 6"));
         }
 
         [Fact]
@@ -157,7 +169,8 @@ namespace Schedule.Tests
                      "INSERT INTO evnerix_project_user (mid, name, projectid, status) VALUES (923900, 'admin923', 923, 1);" +
                      "INSERT INTO evnerix_andon_expection_type (id, projectid, name, process_code, level, parent, status) VALUES (9231, 923, 'Root', 'P923', 1, 0, 1), (9232, 923, 'Leaf', 'P923', 2, 9231, 1);" +
                      "INSERT INTO evnerix_andon_station_config (project_id, machine_id, station_type, default_error_id, selfdeal_time, status) VALUES (923, 9231, 1, 9232, 1, 1);" +
-                     "INSERT INTO evnerix_andon_info (id, projectid, machine, status, abnormal_time, work_order) VALUES (9231, 923, 9231, 1, @abnormal, 'A923_1');",
+                     // an alarm in progress on another machine leaves this machine's pending signal alarm alone
+                     "INSERT INTO evnerix_andon_info (id, projectid, machine, status, abnormal_time, work_order) VALUES (9231, 923, 9231, 1, @abnormal, 'A923_1'), (9239, 923, 9239, 2, @abnormal, 'A923_0');",
                 new { abnormal = now - 120 });
             JobFixture.Exec(_db.ProjectConn, "INSERT INTO evnerix_location_alarm (machine, type, abnormal_time, `trigger`, start_time, end_time, workOrderId, pid) VALUES ('9231', 5, @now, 0, NOW(), NOW(), 'A923_1', 923);", new { now });
 
